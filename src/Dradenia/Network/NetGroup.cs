@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dradenia.Network
+{
+    //classId  + netID + 客户端属性
+    public class NetGroup : IPacketBuff
+    {
+        //                     classId:uint16    netId:RPCNetID
+        public UInt16 classId;
+        public RPCNetID m_netId = new RPCNetID();  //group还是一个NetObject
+        public RPCMask m_updateMask = new RPCMask();    //图腾
+        public List<NetObject> objList = new List<NetObject>();//每一项对应一个crd
+
+        public NetGroup()
+        {
+           
+        }
+ 
+
+        //读 网络数据
+        public void Read(PacketBuff packetBuff)
+        {
+            // Wire order: group classId, netId, mask, a 16-bit child count, then for each child
+            // its classId followed by its body.
+            packetBuff.Read(ref classId);
+            packetBuff.Read<RPCNetID>(ref m_netId);
+            packetBuff.Read<RPCMask>(ref m_updateMask);
+            UInt16 readNumber = 0;
+            packetBuff.Read(ref readNumber);
+            for (int i = 0; i < readNumber; i++)
+            {
+                // Cleared so a read that leaves the field untouched cannot reuse the previous
+                // classId.
+                classId = 0;
+                packetBuff.Read(ref classId);   //读取NetObject的classId
+                // An unknown classId makes CreateObject return null. That null is then passed as
+                // ref to Read and inserted into the list.
+                NetObject obj = NetObject.CreateObject(classId);
+
+                packetBuff.Read<NetObject>(ref obj);
+                objList.Insert(i, obj); //忽略顺序，读到哪个，就放到哪个
+            }
+        }
+
+        public void Write(PacketBuff packetBuff)
+        {
+
+        }
+        //获得子对象数目
+        public int GetCount()
+        {
+            return objList.Count;
+        }
+        //获得子对象
+        public NetObject GetChild(int i)
+        {
+
+            NetObject child = null;
+            // A negative index is not rejected by this check, and the list indexer throws on it.
+            if (i < GetCount())
+            {
+                child = objList[i];
+            }
+            return child;
+        }
+    }
+}

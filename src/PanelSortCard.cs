@@ -1,0 +1,388 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class PanelSortCard : MonoBehaviour
+{
+    private enum SortMode
+    {
+        ITEM_FORMATION,
+        ITEM_INTENSIFY,
+        ITEM_STORAGE,
+        ITEM_COLLECTION,
+        FORMATION,
+        INTENSIFY,
+        STORAGE,
+        COLLECTION
+    }
+
+    public GameObject selfPanelGO;
+    public GameObject optionPool;
+    public UIDraggablePanel optionDrag;
+    public GameObject optionGrid;
+    public GameObject objectGeneralSelection;
+    public GameObject objectEquipmentSelection;
+    public UISprite spriteGeneralSelectionBG;
+    public UISprite spriteEquipmentSelectionBG;
+    public UIGrid optionUIGrid;
+    public GameObject tweenPanel;
+    public GameObject blackPanel;
+    public GameObject blockerPanel;
+    public CardListModeEnum listMode;
+    public UILabel labelHeader;
+    public UILabel labelSelectTypeHeader;
+    public UILabel labelPartnerHeader;
+    public UILabel labelItemHeader;
+    private bool startDelay;
+    private float delayTime;
+    private bool isHide;
+    public Vector3 origGridPos;
+    private Dictionary<SortMode, List<SortCardOptionEnum>> modeOptionMap = new Dictionary<SortMode, List<SortCardOptionEnum>>();
+    private Dictionary<SortCardOptionEnum, GameObject> freeOptionMap = new Dictionary<SortCardOptionEnum, GameObject>();
+    private Dictionary<SortCardOptionEnum, GameObject> usedOptionMap = new Dictionary<SortCardOptionEnum, GameObject>();
+
+    private void Awake()
+    {
+        origGridPos = optionGrid.transform.position;
+        SetupOptionMapping();
+        SetupOptionPool();
+    }
+
+    private void Start()
+    {
+        labelHeader.text = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SORT_CARD_HEADER");
+        labelSelectTypeHeader.text = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SORT_CARD_SELECT_TYPE_HEADER");
+        labelPartnerHeader.text = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SORT_CARD_TAG_PARTNER_HEADER");
+        labelItemHeader.text = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SORT_CARD_TAG_ITEM_HEADER");
+    }
+
+    private void Update()
+    {
+        if (startDelay)
+        {
+            // HidePanel arms this countdown; the slide-out tween only starts once the 0.3 second
+            // delay has run down to zero or below.
+            delayTime -= Time.deltaTime;
+            if (delayTime <= 0f)
+            {
+                isHide = true;
+                tweenPanel.GetComponent<TweenPosition>().Play(false);
+                this.blackPanel.GetComponent<TweenAlpha>().Play(false);
+                startDelay = false;
+                delayTime = 0f;
+            }
+        }
+
+        // Deactivation waits until the position tween has disabled itself, so the slide-out
+        // finishes on screen before the whole panel is switched off.
+        if (isHide && !(tweenPanel == null) && !tweenPanel.GetComponent<TweenPosition>().enabled)
+        {
+            selfPanelGO.SetActive(false);
+            isHide = false;
+        }
+
+        // The blocker raised by HidePanel stays up while the card panel is loading and is dropped
+        // on the first frame loading is over.
+        if (!Main.gUIManager.panelCard.isLoading && blockerPanel.activeSelf)
+        {
+            blockerPanel.SetActive(false);
+        }
+    }
+
+    /// <summary>
+    /// Clears any pending hide so that a panel disabled mid-countdown does not start the slide-out
+    /// or switch itself off again when re-enabled.
+    /// </summary>
+    private void OnDisable()
+    {
+        isHide = false;
+        startDelay = false;
+        delayTime = 0f;
+        blockerPanel.SetActive(false);
+    }
+
+    public void InitPanel(CardListModeEnum mode, CardListShowTypeEnum type, CardListShowTypeEnum display)
+    {
+        // Options already on the grid go back to the pool first; otherwise SetupOptionGrid would
+        // find them missing from freeOptionMap and skip them.
+        if (optionGrid.transform.childCount > 0)
+        {
+            ClearSortOptionGrid();
+        }
+
+        listMode = mode;
+        UpdateShowTypeSelection(listMode, type, display);
+        // The sort mode follows the displayed type, not the requested type, so the option list
+        // matches whichever checkbox ended up checked.
+        SortMode mode2 = GetSortMode(listMode, display);
+        SetupOptionGrid(mode2);
+    }
+
+    public void ShowPanel()
+    {
+        isHide = false;
+        optionPool.SetActive(false);
+        tweenPanel.GetComponent<TweenPosition>().Play(true);
+        this.blackPanel.GetComponent<TweenAlpha>().Play(true);
+        blockerPanel.SetActive(false);
+    }
+
+    public void HidePanel()
+    {
+        startDelay = true;
+        delayTime = 0.3f;
+        blockerPanel.SetActive(true);
+    }
+
+    /// <summary>
+    /// Called when the player switches between characters and equipment; it keeps listMode and
+    /// rebuilds only the option list.
+    /// </summary>
+    public void DisplayTypeUpdated(CardListShowTypeEnum type)
+    {
+        if (optionGrid.transform.childCount > 0)
+        {
+            ClearSortOptionGrid();
+        }
+
+        SortMode mode = GetSortMode(listMode, type);
+        SetupOptionGrid(mode);
+    }
+
+    /// <summary>
+    /// Builds one pooled option per SortCardOptionEnum value from 0 to 11, so the enum must keep
+    /// exactly these twelve values for every option to get a pooled object.
+    /// </summary>
+    private void SetupOptionPool()
+    {
+        for (int i = 0; i < 12; i++)
+        {
+            GameObject gameObject = OneSortCardOption.CreateOption(optionPool);
+            freeOptionMap.Add((SortCardOptionEnum)i, gameObject);
+            OneSortCardOption component = gameObject.GetComponent<OneSortCardOption>();
+            component.SetupWithOption((SortCardOptionEnum)i);
+            // With the pool as the radio root, pooled options are grouped apart from the ones
+            // shown on the grid.
+            component.checkBoxOne.radioButtonRoot = optionPool.transform;
+            component.checkBoxTwo.radioButtonRoot = optionPool.transform;
+        }
+    }
+
+    /// <summary>
+    /// Options are returned to the pool before the grid's children are detached, so the pooled
+    /// objects are reparented rather than lost.
+    /// </summary>
+    private void ClearSortOptionGrid()
+    {
+        ReleaseAllOptions();
+        // Detaching here only affects objects still on the grid after the release above.
+        optionGrid.transform.DetachChildren();
+        optionUIGrid.Reposition();
+        optionPool.SetActive(false);
+    }
+
+    /// <summary>
+    /// Every used option moves back to freeOptionMap; adding a key that is already free would
+    /// throw, so an option must never sit in both maps.
+    /// </summary>
+    private void ReleaseAllOptions()
+    {
+        foreach (KeyValuePair<SortCardOptionEnum, GameObject> keyValuePair in usedOptionMap)
+        {
+            GameObject value = keyValuePair.Value;
+            value.transform.parent = optionPool.transform;
+            value.GetComponent<UIDragPanelContents>().draggablePanel = null;
+            value.GetComponent<OneSortCardOption>().ResetOption();
+            freeOptionMap.Add(keyValuePair.Key, keyValuePair.Value);
+        }
+        usedOptionMap.Clear();
+    }
+
+    /// <summary>
+    /// Only the two item show types count as equipment; any other type picks the character sort
+    /// mode. Any list mode that is not formation, intensify or storage falls through to collection.
+    /// </summary>
+    private SortMode GetSortMode(CardListModeEnum mode, CardListShowTypeEnum type)
+    {
+        bool flag = type == CardListShowTypeEnum.SHOW_TYPE_ITEM_ALL || type == CardListShowTypeEnum.SHOW_TYPE_ITEM_NOWAR;
+        if (mode == CardListModeEnum.FORMATION)
+        {
+            if (!flag)
+            {
+                return SortMode.FORMATION;
+            }
+            return SortMode.ITEM_FORMATION;
+        }
+        if (mode == CardListModeEnum.INTENSIFY)
+        {
+            if (!flag)
+            {
+                return SortMode.INTENSIFY;
+            }
+            return SortMode.ITEM_INTENSIFY;
+        }
+        if (mode == CardListModeEnum.STORAGE)
+        {
+            if (!flag)
+            {
+                return SortMode.STORAGE;
+            }
+            return SortMode.ITEM_STORAGE;
+        }
+        if (!flag)
+        {
+            return SortMode.COLLECTION;
+        }
+        return SortMode.ITEM_COLLECTION;
+    }
+
+    private void UpdateShowTypeSelection(CardListModeEnum mode, CardListShowTypeEnum type, CardListShowTypeEnum display)
+    {
+        // Storage, collection, and intensify with all items are the only contexts where the player
+        // may toggle between characters and equipment; everywhere else both checkboxes are locked.
+        if (mode == CardListModeEnum.STORAGE ||
+            (mode == CardListModeEnum.COLLECTION ||
+             (mode == CardListModeEnum.INTENSIFY && type == CardListShowTypeEnum.SHOW_TYPE_ITEM_ALL)))
+        {
+            objectGeneralSelection.GetComponent<BoxCollider>().enabled = true;
+            objectEquipmentSelection.GetComponent<BoxCollider>().enabled = true;
+            objectEquipmentSelection.GetComponent<UICheckbox>().isChecked = (display == CardListShowTypeEnum.SHOW_TYPE_ITEM_ALL);
+            objectGeneralSelection.GetComponent<UICheckbox>().isChecked = (display == CardListShowTypeEnum.SHOW_TYPE_CHAR_ALL);
+            objectEquipmentSelection.GetComponent<CheckBoxShowTypeSelection>().showType = CardListShowTypeEnum.SHOW_TYPE_ITEM_ALL;
+            objectGeneralSelection.GetComponent<CheckBoxShowTypeSelection>().showType = CardListShowTypeEnum.SHOW_TYPE_CHAR_ALL;
+        }
+        else if (type == CardListShowTypeEnum.SHOW_TYPE_ITEM_ALL || type == CardListShowTypeEnum.SHOW_TYPE_ITEM_NOWAR)
+        {
+            objectGeneralSelection.GetComponent<BoxCollider>().enabled = false;
+            objectEquipmentSelection.GetComponent<BoxCollider>().enabled = false;
+            objectEquipmentSelection.GetComponent<UICheckbox>().isChecked = true;
+            objectGeneralSelection.GetComponent<UICheckbox>().isChecked = false;
+        }
+        else if (type == CardListShowTypeEnum.SHOW_TYPE_CHAR_ALL || type == CardListShowTypeEnum.SHOW_TYPE_CHAR_NOWAR)
+        {
+            objectGeneralSelection.GetComponent<BoxCollider>().enabled = false;
+            objectEquipmentSelection.GetComponent<BoxCollider>().enabled = false;
+            objectEquipmentSelection.GetComponent<UICheckbox>().isChecked = false;
+            objectGeneralSelection.GetComponent<UICheckbox>().isChecked = true;
+        }
+        // The background colour is read back from the collider state, so it stays in step with
+        // whichever branch ran; a type matching no branch keeps the earlier collider state.
+        if (objectGeneralSelection.GetComponent<BoxCollider>().enabled)
+        {
+            spriteGeneralSelectionBG.color = Color.white;
+        }
+        else
+        {
+            spriteGeneralSelectionBG.color = Color.gray;
+        }
+        if (objectEquipmentSelection.GetComponent<BoxCollider>().enabled)
+        {
+            spriteEquipmentSelectionBG.color = Color.white;
+        }
+        else
+        {
+            spriteEquipmentSelectionBG.color = Color.gray;
+        }
+    }
+
+    /// <summary>
+    /// A mode with no entry in modeOptionMap leaves the grid empty, but the grid is still reset and
+    /// repositioned.
+    /// </summary>
+    private void SetupOptionGrid(SortMode mode)
+    {
+        List<SortCardOptionEnum> list = null;
+        modeOptionMap.TryGetValue(mode, out list);
+        if (list != null)
+        {
+            for (int i = 0; i < list.Count; i++)
+            {
+                GameObject gameObject = null;
+                // Options already in use are not in freeOptionMap and are skipped, so duplicates
+                // in a mode's list show only once.
+                freeOptionMap.TryGetValue(list[i], out gameObject);
+                if (!(gameObject == null))
+                {
+                    usedOptionMap.Add(list[i], gameObject);
+                    freeOptionMap.Remove(list[i]);
+                    gameObject.transform.parent = optionGrid.transform;
+                    gameObject.SetActive(true);
+                    gameObject.GetComponent<UIDragPanelContents>().draggablePanel = optionDrag;
+                    OneSortCardOption component = gameObject.GetComponent<OneSortCardOption>();
+                    // Radio grouping is re-rooted to the grid so that only the visible options
+                    // exclude one another.
+                    component.checkBoxOne.radioButtonRoot = optionGrid.transform;
+                    component.checkBoxTwo.radioButtonRoot = optionGrid.transform;
+                }
+            }
+        }
+        Vector3 position = optionGrid.transform.position;
+        // Only the y position is restored to the value saved in Awake, which scrolls the list back
+        // to the top after a drag.
+        optionGrid.transform.position = new Vector3(position.x, origGridPos.y, position.z);
+        optionUIGrid.Reposition();
+    }
+
+    /// <summary>
+    /// Formation and intensify share one list instance, and the three item modes share another; a
+    /// change to a shared list affects every mode that uses it.
+    /// </summary>
+    private void SetupOptionMapping()
+    {
+        modeOptionMap.Clear();
+        List<SortCardOptionEnum> list = new List<SortCardOptionEnum>();
+        list.Add(SortCardOptionEnum.IN_USE_CARD);
+        list.Add(SortCardOptionEnum.CARD_RECEIVE_TIME);
+        list.Add(SortCardOptionEnum.CARD_ID);
+        list.Add(SortCardOptionEnum.CARD_PRECIOUSNESS);
+        list.Add(SortCardOptionEnum.CARD_LEVEL);
+        list.Add(SortCardOptionEnum.GENERAL_FORCE);
+        list.Add(SortCardOptionEnum.GENERAL_INTELLIGENCE);
+        list.Add(SortCardOptionEnum.GENERAL_ARMY_SIZE);
+        list.Add(SortCardOptionEnum.GENERAL_INFANTRY);
+        list.Add(SortCardOptionEnum.GENERAL_PIKEMAN);
+        list.Add(SortCardOptionEnum.GENERAL_CAVALRY);
+        list.Add(SortCardOptionEnum.GENERAL_ARCHER);
+        modeOptionMap.Add(SortMode.FORMATION, list);
+        modeOptionMap.Add(SortMode.INTENSIFY, list);
+        List<SortCardOptionEnum> list2 = new List<SortCardOptionEnum>();
+        list2.Add(SortCardOptionEnum.IN_USE_CARD);
+        list2.Add(SortCardOptionEnum.CARD_RECEIVE_TIME);
+        list2.Add(SortCardOptionEnum.CARD_ID);
+        list2.Add(SortCardOptionEnum.CARD_PRECIOUSNESS);
+        list2.Add(SortCardOptionEnum.CARD_LEVEL);
+        list2.Add(SortCardOptionEnum.GENERAL_FORCE);
+        list2.Add(SortCardOptionEnum.GENERAL_INTELLIGENCE);
+        list2.Add(SortCardOptionEnum.GENERAL_ARMY_SIZE);
+        list2.Add(SortCardOptionEnum.GENERAL_INFANTRY);
+        list2.Add(SortCardOptionEnum.GENERAL_PIKEMAN);
+        list2.Add(SortCardOptionEnum.GENERAL_CAVALRY);
+        list2.Add(SortCardOptionEnum.GENERAL_ARCHER);
+        modeOptionMap.Add(SortMode.STORAGE, list2);
+        // Collection lists drop in-use, receive time and level, since those options are left out
+        // for this mode.
+        List<SortCardOptionEnum> list3 = new List<SortCardOptionEnum>();
+        list3.Add(SortCardOptionEnum.CARD_ID);
+        list3.Add(SortCardOptionEnum.CARD_PRECIOUSNESS);
+        list3.Add(SortCardOptionEnum.GENERAL_FORCE);
+        list3.Add(SortCardOptionEnum.GENERAL_INTELLIGENCE);
+        list3.Add(SortCardOptionEnum.GENERAL_ARMY_SIZE);
+        list3.Add(SortCardOptionEnum.GENERAL_INFANTRY);
+        list3.Add(SortCardOptionEnum.GENERAL_PIKEMAN);
+        list3.Add(SortCardOptionEnum.GENERAL_CAVALRY);
+        list3.Add(SortCardOptionEnum.GENERAL_ARCHER);
+        modeOptionMap.Add(SortMode.COLLECTION, list3);
+        List<SortCardOptionEnum> list4 = new List<SortCardOptionEnum>();
+        list4.Add(SortCardOptionEnum.IN_USE_CARD);
+        list4.Add(SortCardOptionEnum.CARD_RECEIVE_TIME);
+        list4.Add(SortCardOptionEnum.CARD_ID);
+        list4.Add(SortCardOptionEnum.CARD_PRECIOUSNESS);
+        list4.Add(SortCardOptionEnum.CARD_LEVEL);
+        modeOptionMap.Add(SortMode.ITEM_FORMATION, list4);
+        modeOptionMap.Add(SortMode.ITEM_INTENSIFY, list4);
+        modeOptionMap.Add(SortMode.ITEM_STORAGE, list4);
+        List<SortCardOptionEnum> list5 = new List<SortCardOptionEnum>();
+        list5.Add(SortCardOptionEnum.CARD_ID);
+        list5.Add(SortCardOptionEnum.CARD_PRECIOUSNESS);
+        modeOptionMap.Add(SortMode.ITEM_COLLECTION, list5);
+    }
+}

@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Random enemy table keyed by Renemy_id.
+/// </summary>
+public class RTPRandomEnemyData
+    {
+        private Dictionary<uint, RTPRandomEnemyCSV> m_RTPRandomEnemyDataMap = new Dictionary<uint, RTPRandomEnemyCSV>();
+        private UIAtlas mAtlas;
+
+        public RTPRandomEnemyData(string fileName)
+        {
+            ReadCSV(fileName);
+        }
+
+        public void SetAtlas(UIAtlas atlas)
+        {
+            mAtlas = atlas;
+        }
+
+        public UIAtlas GetAtlas()
+        {
+            return mAtlas;
+        }
+
+        public void ReadCSV(string fileName)
+        {
+            DealWithCSV csvDealWithCSV = new DealWithCSV();
+            MyDataTable mydata = csvDealWithCSV.Read(fileName);
+            mydata.MoveFirst();
+            while (!mydata.IsLineEmpty())
+            {
+                RTPRandomEnemyCSV Quest = new RTPRandomEnemyCSV();
+                mydata.Read("Renemy_id", out Quest.random_enemy_id);
+                mydata.Read("Renemy_Name", out Quest.random_enemy_name);
+                mydata.Read("Renemy_Partner0_ID", out Quest.random_enemy_main_char_id);
+                mydata.Read("Renemy_TotalTime", out Quest.random_enemy_total_time);
+                #region
+
+                // A repeated id is logged and the first row is kept.
+                if (m_RTPRandomEnemyDataMap.ContainsKey(Quest.random_enemy_id))
+                {
+                    Logger.LogMessage("dulpucate key" + Quest.random_enemy_id.ToString());
+                }
+                else
+                {
+
+                    m_RTPRandomEnemyDataMap.Add(Quest.random_enemy_id, Quest);
+                }
+                #endregion
+
+                mydata.MoveNext();
+
+            }
+        }
+
+
+        /// <summary>
+        /// Returns null for an unknown id.
+        /// </summary>
+        public RTPRandomEnemyCSV GetRTPRandomEnemyData(uint random_enemy_id)
+        {
+            if (m_RTPRandomEnemyDataMap.ContainsKey(random_enemy_id))
+            {
+                return m_RTPRandomEnemyDataMap[random_enemy_id];
+            }
+            return null;
+        }
+    }
