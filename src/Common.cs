@@ -56,6 +56,22 @@ public class Common
 		REWARD_TYPE_GEM,		// 魔石
 		REWARD_TYPE_PARTNER,	// 夥伴
 	}
+	// Modes of the pop-up box; numbered in the PopupMessageReason code set (12 there is STOP_WAR_TIME_OVERFLOW).
+	public class PopUpBoxMode
+	{
+		public const int BLUR = 0;
+		public const int ENHANCE = 3;
+		public const int REINCARNATION = 4;
+		public const int AWAKE = 5;
+	}
+
+	// Card kinds sent with an upgrade; same numbering as mail attachments (1 = item, 2 = partner).
+	public enum CardType
+	{
+		CARD_TYPE_ITEM = 1,
+		CARD_TYPE_PARTNER = 2,
+	}
+
 	public const int MAX_ITEM_SKILL_NUM = 3;
 
     // 每日贈送

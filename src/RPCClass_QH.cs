@@ -6,6 +6,8 @@ public enum RPC_QuestHis_Enum : ushort {
 
 	RPC_QuestHis_REQ_STATE = 20541,
 
+	RPC_QuestHis_LAST = RPC_QuestHis_REQ_STATE,
+
 	RPC_QuestHis_ENUM_ED = 20599
 }
 
@@ -19,6 +21,9 @@ public enum RPC_RTPQuest_Enum : ushort {
 	RPC_RTPQuest_UP_STATE = 33037,
 
 	RPC_RTPQuest_REQ_STATE = 33039,
+
+	RPC_RTPQuest_TEST = RPC_RTPQuest_REQ_STATE,
+	RPC_RTPQuest_TEST_TWO = RPC_RTPQuest_REQ_STATE,
 
 	RPC_RTPQuest_ENUM_ED = 33039
 }

@@ -19,5 +19,16 @@ public enum RPC_MessageService_Enum : ushort {
 	RPC_MessageService_CB_Logout = 2306,
 	RPC_MessageService_BuyIAPItem = 2214,
 
+	// Names the client code uses: aliases of the members above, or own codes where none matches.
+	RPC_MessageService_EX_RegisterAccount = RPC_MessageService_RegisterAccount,
+	RPC_MessageService_EX_STARTLOGIN = RPC_MessageService_StartLogin,
+	RPC_MessageService_EX_Reconnect2 = RPC_MessageService_Reconnect,
+	RPC_MessageService_EX_IAPBuy = RPC_MessageService_BuyIAPItem,
+	RPC_MessageService_EX_RETIRE = 2001,
+	RPC_MessageService_EX_Reconnect = 2002,
+	RPC_MessageService_EX_LOGIN = 2003,
+	RPC_MessageService_CB_RequestPlayerInfoResult = 2004,
+	RPC_MessageService_EX_SynPlayer = 2005,
+
 	RPC_MessageService_ENUM_ED = 2999
 }

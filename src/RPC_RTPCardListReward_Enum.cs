@@ -9,5 +9,7 @@ public enum RPC_RTPCardListReward_Enum : ushort {
 
 	RPC_RTPCardListReward_REQ_STATE = 20945,
 
+	RPC_RTPCardListReward_LAST = RPC_RTPCardListReward_REQ_STATE,
+
 	RPC_RTPCardListReward_ENUM_ED = 20999
 }

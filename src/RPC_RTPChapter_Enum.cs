@@ -9,5 +9,7 @@ public enum RPC_RTPChapter_Enum : ushort {
 
 	RPC_RTPChapter_REQ_STATE = 20771,
 
+	RPC_RTPChapter_LAST = RPC_RTPChapter_REQ_STATE,
+
 	RPC_RTPChapter_ENUM_ED = 20799
 }

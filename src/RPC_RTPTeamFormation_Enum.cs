@@ -9,5 +9,7 @@ public enum RPC_RTPTeamFormation_Enum : ushort {
 
 	RPC_RTPTeamFormation_REQ_STATE = 21804,
 
+	RPC_RTPTeamFormation_ClientSelectTeam = RPC_RTPTeamFormation_REQ_STATE,
+
 	RPC_RTPTeamFormation_ENUM_ED = 21899
 }

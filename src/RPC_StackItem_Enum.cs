@@ -9,5 +9,7 @@ public enum RPC_StackItem_Enum : ushort {
 
 	RPC_StackItem_REQ_STATE = 20640,
 
+	RPC_StackItem_Delete = RPC_StackItem_REQ_STATE,
+
 	RPC_StackItem_ENUM_ED = 20699
 }

@@ -9,5 +9,7 @@ public enum RPC_UpgradeInfo_Enum : ushort {
 
 	RPC_UpgradeInfo_REQ_STATE = 30919,
 
+	RPC_UpgradeInfo_ClientAddExp = RPC_UpgradeInfo_REQ_STATE,
+
 	RPC_UpgradeInfo_ENUM_ED = 30999
 }

@@ -53,7 +53,8 @@ namespace Dradenia.Network
         LocalRPCManager()
         {
             decodeThread = new Thread(new ThreadStart(DecodePacketBuff));
-            decodeThread.Start(MiddleFilter.decompressHuffman);
+            decodeThread.IsBackground = true;
+            decodeThread.Start();
         }
 		/// <summary>
 		/// Lazy creation without a lock. Two threads calling this at the same time for the first

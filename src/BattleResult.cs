@@ -1,0 +1,3 @@
+public class BattleResult : BattleResult_Client
+{
+}

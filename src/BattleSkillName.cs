@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BattleSkillName : MonoBehaviour
+{
+	public UILabel skillName;
+}

@@ -1,0 +1,3 @@
+public class BattleTurn : BattleTurn_Client
+{
+}

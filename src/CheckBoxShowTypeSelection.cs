@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CheckBoxShowTypeSelection : MonoBehaviour
+{
+	public CardListShowTypeEnum showType;
+}

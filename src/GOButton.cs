@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GOButton : MonoBehaviour
+{
+	public System.Action onButtonClick;
+}

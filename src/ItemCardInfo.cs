@@ -1,0 +1,5 @@
+public class ItemCardInfo
+{
+	public RTPItem info;
+	public RTPItemCSV csv_info;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class OneMailInfo : MonoBehaviour
+{
+	public RTPMail data;
+}

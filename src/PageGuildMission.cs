@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PageGuildMission : MonoBehaviour
+{
+	public uint curMissionID;
+}

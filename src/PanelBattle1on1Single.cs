@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class PanelBattle1on1Single : MonoBehaviour
+{
+	public void SetCardOutlook(byte battleType, uint leftID, uint rightID)
+	{
+		// TODO: Composite, challenges and the battle replay
+	}
+
+	public void SetWin(bool leftWin)
+	{
+		// TODO: Composite, challenges and the battle replay
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PanelGuildModifyAnno : MonoBehaviour
+{
+	public void HidePanel()
+	{
+		// TODO: Friends, guild ranking and the guild panels
+	}
+}

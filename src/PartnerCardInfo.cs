@@ -1,0 +1,5 @@
+public class PartnerCardInfo
+{
+	public RTPPartner info;
+	public RTPPartnerCSV csv_info;
+}

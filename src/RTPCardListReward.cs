@@ -1,0 +1,3 @@
+public class RTPCardListReward : RTPCardListReward_Client
+{
+}

@@ -1,0 +1,3 @@
+public class RTPChapter : RTPChapter_Client
+{
+}

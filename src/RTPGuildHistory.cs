@@ -1,0 +1,5 @@
+using Dradenia.Network;
+
+public class RTPGuildHistory : RTPGuildHistory_Client
+{
+}

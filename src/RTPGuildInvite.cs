@@ -1,0 +1,5 @@
+using Dradenia.Network;
+
+public class RTPGuildInvite : RTPGuildInvite_Client
+{
+}

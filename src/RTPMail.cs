@@ -1,0 +1,3 @@
+public class RTPMail : RTPMail_Client
+{
+}

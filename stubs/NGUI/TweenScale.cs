@@ -1,0 +1,14 @@
+// Stand-in for NGUI's TweenScale: moves transform.localScale from `from` to `to`.
+using UnityEngine;
+
+public class TweenScale : UITweener
+{
+	public Vector3 from = new Vector3(1f, 1f, 1f);
+	public Vector3 to = new Vector3(1f, 1f, 1f);
+
+	protected override void OnUpdate (float factor)
+	{
+		float f0 = 1f - factor;
+		transform.localScale = new Vector3(from.x * f0 + to.x * factor, from.y * f0 + to.y * factor, from.z * f0 + to.z * factor);
+	}
+}

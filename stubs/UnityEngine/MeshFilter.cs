@@ -1,0 +1,19 @@
+// Stand-in for Unity's MeshFilter: holds a mesh, creating a blank one on first use.
+namespace UnityEngine
+{
+	public sealed class MeshFilter : Component
+	{
+		Mesh m_Mesh;
+
+		public Mesh mesh
+		{
+			get
+			{
+				if (m_Mesh == null)
+					m_Mesh = new Mesh();
+				return m_Mesh;
+			}
+			set { m_Mesh = value; }
+		}
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in for Unity's RuntimePlatform; the stand-in runs as LinuxPlayer.
+namespace UnityEngine
+{
+	public enum RuntimePlatform
+	{
+		IPhonePlayer = 8,
+		Android = 11,
+		LinuxPlayer = 13
+	}
+}
