@@ -16,6 +16,16 @@ public class CSVManager
 
 	public CSVManager()
 	{
-		// TODO: The start: Main, the protocol, the game server stand-in, log in and register
+		// Each name is a file under Resources/CSV (or an asset of a downloaded CSV bundle).
+		m_stringTableData = new StringTableData("StringTable");
+		m_rtpItemData = new RTPItemData("RTPItem");
+		m_rtpPartnerData = new RTPPartnerData("RTPPartner");
+		m_rtpSkillData = new RTPSkillData("RTPSkill");
+		m_rtpFusionData = new RTPItemFusionData("RTPItemFusion");
+		m_rtpQuestData = new RTPQuestData("RTPQuest");
+		m_rtpEnemyCharData = new RTPEnemyCharData("RTPEnemyChar");
+		m_rtpBuffData = new RTPBuffData("RTPBuff");
+		m_rtpChallengeChapterData = new RTPChallengeChapterData("RTPChallengeChapter");
+		m_rtpChallengeData = new RTPChallengeData("RTPChallenge");
 	}
 }

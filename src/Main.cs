@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using Dradenia.Network;
 
 /// <summary>
 /// The script on the login scene's GameObject "Main": owns the global state every other class
@@ -45,16 +47,172 @@ public class Main : MonoBehaviour
 		get { return gGlobal.gPlayer; }
 	}
 
-	// TODO: The start: Main, the protocol, the game server stand-in, log in and register
+	// The login scene, loaded again when the server kicks the player out.
+	public const string LOGIN_SCENE = "Login";
+
+	// Pop-ups and the waiting panel of the login scene; each label is kept under its box.
+	public GameObject popUpBox;
+	public UILabel popUpBoxLabel;
+	public GameObject popUpBox2Button;
+	public UILabel popUpBox2ButtonLabel;
+	public GameObject panelWait;
+	public UILabel panelWaitLabel;
+
+	int m_PopUpMode;
+	System.Action m_PopUpCallback;
+	System.Action m_PopUpOkCallback;
+	System.Action m_PopUpCancelCallback;
+	bool m_LoginSent;
+
+	void Awake()
+	{
+		instance = this;
+		new Global();
+		gUIManager = new UIManager();
+		gImgManager = new ImageManager();
+		soundSource = gameObject.AddComponent<AudioSource>();
+		gGlobal.m_LoginName = PlayerPrefs.GetString("rtpLogin");
+		gGlobal.m_Password = PlayerPrefs.GetString("rtpPwd");
+
+		popUpBoxLabel.transform.parent = popUpBox.transform;
+		popUpBox2ButtonLabel.transform.parent = popUpBox2Button.transform;
+		panelWaitLabel.transform.parent = panelWait.transform;
+		popUpBox.SetActive(false);
+		popUpBox2Button.SetActive(false);
+		panelWait.SetActive(false);
+		gUIManager.panelWait = panelWait;
+	}
+
+	void Start()
+	{
+		StartCoroutine(ConnectServer());
+	}
+
+	/// <summary>
+	/// Reads the server list (one server a line: ID,HostName,Host,Port[|Port…],state), then
+	/// connects to the first server. Update logs in once the key has arrived.
+	/// </summary>
+	IEnumerator ConnectServer()
+	{
+		WWW www = new WWW(Common.serverListURL);
+		yield return www;
+		if (!string.IsNullOrEmpty(www.error))
+		{
+			Debug.LogError("Server list: " + www.error);
+			yield break;
+		}
+		foreach (string line in www.text.Split('\n'))
+		{
+			string[] cells = line.Trim().Split(',');
+			if (cells.Length < 5)
+				continue;
+			ServerList server = new ServerList();
+			server.ID = cells[0];
+			server.HostName = cells[1];
+			server.Host = cells[2];
+			string[] ports = cells[3].Split('|');
+			server.Port = new int[ports.Length];
+			for (int i = 0; i < ports.Length; ++i)
+				server.Port[i] = int.Parse(ports[i]);
+			server.state = int.Parse(cells[4]);
+			gGlobal.gServerList[server.HostName] = server;
+			if (ServerName == null)
+				ServerName = server.HostName;
+		}
+		ServerList chosen;
+		if (ServerName == null || !gGlobal.gServerList.TryGetValue(ServerName, out chosen))
+		{
+			Debug.LogError("Server list is empty");
+			yield break;
+		}
+		try
+		{
+			gGlobal.gSocketTCP.Connect(chosen.Host, chosen.Port[0]);
+		}
+		catch (System.Net.Sockets.SocketException e)
+		{
+			Debug.LogError("Connect " + chosen.Host + ": " + e.Message);
+		}
+	}
+
+	void Update()
+	{
+		LocalRPCManager.GetInstance().ExecutePacketBuff();
+		if (gGlobal.gSocketTCP.aesReady)
+			TryLogin();
+		gPlayer.Update();
+	}
+
+	// Logs in with the stored account once, after registering, and again after a reconnect.
+	void TryLogin()
+	{
+		SocketTCP socket = gGlobal.gSocketTCP;
+		if (StartLogin || socket.NeedToLogin)
+		{
+			bool reconnect = socket.NeedToLogin;
+			StartLogin = false;
+			socket.NeedToLogin = false;
+			SendLogin(reconnect);
+		}
+		else if (!m_LoginSent && !string.IsNullOrEmpty(gGlobal.m_LoginName))
+		{
+			SendLogin(false);
+		}
+	}
+
+	void SendLogin(bool reconnect)
+	{
+		m_LoginSent = true;
+		gPlayerStatus = PlayerStatusEnum.InLogin;
+		ShowWaitingPanel(5);
+		gGlobal.gMessageService.StartLogin(0, gGlobal.m_LoginName, gGlobal.m_Password, reconnect, (byte)weibologin);
+	}
 
 	public static void ShowPopUpBox(string msg, int mode = 0, System.Action callback = null)
 	{
-		// TODO: The start: Main, the protocol, the game server stand-in, log in and register
+		instance.m_PopUpMode = mode;
+		instance.m_PopUpCallback = callback;
+		instance.popUpBoxLabel.text = msg;
+		instance.popUpBox.SetActive(true);
 	}
 
 	public static void ShowPopUpBox2Button(string msg, int mode, bool blur, System.Action okCallback, System.Action cancelCallback)
 	{
-		// TODO: The start: Main, the protocol, the game server stand-in, log in and register
+		instance.m_PopUpMode = mode;
+		instance.m_PopUpOkCallback = okCallback;
+		instance.m_PopUpCancelCallback = cancelCallback;
+		instance.popUpBox2ButtonLabel.text = msg;
+		instance.popUpBox2Button.SetActive(true);
+	}
+
+	// The OK button of the one-button pop-up.
+	void OnPopUpBoxOK()
+	{
+		popUpBox.SetActive(false);
+		if (m_PopUpCallback != null)
+			m_PopUpCallback();
+		if (m_PopUpMode == (int)BoxIndex.KEEPALIVE_FAIL_KICK_TO_LOGIN)
+		{
+			gGlobal.gSocketTCP.Close();
+			gPlayer.Reset();
+			gUIManager.Reset();
+			Application.LoadLevel(LOGIN_SCENE);
+		}
+	}
+
+	// The two buttons of the two-button pop-up.
+	void OnPopUpBox2ButtonOK()
+	{
+		popUpBox2Button.SetActive(false);
+		if (m_PopUpOkCallback != null)
+			m_PopUpOkCallback();
+	}
+
+	void OnPopUpBox2ButtonCancel()
+	{
+		popUpBox2Button.SetActive(false);
+		if (m_PopUpCancelCallback != null)
+			m_PopUpCancelCallback();
 	}
 
 	public void PluginShowPopUpBox(string msg)
@@ -62,19 +220,35 @@ public class Main : MonoBehaviour
 		// TODO: Mail, market, payment, share reward, daily reward, level-up, profile, settings and music
 	}
 
+	/// <summary>
+	/// Shows the waiting panel; it hides itself after the given seconds if no reply hid it first.
+	/// </summary>
 	public static void ShowWaitingPanel(int seconds, string msg = "")
 	{
-		// TODO: The start: Main, the protocol, the game server stand-in, log in and register
+		instance.panelWaitLabel.text = msg;
+		instance.panelWait.SetActive(true);
+		instance.CancelInvoke("WaitingTimeOut");
+		instance.Invoke("WaitingTimeOut", seconds);
+	}
+
+	void WaitingTimeOut()
+	{
+		HideWaitingPanel();
 	}
 
 	public static void HideWaitingPanel()
 	{
-		// TODO: The start: Main, the protocol, the game server stand-in, log in and register
+		instance.panelWait.SetActive(false);
 	}
 
+	/// <summary>
+	/// Registers the account typed in (gGlobal.m_LoginName, m_Password); its login name is also
+	/// the first nickname. A successful reply sets StartLogin.
+	/// </summary>
 	public static void RegisterAccount()
 	{
-		// TODO: The start: Main, the protocol, the game server stand-in, log in and register
+		ShowWaitingPanel(5);
+		gGlobal.gMessageService.RegisterAccount(gGlobal.m_LoginName, gGlobal.m_Password, gGlobal.m_LoginName, 0, (byte)weibologin, string.Empty, 0);
 	}
 
 	/// <summary>

@@ -9,6 +9,7 @@ public abstract class MessageService_Client
 	{
 		Main.gGlobal.gSecretMap[(ushort)RPC_MessageService_Enum.RPC_MessageService_EX_RETIRE] = (uint)0;
 		Main.gGlobal.gSecretMap[(ushort)RPC_MessageService_Enum.RPC_MessageService_CB_LoginResult] = (uint)0;
+		Main.gGlobal.gSecretMap[(ushort)RPC_MessageService_Enum.RPC_MessageService_CB_Logout] = (uint)0;
 		Main.gGlobal.gSecretMap[(ushort)RPC_MessageService_Enum.RPC_MessageService_EX_Reconnect] = (uint)0;
 		Main.gGlobal.gSecretMap[(ushort)RPC_MessageService_Enum.RPC_MessageService_EX_LOGIN] = (uint)0;
 		Main.gGlobal.gSecretMap[(ushort)RPC_MessageService_Enum.RPC_MessageService_EX_RegisterAccount] = (uint)1541810876;

@@ -77,7 +77,6 @@ public class Player : Player_Client
     //玩家建構子
     public Player()
     {
-        hadLoginSuccess = false;
         TotalUnReadMailNum = 0;
     }
 

@@ -1,5 +1,8 @@
+using UnityEngine;
+
 /// <summary>
-/// Sign-in through Weibo. Stand-in for the SDK wrapper: it never signs in.
+/// Stand-in for the Weibo sign-in SDK wrapper (sign-in services are not rebuilt here): it never
+/// signs in, so Main.weibologin stays 0 and the game logs in with its own accounts.
 /// </summary>
 public class WeiboControl
 {
@@ -7,11 +10,11 @@ public class WeiboControl
 
 	public void WeiboLogin()
 	{
-		// TODO: The start: Main, the protocol, the game server stand-in, log in and register
+		Debug.Log("Weibo sign-in is not available");
 	}
 
 	public void WeiboLogout()
 	{
-		// TODO: The start: Main, the protocol, the game server stand-in, log in and register
+		Debug.Log("Weibo sign-in is not available: nothing to sign out");
 	}
 }

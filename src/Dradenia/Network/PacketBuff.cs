@@ -237,7 +237,7 @@ namespace Dradenia.Network
         }
         public void Write(string value)
         {
-            ushort size = (ushort)value.Length;
+            ushort size = (ushort)(value == null ? 0 : value.Length);
             Write(size);
             WriteLittleUniNull(value);
         }

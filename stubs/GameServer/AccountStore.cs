@@ -1,0 +1,148 @@
+// The game server stand-in: every account and player state in memory, read from seed.json at start.
+// Callers hold the store's lock while they read or change it.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+
+namespace GameServerStandIn
+{
+	public class AccountStore
+	{
+		public ServerInfo server = new ServerInfo();
+		// Starting state of a registered account (login name, password and nickname are filled in).
+		public Account newAccount = new Account();
+		public List<Account> accounts = new List<Account>();
+		public List<GameEvent> events = new List<GameEvent>();
+
+		[JsonIgnore] public uint startTime;
+		uint m_NextUid;
+		uint m_NextNetId;
+
+		public class ServerInfo
+		{
+			public string id = "1";
+			public string name = "Local";
+			public int state;
+		}
+
+		// An event window, given relative to the server's start.
+		public class GameEvent
+		{
+			public ushort type;
+			public int startIn;
+			public int endIn;
+		}
+
+		public static uint Now()
+		{
+			return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+		}
+
+		public static AccountStore Load(string path)
+		{
+			JsonSerializerOptions options = new JsonSerializerOptions
+			{
+				IncludeFields = true,
+				PropertyNameCaseInsensitive = true,
+				ReadCommentHandling = JsonCommentHandling.Skip,
+				AllowTrailingCommas = true,
+			};
+			AccountStore store = JsonSerializer.Deserialize<AccountStore>(File.ReadAllText(path), options);
+			store.startTime = Now();
+			// New uids start above every uid the seed names.
+			foreach (Account a in store.accounts)
+			{
+				store.m_NextUid = Math.Max(store.m_NextUid, a.uid);
+				foreach (Account.Partner p in a.partners) store.m_NextUid = Math.Max(store.m_NextUid, p.uid);
+				foreach (Account.Item i in a.items) store.m_NextUid = Math.Max(store.m_NextUid, i.uid);
+				foreach (Account.StackItem s in a.stackItems) store.m_NextUid = Math.Max(store.m_NextUid, s.uid);
+				foreach (Account.Mail m in a.mails) store.m_NextUid = Math.Max(store.m_NextUid, m.mailId);
+			}
+			foreach (Account account in store.accounts)
+				store.Prepare(account);
+			return store;
+		}
+
+		public Account Find(string loginName)
+		{
+			return accounts.Find(a => a.loginName == loginName);
+		}
+
+		public Account FindByNickName(string nickName)
+		{
+			return accounts.Find(a => a.nickName == nickName);
+		}
+
+		public Account Create(string loginName, string password, string nickName, byte acctType)
+		{
+			// A copy of the template through JSON, so each account owns its lists.
+			JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
+			Account account = JsonSerializer.Deserialize<Account>(JsonSerializer.Serialize(newAccount, options), options);
+			account.uid = 0;
+			account.fullNameUID = 0;
+			account.loginName = loginName;
+			account.password = password ?? "";
+			account.nickName = nickName ?? "";
+			account.acctType = acctType;
+			Prepare(account);
+			accounts.Add(account);
+			return account;
+		}
+
+		public uint NewUid()
+		{
+			return ++m_NextUid;
+		}
+
+		// Fills in ids, net ids and times that the seed leaves out.
+		void Prepare(Account account)
+		{
+			uint now = Now();
+			if (account.uid == 0) account.uid = NewUid();
+			if (account.fullNameUID == 0) account.fullNameUID = 100000 + account.uid;
+			account.netId = ++m_NextNetId;
+			account.accountNetId = ++m_NextNetId;
+			account.friendNetId = ++m_NextNetId;
+			account.stopWarUntil = account.stopWarSeconds > 0 ? Now() + account.stopWarSeconds : 0;
+			account.foodTime = now;
+			account.commandTime = now;
+			account.lastLoginBonusTime = now;
+			account.updateTime = now;
+			foreach (Account.Partner p in account.partners)
+			{
+				if (p.uid == 0) p.uid = NewUid();
+				p.netId = ++m_NextNetId;
+			}
+			foreach (Account.Item i in account.items)
+			{
+				if (i.uid == 0) i.uid = NewUid();
+				i.netId = ++m_NextNetId;
+			}
+			foreach (Account.StackItem s in account.stackItems)
+			{
+				if (s.uid == 0) s.uid = NewUid();
+				s.netId = ++m_NextNetId;
+			}
+			foreach (Account.Team t in account.teams)
+				t.netId = ++m_NextNetId;
+			foreach (Account.Mail m in account.mails)
+			{
+				if (m.mailId == 0) m.mailId = NewUid();
+				m.sendTime = now - m.sentSecondsAgo;
+				m.netId = ++m_NextNetId;
+			}
+			foreach (Account.Chapter c in account.chapters)
+			{
+				c.firstActivateTime = now;
+				c.netId = ++m_NextNetId;
+			}
+			foreach (Account.QuestHis q in account.questHistory)
+			{
+				q.lastFinishTime = q.state != 0 ? now : 0;
+				q.netId = ++m_NextNetId;
+			}
+		}
+	}
+}

@@ -1,0 +1,393 @@
+// The game server stand-in: builds the frames it sends, with the game's own PacketBuff and MiddleFilter.
+// Each object is written as the client's UpdateAttribute reads it: u16 classId, RPCNetID, RPCMask and the
+// blocks of the set bits in bit order.
+using System;
+using System.Collections.Generic;
+using Dradenia.Network;
+
+namespace GameServerStandIn
+{
+	public static class PacketWriter
+	{
+		// All net ids of the stand-in live on this server id.
+		public const byte SERVER_ID = 1;
+		// MiddleFilter and AES keep static state; one packet goes through them at a time.
+		public static readonly object FilterLock = new object();
+
+		public static byte[] KeyFrame(byte[] key)
+		{
+			byte[] frame = new byte[PacketBuff.BUFFER_HEADER_SIZE + 6 + key.Length];
+			BitConverter.GetBytes((ushort)frame.Length).CopyTo(frame, 0);
+			BitConverter.GetBytes((ushort)0xFFFF).CopyTo(frame, 6);
+			key.CopyTo(frame, 8);
+			return frame;
+		}
+
+		public static RPCNetID NetId(uint objId)
+		{
+			return new RPCNetID(SERVER_ID, objId);
+		}
+
+		public static PacketBuff Begin(ushort rpcId)
+		{
+			PacketBuff pb = PacketBuff.CreateInstance();
+			pb.WritePackHeader(rpcId);
+			return pb;
+		}
+
+		// A Player RPC: addressed to the player's net id.
+		public static PacketBuff Begin(RPC_Player_Enum rpcId, Account account)
+		{
+			PacketBuff pb = Begin((ushort)rpcId);
+			pb.Write<RPCNetID>(NetId(account.netId));
+			return pb;
+		}
+
+		// CRC, compression and encryption as the client's receive path undoes them; returns the wire bytes.
+		public static byte[] Seal(PacketBuff pb)
+		{
+			pb.WritePackSize();
+			lock (FilterLock)
+			{
+				MiddleFilter.SetCRC(pb);
+				MiddleFilter.Compress(ref pb);
+				MiddleFilter.Encrypt(ref pb, Main.gGlobal.GetSecret(pb.header.RPCID));
+			}
+			byte[] frame = new byte[pb.GetSize()];
+			Array.Copy(pb.GetData(), frame, frame.Length);
+			PacketBuff.ReleaseInstance(pb);
+			return frame;
+		}
+
+		// MessageService replies.
+
+		public static byte[] LoginResult(MessageService.LoginResultEnum result)
+		{
+			PacketBuff pb = Begin((ushort)RPC_MessageService_Enum.RPC_MessageService_CB_LoginResult);
+			pb.Write((ushort)result);
+			return Seal(pb);
+		}
+
+		public static byte[] CreateAccountResult(uint acctId, CommonEnum.CreateAccountResultEnum result, byte acctType)
+		{
+			PacketBuff pb = Begin((ushort)RPC_MessageService_Enum.RPC_MessageService_CB_CreateAccountResult);
+			pb.Write(acctId);
+			pb.Write((byte)result);
+			pb.Write(acctType);
+			return Seal(pb);
+		}
+
+		public static byte[] SynPlayer(Account account, uint now)
+		{
+			PacketBuff pb = Begin((ushort)RPC_MessageService_Enum.RPC_MessageService_CB_SynPlayer);
+			Head(pb, (ushort)RPC_Player_Enum.Player_CLASSID, account.netId, 0);
+			pb.Write(now);
+			return Seal(pb);
+		}
+
+		public static byte[] Logout(bool logout)
+		{
+			PacketBuff pb = Begin((ushort)RPC_MessageService_Enum.RPC_MessageService_CB_Logout);
+			pb.Write(logout);
+			return Seal(pb);
+		}
+
+		public static byte[] ReciveMessage(List<string> text, List<ushort> messageType)
+		{
+			PacketBuff pb = Begin((ushort)RPC_MessageService_Enum.RPC_MessageService_CB_ReciveMessage);
+			pb.Write(text);
+			pb.Write(messageType);
+			return Seal(pb);
+		}
+
+		// Player replies.
+
+		public static byte[] SynAccount(Account account, uint now)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_SynAccount, account);
+			WriteAccount(pb, account, now);
+			return Seal(pb);
+		}
+
+		public static byte[] SynPartnerGrp(Account account, List<Account.Partner> partners, bool notify)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_SynPartnerGrp, account);
+			Group(pb, partners, p => WritePartner(pb, p, account.uid));
+			pb.Write(notify);
+			return Seal(pb);
+		}
+
+		public static byte[] SynItemGrp(Account account, List<Account.Item> items, bool notify)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_SynItemGrp, account);
+			Group(pb, items, i => WriteItem(pb, i, account.uid));
+			pb.Write(notify);
+			return Seal(pb);
+		}
+
+		public static byte[] SynStackItemGrp(Account account, List<Account.StackItem> stackItems, bool notify)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_SynStackItemGrp, account);
+			Group(pb, stackItems, s => WriteStackItem(pb, s, account.uid));
+			pb.Write(notify);
+			return Seal(pb);
+		}
+
+		public static byte[] SynTeamFormationGrp(Account account, List<Account.Team> teams)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_SynTeamFormationGrp, account);
+			Group(pb, teams, t => WriteTeam(pb, t, account.uid));
+			return Seal(pb);
+		}
+
+		public static byte[] SynFriendGrp(Account account, List<Account> friends)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_SynFriendGrp, account);
+			Group(pb, friends, f => WriteFriend(pb, f));
+			return Seal(pb);
+		}
+
+		public static byte[] SynMailGrp(Account account, List<Account.Mail> mails, bool init)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_SynMailGrp, account);
+			Group(pb, mails, m => WriteMail(pb, m, account.uid));
+			pb.Write(init);
+			return Seal(pb);
+		}
+
+		public static byte[] SynChapterGrp(Account account, List<Account.Chapter> chapters)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_SynChapterGrp, account);
+			Group(pb, chapters, c => WriteChapter(pb, c, account.uid));
+			return Seal(pb);
+		}
+
+		public static byte[] SynQuestHisGrp(Account account, List<Account.QuestHis> quests)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_SynQuestHisGrp, account);
+			Group(pb, quests, q => WriteQuestHis(pb, q, account.uid));
+			return Seal(pb);
+		}
+
+		// Event windows as Unix seconds.
+		public static byte[] SynEventTime(Account account, List<AccountStore.GameEvent> events, uint since)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_SynEventTime, account);
+			List<ushort> types = new List<ushort>();
+			List<uint> starts = new List<uint>();
+			List<uint> ends = new List<uint>();
+			foreach (AccountStore.GameEvent e in events)
+			{
+				types.Add(e.type);
+				starts.Add((uint)(since + e.startIn));
+				ends.Add((uint)(since + e.endIn));
+			}
+			pb.Write(types);
+			pb.Write(starts);
+			pb.Write(ends);
+			return Seal(pb);
+		}
+
+		public static byte[] PingCheck(Account account, uint iTime, uint now)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_PingCheck, account);
+			pb.Write(iTime);
+			pb.Write(now);
+			return Seal(pb);
+		}
+
+		// Objects.
+
+		// classId, net id and a mask with bits 1..bits set.
+		static void Head(PacketBuff pb, ushort classId, uint netId, int bits)
+		{
+			RPCMask mask = new RPCMask();
+			for (int bit = 1; bit <= bits; ++bit)
+			{
+				if (bit < 64) mask.low |= 1UL << bit;
+				else mask.high |= 1UL << (bit - 64);
+			}
+			pb.Write(classId);
+			pb.Write<RPCNetID>(NetId(netId));
+			pb.Write<RPCMask>(mask);
+		}
+
+		// A NetGroup: u16 classId, RPCNetID, RPCMask, u16 count, then each child with its own classId.
+		static void Group<T>(PacketBuff pb, List<T> children, Action<T> writeChild)
+		{
+			pb.Write((ushort)0);
+			pb.Write<RPCNetID>(new RPCNetID());
+			pb.Write<RPCMask>(new RPCMask());
+			pb.Write((ushort)children.Count);
+			foreach (T child in children)
+				writeChild(child);
+		}
+
+		// RTPAccount_Client.UpdateAttribute, bits 1..29. Timers go out as seconds left.
+		static void WriteAccount(PacketBuff pb, Account a, uint now)
+		{
+			a.Recover(now);
+			Head(pb, (ushort)RPC_RTPAccount_Enum.RTPAccount_CLASSID, a.accountNetId, 29);
+			pb.Write(a.uid);
+			pb.Write(a.fullNameUID);
+			pb.Write(a.loginName);
+			pb.Write(a.password);
+			pb.Write(a.nickName);
+			pb.Write(a.LV);
+			pb.Write(a.exp);
+			pb.Write(Account.NextLevelExp(a.LV));
+			pb.Write(a.money);
+			pb.Write(a.gMoney);
+			pb.Write(a.food);
+			pb.Write(a.maxFood);
+			pb.Write(a.command);
+			pb.Write(a.maxCommand);
+			pb.Write(a.fdPoint);
+			pb.Write(a.maxFdPoint);
+			pb.Write(a.renown);
+			pb.Write(a.eventRenown);
+			pb.Write(a.battleFormation);
+			pb.Write(a.headIconID);
+			pb.Write(a.defendHeadIconID);
+			pb.Write(a.facebookID);
+			pb.Write(a.stopWarUntil > now ? a.stopWarUntil - now : 0u);
+			pb.Write(a.contestNum);
+			pb.Write(a.loginBonusCount);
+			pb.Write(a.lastLoginBonusTime);
+			pb.Write(a.loginBonusCountAcc);
+			pb.Write(a.point);
+			pb.Write(a.gem);
+			pb.Write(a.enableDefendTeam);
+			pb.Write(a.updateTime);
+			pb.Write(a.battleUnitCount);
+			uint next, full;
+			Account.RecoveryLeft(now, a.food, a.maxFood, a.foodTime, a.foodRecoverySeconds, out next, out full);
+			pb.Write(next);
+			pb.Write(full);
+			Account.RecoveryLeft(now, a.command, a.maxCommand, a.commandTime, a.commandRecoverySeconds, out next, out full);
+			pb.Write(next);
+			pb.Write(full);
+			pb.Write(a.speedupFood);
+			pb.Write(a.speedupCommand);
+			pb.Write(a.maxCardPartner);
+			pb.Write(a.maxCardItem);
+			pb.Write(a.guildUID);
+			pb.Write(a.guildName);
+		}
+
+		// RTPPartner_Client, bits 1..8.
+		static void WritePartner(PacketBuff pb, Account.Partner p, uint owner)
+		{
+			Head(pb, (ushort)RPC_RTPPartner_Enum.RTPPartner_CLASSID, p.netId, 8);
+			pb.Write(p.uid);
+			pb.Write(p.partnerId);
+			pb.Write(owner);
+			pb.Write(p.LV);
+			pb.Write(p.exp);
+			pb.Write(Account.NextLevelExp(p.LV));
+			pb.Write(p.str);
+			pb.Write(p.@int);
+			pb.Write(p.arms);
+			pb.Write(p.safeLock);
+		}
+
+		// RTPItem_Client, bits 1..9.
+		static void WriteItem(PacketBuff pb, Account.Item i, uint owner)
+		{
+			Head(pb, (ushort)RPC_RTPItem_Enum.RTPItem_CLASSID, i.netId, 9);
+			pb.Write(i.uid);
+			pb.Write(i.itemId);
+			pb.Write(owner);
+			pb.Write(i.rare);
+			pb.Write(i.LV);
+			pb.Write(i.exp);
+			pb.Write(Account.NextLevelExp(i.LV));
+			pb.Write(i.str);
+			pb.Write(i.@int);
+			pb.Write(i.arms);
+			pb.Write(i.safeLock);
+		}
+
+		// StackItem_Client, bits 1..4.
+		static void WriteStackItem(PacketBuff pb, Account.StackItem s, uint owner)
+		{
+			Head(pb, (ushort)RPC_StackItem_Enum.StackItem_CLASSID, s.netId, 4);
+			pb.Write(s.uid);
+			pb.Write(s.stackItemId);
+			pb.Write(owner);
+			pb.Write(s.stack);
+		}
+
+		// RTPTeamFormation_Client, bits 1..7: owner and team, formation, then five slots.
+		static void WriteTeam(PacketBuff pb, Account.Team t, uint owner)
+		{
+			Head(pb, (ushort)RPC_RTPTeamFormation_Enum.RTPTeamFormation_CLASSID, t.netId, 7);
+			pb.Write(owner);
+			pb.Write(t.teamNo);
+			pb.Write(t.formationId);
+			for (int i = 0; i < 5; ++i)
+			{
+				Account.Slot slot = i < t.slots.Count ? t.slots[i] : new Account.Slot();
+				pb.Write(slot.partner);
+				pb.Write(slot.weapon);
+				pb.Write(slot.armor);
+				pb.Write(slot.special);
+			}
+		}
+
+		// RTPFriend_Client, bits 1..10, from the friend's own account.
+		static void WriteFriend(PacketBuff pb, Account f)
+		{
+			Head(pb, (ushort)RPC_RTPFriend_Enum.RTPFriend_CLASSID, f.friendNetId, 10);
+			pb.Write(f.uid);
+			pb.Write(f.fullNameUID);
+			pb.Write(f.nickName);
+			pb.Write(f.LV);
+			pb.Write(f.renown);
+			pb.Write(f.headIconID);
+			pb.Write(f.defendHeadIconID);
+			pb.Write(f.updateTime);
+			pb.Write(true);
+			pb.Write(f.guildUID);
+			pb.Write(f.guildName);
+			pb.Write(f.enableDefendTeam);
+		}
+
+		// RTPMail_Client, bits 1..6.
+		static void WriteMail(PacketBuff pb, Account.Mail m, uint receiver)
+		{
+			Head(pb, (ushort)RPC_RTPMail_Enum.RTPMail_CLASSID, m.netId, 6);
+			pb.Write(m.mailId);
+			pb.Write(m.title);
+			pb.Write(m.content);
+			pb.Write(m.mailType);
+			pb.Write(m.read);
+			pb.Write(m.attachmentReceived);
+			pb.Write(m.sendTime);
+			pb.Write(m.senderId);
+			pb.Write(receiver);
+			pb.Write(m.attachment);
+			pb.Write(m.senderName);
+		}
+
+		// RTPChapter_Client, bits 1..3.
+		static void WriteChapter(PacketBuff pb, Account.Chapter c, uint charId)
+		{
+			Head(pb, (ushort)RPC_RTPChapter_Enum.RTPChapter_CLASSID, c.netId, 3);
+			pb.Write(charId);
+			pb.Write(c.chapterId);
+			pb.Write((byte)(c.hasFinished ? 1 : 0));
+			pb.Write(c.firstActivateTime);
+		}
+
+		// QuestHis_Client, bits 1..3.
+		static void WriteQuestHis(PacketBuff pb, Account.QuestHis q, uint charId)
+		{
+			Head(pb, (ushort)RPC_QuestHis_Enum.QuestHis_CLASSID, q.netId, 3);
+			pb.Write(charId);
+			pb.Write(q.questId);
+			pb.Write(q.state);
+			pb.Write(q.lastFinishTime);
+		}
+	}
+}

@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Starts the client the way Unity does: the login scene's objects, then frames.
+public static class Client
+{
+	public static void Start(ServerProcess server, string login, string password)
+	{
+		Engine.Reset();
+		Engine.Log = null;
+		Engine.PlayerPrefsPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N") + ".txt");
+		if (login != null)
+		{
+			PlayerPrefs.SetString("rtpLogin", login);
+			PlayerPrefs.SetString("rtpPwd", password);
+		}
+		Common.serverListURL = server.ListUrl;
+		Engine.RegisterScene(Main.LOGIN_SCENE, BuildLoginScene);
+		Application.LoadLevel(Main.LOGIN_SCENE);
+	}
+
+	public static void BuildLoginScene()
+	{
+		GameObject main = new GameObject("Main");
+		main.SetActive(false);
+		main.AddComponent<Main>();
+		Engine.FillPlaceholders(main);
+		main.SetActive(true);
+		new GameObject("LoginUIRoot");
+	}
+
+	// Runs frames until the condition holds (at most a few seconds of real time).
+	public static void RunUntil(Func<bool> condition)
+	{
+		for (int i = 0; i < 400 && !condition(); ++i)
+		{
+			Engine.Frame();
+			Thread.Sleep(10);
+		}
+		Assert.True(condition(), "condition not reached");
+	}
+}
