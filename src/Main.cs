@@ -141,6 +141,10 @@ public class Main : MonoBehaviour
 		if (gGlobal.gSocketTCP.aesReady)
 			TryLogin();
 		gPlayer.Update();
+		// The main menu's panels exist once CB_SynPlayer has loaded the MainMenu scene.
+		if (!gUIManager.InitFinish)
+			gUIManager.InitMenu();
+		gUIManager.Update();
 	}
 
 	// Logs in with the stored account once, after registering, and again after a reconnect.

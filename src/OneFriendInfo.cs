@@ -1,22 +1,30 @@
 using UnityEngine;
 
+/// <summary>
+/// One row of the friend list: the friend's name and level.
+/// </summary>
 public class OneFriendInfo : MonoBehaviour
 {
 	public RTPFriend data;
+	public UILabel labelName;
+	public UILabel labelLevel;
 
 	public static OneFriendInfo CreateInfo(GameObject parentGrid)
 	{
-		// TODO: Friends, guild ranking and the guild panels
-		return null;
+		GameObject row = (GameObject)Instantiate(Resources.Load("Prefab/UI/OneFriendInfo"), Vector3.zero, Quaternion.identity);
+		row.transform.parent = parentGrid.transform;
+		return row.GetComponent<OneFriendInfo>();
 	}
 
 	public void InitWithData(RTPFriend friend)
 	{
-		// TODO: Friends, guild ranking and the guild panels
+		UpdateFriendData(friend);
 	}
 
 	public void UpdateFriendData(RTPFriend friend)
 	{
-		// TODO: Friends, guild ranking and the guild panels
+		data = friend;
+		labelName.text = friend.nickName;
+		labelLevel.text = friend.LV.ToString();
 	}
 }

@@ -1,9 +1,23 @@
 using UnityEngine;
 
+/// <summary>
+/// The daily login reward: the name of the partner or item the player got today.
+/// </summary>
 public class PanelDayLogin : MonoBehaviour
 {
+	public UILabel labelReward;
+
 	public void SetData(ushort rewardID, uint rewardPartnerID, uint rewardItemID)
 	{
-		// TODO: The example and the main menu: UIManager.InitMenu on a running client
+		if (rewardPartnerID > 0)
+		{
+			RTPPartnerCSV partner = Main.gGlobal.gCSVManager.m_rtpPartnerData.GetRTPPartnerData(rewardPartnerID);
+			labelReward.text = partner != null ? partner.Char_Name : rewardPartnerID.ToString();
+		}
+		else
+		{
+			RTPItemCSV item = Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData(rewardItemID);
+			labelReward.text = item != null ? item.Name : rewardItemID.ToString();
+		}
 	}
 }

@@ -2,9 +2,15 @@ using UnityEngine;
 
 public class PanelTutorial : MonoBehaviour
 {
+	public TutorialState state = TutorialState.None;
+
+	/// <summary>
+	/// No tutorial step runs until the server starts or rolls back one.
+	/// </summary>
 	public void InitPanel()
 	{
-		// TODO: The example and the main menu: UIManager.InitMenu on a running client
+		state = TutorialState.None;
+		gameObject.SetActive(false);
 	}
 
 	public void NextTutorial()

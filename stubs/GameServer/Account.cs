@@ -57,6 +57,8 @@ namespace GameServerStandIn
 		public List<Mail> mails = new List<Mail>();
 		public List<Chapter> chapters = new List<Chapter>();
 		public List<QuestHis> questHistory = new List<QuestHis>();
+		// Today's login reward (CB_DailyReward at login); rewardId 0 = none.
+		public DailyReward dailyReward = new DailyReward();
 
 		// Runtime state (Unix seconds), not in the seed.
 		// Net ids of the Player, of its RTPAccount and of the RTPFriend others see.
@@ -68,6 +70,13 @@ namespace GameServerStandIn
 		[JsonIgnore] public uint commandTime;
 		[JsonIgnore] public uint lastLoginBonusTime;
 		[JsonIgnore] public uint updateTime;
+
+		public class DailyReward
+		{
+			public ushort rewardId;
+			public uint partnerId;
+			public uint itemId;
+		}
 
 		public class Partner
 		{

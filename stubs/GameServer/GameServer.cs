@@ -318,6 +318,8 @@ namespace GameServerStandIn
 			c.Send(PacketWriter.SynChapterGrp(a, a.chapters));
 			c.Send(PacketWriter.SynQuestHisGrp(a, a.questHistory));
 			c.Send(PacketWriter.SynEventTime(a, m_Store.events, m_Store.startTime));
+			if (a.dailyReward.rewardId > 0)
+				c.Send(PacketWriter.DailyReward(a));
 			a.updateTime = now;
 		}
 

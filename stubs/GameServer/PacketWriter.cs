@@ -188,6 +188,15 @@ namespace GameServerStandIn
 			return Seal(pb);
 		}
 
+		public static byte[] DailyReward(Account account)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_DailyReward, account);
+			pb.Write(account.dailyReward.rewardId);
+			pb.Write(account.dailyReward.partnerId);
+			pb.Write(account.dailyReward.itemId);
+			return Seal(pb);
+		}
+
 		public static byte[] PingCheck(Account account, uint iTime, uint now)
 		{
 			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_PingCheck, account);

@@ -20,18 +20,17 @@ public static class Client
 			PlayerPrefs.SetString("rtpPwd", password);
 		}
 		Common.serverListURL = server.ListUrl;
-		Engine.RegisterScene(Main.LOGIN_SCENE, BuildLoginScene);
+		Scenes.Register();
 		Application.LoadLevel(Main.LOGIN_SCENE);
 	}
 
-	public static void BuildLoginScene()
+	// Closes the connection so that no late packet reaches the next test.
+	public static void Stop()
 	{
-		GameObject main = new GameObject("Main");
-		main.SetActive(false);
-		main.AddComponent<Main>();
-		Engine.FillPlaceholders(main);
-		main.SetActive(true);
-		new GameObject("LoginUIRoot");
+		if (Main.gGlobal != null)
+			Main.gGlobal.gSocketTCP.Close();
+		if (Engine.PlayerPrefsPath != null)
+			File.Delete(Engine.PlayerPrefsPath);
 	}
 
 	// Runs frames until the condition holds (at most a few seconds of real time).

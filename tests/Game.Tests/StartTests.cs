@@ -17,8 +17,7 @@ public class StartTests : IClassFixture<ServerProcess>, IDisposable
 
 	public void Dispose()
 	{
-		if (Main.gGlobal != null)
-			Main.gGlobal.gSocketTCP.Close();
+		Client.Stop();
 	}
 
 	static string Text(string key)

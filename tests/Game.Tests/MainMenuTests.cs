@@ -1,0 +1,39 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+// The main menu after login: UIManager.InitMenu on a running client.
+public class MainMenuTests : IClassFixture<ServerProcess>, IDisposable
+{
+	readonly ServerProcess m_Server;
+
+	public MainMenuTests(ServerProcess server)
+	{
+		m_Server = server;
+	}
+
+	public void Dispose()
+	{
+		Client.Stop();
+	}
+
+	[Fact]
+	public void LoginOpensTheMainMenuWithTheDailyReward()
+	{
+		Client.Start(m_Server, "demo", "demo123");
+		Client.RunUntil(() => Main.gUIManager.InitFinish && Main.gPlayer.m_RewardID > 0);
+
+		UIManager ui = Main.gUIManager;
+		Assert.Same(ui.panelMainPartnerGO, Main.currentPanel);
+		Assert.True(ui.panelMainPartnerGO.activeInHierarchy);
+		Assert.True(ui.panelUpperInfoGO.activeInHierarchy);
+		Assert.False(ui.panelMailListGO.activeSelf);
+		Assert.True(ui.panelDayLoginGO.activeInHierarchy);
+		Assert.Equal("Truce Flag", ui.panelDayLogin.labelReward.text);
+
+		ui.SwapPanel(ui.panelMailListGO);
+		Assert.False(ui.panelMainPartnerGO.activeSelf);
+		Assert.Same(ui.panelMailListGO, Main.currentPanel);
+		Assert.Equal("Welcome", ui.panelMailList.gridMail.GetComponentInChildren<OneMailInfo>().labelTitle.text);
+	}
+}
