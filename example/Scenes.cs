@@ -107,7 +107,16 @@ public static class Scenes
 			typeof(AllUIPanelGO).GetField(Panels[i, 0]).SetValue(all, panel);
 		}
 		Engine.FillPlaceholders(root);
+		Wire(all);
 		root.SetActive(true);
+	}
+
+	/// <summary>
+	/// The inspector links the scene gives the panels: fields of the game's own types, and widgets
+	/// that the code expects on a given object. One block a panel.
+	/// </summary>
+	static void Wire(AllUIPanelGO all)
+	{
 	}
 
 	static GameObject Child(GameObject parent, string name)

@@ -49,6 +49,8 @@ public class Main : MonoBehaviour
 
 	// The login scene, loaded again when the server kicks the player out.
 	public const string LOGIN_SCENE = "Login";
+	// The pop-up mode of ButtonMarketUse's truce confirmation (PopupMessageReason.STOP_WAR_TIME_OVERFLOW).
+	const int STOP_WAR_TIME_OVERFLOW = 12;
 
 	// Pop-ups and the waiting panel of the login scene; each label is kept under its box.
 	public GameObject popUpBox;
@@ -204,10 +206,21 @@ public class Main : MonoBehaviour
 		}
 	}
 
-	// The two buttons of the two-button pop-up.
+	// The two buttons of the two-button pop-up. The confirmed mode says what goes on.
 	void OnPopUpBox2ButtonOK()
 	{
 		popUpBox2Button.SetActive(false);
+		switch (m_PopUpMode)
+		{
+			case Common.PopUpBoxMode.ENHANCE:
+			case Common.PopUpBoxMode.REINCARNATION:
+			case Common.PopUpBoxMode.AWAKE:
+				gUIManager.panelIntensity.enhance();
+				break;
+			case STOP_WAR_TIME_OVERFLOW:
+				gPlayer.UseItem(gPlayer.targetChargeShopItemID);
+				break;
+		}
 		if (m_PopUpOkCallback != null)
 			m_PopUpOkCallback();
 	}
