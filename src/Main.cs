@@ -49,8 +49,6 @@ public class Main : MonoBehaviour
 
 	// The login scene, loaded again when the server kicks the player out.
 	public const string LOGIN_SCENE = "Login";
-	// The pop-up mode of ButtonMarketUse's truce confirmation (PopupMessageReason.STOP_WAR_TIME_OVERFLOW).
-	const int STOP_WAR_TIME_OVERFLOW = 12;
 
 	// Pop-ups and the waiting panel of the login scene; each label is kept under its box.
 	public GameObject popUpBox;
@@ -217,7 +215,7 @@ public class Main : MonoBehaviour
 			case Common.PopUpBoxMode.AWAKE:
 				gUIManager.panelIntensity.enhance();
 				break;
-			case STOP_WAR_TIME_OVERFLOW:
+			case (int)PopupMessageReason.STOP_WAR_TIME_OVERFLOW:
 				gPlayer.UseItem(gPlayer.targetChargeShopItemID);
 				break;
 		}
