@@ -117,6 +117,148 @@ public static class Scenes
 	/// </summary>
 	static void Wire(AllUIPanelGO all)
 	{
+		WireFunctionPage(all);
+		WireFriendsAndGuild(all);
+		WireCards(all);
+		WireBattle(all);
+		WireChallengesAndComposite(all);
+	}
+
+	// The battle: its starting panel beside it in the battle wrapper (that panel opens the battle), the
+	// result and duel panels with their scripts, each skill banner's widgets under it, and a collider that
+	// makes the result panel a button. The pop-up parts start closed.
+	static void WireBattle(AllUIPanelGO all)
+	{
+		BattleScene battle = all.battleSceneGO.GetComponent<BattleScene>();
+		battle.panelBattleStarting.transform.parent = all.panelAllBattleGO.transform;
+		MoveFields(battle, battle.panelBattleStarting, "startingName");
+		MoveFields(battle, battle.fisrtRoundSkillLeft, "firstRoundSkillLeft");
+		MoveFields(battle, battle.fisrtRoundSkillRight, "firstRoundSkillRight");
+		MoveFields(battle, battle.fisrtRoundSkillBothLeft, "firstRoundSkillBothLeft");
+		MoveFields(battle, battle.fisrtRoundSkillBothRight, "firstRoundSkillBothRight");
+		battle.panelBattleStartingClass = battle.panelBattleStarting.AddComponent<PanelBattleLoadingAni>();
+		battle.panelBattleResult = battle.panelBattleResultGO.AddComponent<PanelBattleResult>();
+		battle.panelBattleResultGO.AddComponent<BoxCollider>();
+		battle.panelBattle1On1BothClass = battle.panelBattle1On1Both.AddComponent<PanelBattle1on1Both>();
+		battle.panelBattle1On1Single.AddComponent<PanelBattle1on1Single>();
+		Engine.FillPlaceholders(all.panelAllBattleGO);
+		foreach (GameObject go in new GameObject[] { battle.panelBattleResultGO, battle.panelBattle1On1Both, battle.panelBattle1On1Single,
+			battle.fisrtRoundSkillLeft, battle.fisrtRoundSkillRight, battle.fisrtRoundSkillBothLeft, battle.fisrtRoundSkillBothRight })
+			go.SetActive(false);
+	}
+
+	// PanelBreakFormation's tabs are GOButtons on its tab checkboxes; PanelComposite's recipe rows go on
+	// its list's grid.
+	static void WireChallengesAndComposite(AllUIPanelGO all)
+	{
+		PanelBreakFormation challenges = all.panelBreakFormationGO.GetComponent<PanelBreakFormation>();
+		challenges.buttonBreakFormation = challenges.tabBreakFormation.gameObject.AddComponent<GOButton>();
+		challenges.buttonGeneralStory = challenges.tabGeneralStory.gameObject.AddComponent<GOButton>();
+		PanelComposite composite = all.panelCompositeGO.GetComponent<PanelComposite>();
+		composite.finalProductListGO = composite.finalProductList.gameObject;
+	}
+
+	// The card screens: the enhance screen (skill panel, the slots that open the card list, each view's
+	// widgets under it), the sort panel's type checkboxes and tweens, and the result screen and share
+	// box in the pop-up wrapper, where Main finds them.
+	static void WireCards(AllUIPanelGO all)
+	{
+		PanelIntensity intensity = all.panelIntensityGO.GetComponent<PanelIntensity>();
+		intensity.panelSkillInfo = Child(intensity.enchancePartnerGO, "panelSkillInfo").AddComponent<PanelSkillInfo>();
+		Child(intensity.enchanceStartGO, "buttonSelectPartner").AddComponent<buttonSelectMainCard>();
+		Child(intensity.enchanceStartGO, "buttonSelectItem").AddComponent<buttonSelectMainCard>().showType = CardListShowTypeEnum.SHOW_TYPE_ITEM_ALL;
+		Child(intensity.mainCardBack, "buttonSelectCards").AddComponent<buttonSelectUpgradeCard>();
+		intensity.gridObjectGO = intensity.gridObject.gameObject;
+		MoveFields(intensity, intensity.enchancePartnerGO, "p_");
+		MoveFields(intensity, intensity.enchanceItemGO, "i_", "skill");
+		MoveFields(intensity, intensity.enchanceStartGO, "labelPartnerSelect", "labelSelectPartner", "labelItemSelect", "labelSelectItem");
+		MoveFields(intensity, intensity.chooseCardGO, "labelInduction", "gridObject");
+		MoveFields(intensity, intensity.rebornCardGO, "labelRebornInduction");
+		MoveFields(intensity, intensity.awakeCardGO, "labelAwake");
+		Engine.FillPlaceholders(all.panelIntensityGO);
+
+		PanelSortCard sort = all.panelSortCardGO.GetComponent<PanelSortCard>();
+		sort.optionGrid = sort.optionUIGrid.gameObject;
+		sort.tweenPanel.AddComponent<TweenPosition>();
+		sort.blackPanel.AddComponent<TweenAlpha>();
+		sort.objectGeneralSelection.AddComponent<BoxCollider>();
+		sort.objectGeneralSelection.AddComponent<UICheckbox>();
+		sort.objectGeneralSelection.AddComponent<CheckBoxShowTypeSelection>();
+		sort.objectEquipmentSelection.AddComponent<BoxCollider>();
+		sort.objectEquipmentSelection.AddComponent<UICheckbox>();
+		sort.objectEquipmentSelection.AddComponent<CheckBoxShowTypeSelection>();
+
+		GameObject resultGO = Child(all.panelAllPopGO, "panelIntensifyAnimGO");
+		resultGO.SetActive(false);
+		PanelIntensifyAnim result = resultGO.AddComponent<PanelIntensifyAnim>();
+		resultGO.AddComponent<BoxCollider>();
+		result.mainCard = Child(resultGO, "mainCard").AddComponent<SingleCard>();
+		Engine.FillPlaceholders(resultGO);
+		result.shareScript = result.shareButtonGO.AddComponent<buttonOpenShare>();
+		result.levelUpGO.AddComponent<TweenPosition>();
+		result.levelUpGO.AddComponent<TweenAlpha>();
+		MoveFields(result, result.setGOs[0], "set1", "labelUpgrade", "spriteSuccess");
+		MoveFields(result, result.setGOs[1], "set2", "labelReborn");
+		MoveFields(result, result.setGOs[2], "set3");
+		MoveFields(result, result.shareButtonGO, "labelShareButton");
+		MoveFields(result, result.tabContinueGO, "labelClickToContinue");
+
+		GameObject shareGO = Child(all.panelAllPopGO, "panelShareBoxGO");
+		shareGO.SetActive(false);
+		shareGO.AddComponent<PanelShare>();
+		Engine.FillPlaceholders(shareGO);
+	}
+
+	// Puts the panel's widgets (fields, or each slot of array fields) whose names start with one of
+	// the prefixes under parent.
+	static void MoveFields(Component panel, GameObject parent, params string[] prefixes)
+	{
+		foreach (System.Reflection.FieldInfo f in panel.GetType().GetFields())
+		{
+			if (!Array.Exists(prefixes, p => f.Name.StartsWith(p)))
+				continue;
+			object value = f.GetValue(panel);
+			foreach (object o in value as Array ?? new object[] { value })
+			{
+				Transform t = o is GameObject ? ((GameObject)o).transform : o is Component ? ((Component)o).transform : null;
+				if (t != null && t.gameObject != parent)
+					t.parent = parent.transform;
+			}
+		}
+	}
+
+	static void WireFriendsAndGuild(AllUIPanelGO all)
+	{
+		// PanelFriendMenu: each list's rows on its grid, under the part its mode shows; the search
+		// results scroll in a UIPanel.
+		PanelFriendMenu friends = all.panelFriendListGO.GetComponent<PanelFriendMenu>();
+		friends.objectFriendGrid = friends.friendGrid.gameObject;
+		friends.objectSearchGrid = friends.searchGrid.gameObject;
+		friends.objectSearchDrag.AddComponent<UIPanel>();
+		friends.objectFriendGrid.transform.parent = friends.objectFriendList.transform;
+		friends.objectSearchDrag.transform.parent = friends.objectSearchList.transform;
+		friends.objectSearchGrid.transform.parent = friends.objectSearchDrag.transform;
+		foreach (Component c in new Component[] { friends.inputSeacrhName, friends.labelInputSearchName, friends.labelSearchNameButton, friends.labelSearchLevelButton })
+			c.transform.parent = friends.objectSearchPanel.transform;
+		friends.labelBackButton.transform.parent = friends.objectSearchBack.transform;
+
+		// PanelGuild: its mission and ranking pages; the ranking's GOButtons sit on its UIButtons.
+		PanelGuild guild = all.panelGuildGO.GetComponent<PanelGuild>();
+		guild.pageMission = Child(all.panelGuildGO, "pageMission").AddComponent<PageGuildMission>();
+		PageGuildRank rank = guild.pageRank = Child(all.panelGuildGO, "pageRank").AddComponent<PageGuildRank>();
+		Engine.FillPlaceholders(rank.gameObject);
+		rank.grid.transform.parent = rank.dragPanel.transform;
+		rank.buttonPrevPage = rank.btnPrev.gameObject.AddComponent<GOButton>();
+		rank.buttonNextPage = rank.btnNext.gameObject.AddComponent<GOButton>();
+	}
+
+	// The function page (tab panelFunctionGO): the profile and the settings, closed until its tab opens it.
+	static void WireFunctionPage(AllUIPanelGO all)
+	{
+		all.panelFunctionGO.SetActive(false);
+		Child(all.panelFunctionGO, "panelPlayerDetail").AddComponent<PanelPlayerDetail>();
+		Child(all.panelFunctionGO, "panelSystem").AddComponent<PanelSystem>();
+		Engine.FillPlaceholders(all.panelFunctionGO);
 	}
 
 	static GameObject Child(GameObject parent, string name)

@@ -1,15 +1,25 @@
 using UnityEngine;
 
+/// <summary>
+/// One row of the player search results: the player's name and level.
+/// </summary>
 public class AddFriendInfo : MonoBehaviour
 {
+	public RTPAccount data;
+	public UILabel labelName;
+	public UILabel labelLevel;
+
 	public static AddFriendInfo CreateInfo(GameObject parentGrid)
 	{
-		// TODO: Friends, guild ranking and the guild panels
-		return null;
+		GameObject row = (GameObject)Instantiate(Resources.Load("Prefab/UI/AddFriendInfo"), Vector3.zero, Quaternion.identity);
+		row.transform.parent = parentGrid.transform;
+		return row.GetComponent<AddFriendInfo>();
 	}
 
 	public void InitWithData(RTPAccount account)
 	{
-		// TODO: Friends, guild ranking and the guild panels
+		data = account;
+		labelName.text = account.nickName;
+		labelLevel.text = account.LV.ToString();
 	}
 }

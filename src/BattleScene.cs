@@ -148,6 +148,8 @@ public class BattleScene : MonoBehaviour {
 		public int turnNum;
 
 		public bool atkAction;
+		// Set on a first-round skill whose banner was shown paired with an earlier one.
+		public bool bannerShown;
 
 		public bool duelAction;
 		public int duelLeftID;
@@ -466,7 +468,7 @@ public class BattleScene : MonoBehaviour {
 		// pos.
 		for (int i=0;i<battleUnitData.GetCount();++i) {
 			BattleUnit	curBattleUnit = (BattleUnit)battleUnitData.GetChild(i);
-			if(leaderLeft == null && curBattleUnit.status == Common.CARD_POSITION_CAPTAIN) {
+			if(leaderLeft == null && curBattleUnit.pos < 9 && curBattleUnit.status == Common.CARD_POSITION_CAPTAIN) {
 				leaderLeft = curBattleUnit;
 			}
 			// setup player status
@@ -643,8 +645,8 @@ public class BattleScene : MonoBehaviour {
 				curAnction = null;
 			}
 			
-			// add attackers
-			if (curStep != curTurn.step) {
+			// add attackers (a duel turn has just queued and cleared the step's actions)
+			if (curStep != curTurn.step || curAnction == null) {
 				if (curStep != -1) {
 					if (curAnction != null) {
 						attakQueueList.Add(curAnction);
@@ -1040,7 +1042,7 @@ public class BattleScene : MonoBehaviour {
 							armys[action.attacker].infoPanel.nameLabel.color = Color.cyan;
 						}
 						
-						GameObject go = Resources.Load("Prefab/Effect/" + curBuffData.buff_Effect_H) as GameObject;
+						GameObject go = curBuffData == null ? null : Resources.Load("Prefab/Effect/" + curBuffData.buff_Effect_H) as GameObject;
 						if(go != null)  {
 							if(armys[action.attacker].buffEffect != null) {
 								Destroy(armys[action.attacker].buffEffect);
@@ -1061,7 +1063,9 @@ public class BattleScene : MonoBehaviour {
 				if (action.attackerSkill > 0) {
 					curSkill = Main.gGlobal.gCSVManager.m_rtpSkillData.GetRTPSkillData((uint)action.attackerSkill); 
 					if (curSkill != null) {
-						if(curSkill.Skill_Type == 0) {
+						if(curSkill.Skill_Type == 0 && action.bannerShown) {
+							// Its banner was shown with the paired skill: it plays as a plain attack.
+						} else if(curSkill.Skill_Type == 0) {
 							// Is enemy or helper
 							if(armys[action.attacker].pBattleUnit.pos >= 9) {
 								if(curBattleType == 0) {
@@ -1121,17 +1125,15 @@ public class BattleScene : MonoBehaviour {
 									firstRoundSkillBothRightTitle.text = nextSkill.Skill_Name;
 									firstRoundSkillBothRightDesc.text = nextSkill.Skill_functionDesc;
 									}
-									// Marks the paired skill entry so that when it comes off the
-									// queue it skips every attacker branch: 36 is not negative and
-									// not below BATTLE_UNIT_MAX, so only its hit effects play and
-									// its banner is not shown a second time.
-									nextAtk.attacker = BATTLE_UNIT_MAX*2;
+									// The paired entry still plays its own attack and status
+									// changes later; only its banner is not shown a second time.
+									nextAtk.bannerShown = true;
 								} else {
 									firstRoundSkillLeftSprite.color = Color.white;
 									RTPPartnerCSV partnerData = Main.gGlobal.gCSVManager.m_rtpPartnerData.GetRTPPartnerData(armys[action.attacker].pBattleUnit.partner_id);
 
 									// if Helper commit a followup attack by her skill. show helper skill instead of player skill.
-									if(helperUID != 0 && helperCharacterID != 0 && partnerData.Char_skill1ID != curSkill.Skill_id) {
+									if(partnerData != null && helperUID != 0 && helperCharacterID != 0 && partnerData.Char_skill1ID != curSkill.Skill_id) {
 										firstRoundSkillLeftSprite.color = new Color32((byte)18, (byte)186, (byte)35,(byte)255);
 										partnerData = Main.gGlobal.gCSVManager.m_rtpPartnerData.GetRTPPartnerData(helperCharacterID);
 									}
@@ -1251,12 +1253,9 @@ public class BattleScene : MonoBehaviour {
 							} else if(action.defensersBuffAdd[i] == angerDebuffID) {
 								armys[action.defensers[i]].infoPanel.nameLabel.color = Color.cyan;
 							}
-							// A buff id with no table row still sets the name colour but skips the
+							// A buff id with no table row still sets the name colour but has no
 							// effect prefab.
-							if(curBuffData == null) {
-								continue;
-							}
-							GameObject go = Resources.Load("Prefab/Effect/" + curBuffData.buff_Effect_H) as GameObject;
+							GameObject go = curBuffData == null ? null : Resources.Load("Prefab/Effect/" + curBuffData.buff_Effect_H) as GameObject;
 								if(go != null)  {
 									if(armys[action.defensers[i]].buffEffect != null) {
 										Destroy(armys[action.defensers[i]].buffEffect);

@@ -3,4 +3,9 @@ using UnityEngine;
 public class BattleSkillName : MonoBehaviour
 {
 	public UILabel skillName;
+
+	void Start()
+	{
+		Destroy(gameObject, 1f);
+	}
 }

@@ -131,7 +131,10 @@ public class HogController : MonoBehaviour
         this.mainScene = (HogScene)XmlManager.LoadInstanceAsXml(Application.loadedLevelName + "/RTOCardMainMenu/Scene", typeof(HogScene));
 		this.mainSceneInfo = (HogScene)XmlManager.LoadInstanceAsXml(Application.loadedLevelName + "/RTOCardMainInfo/Scene", typeof(HogScene));
 		this.charScene = (HogScene)XmlManager.LoadInstanceAsXml(Application.loadedLevelName + "/CharInfo/Scene", typeof(HogScene));
-        this.battleScene = new BattleScene();
+        // A MonoBehaviour lives on a GameObject; the battle view waits there, inactive and unwired.
+        GameObject battleGO = new GameObject("BattleScene");
+        battleGO.SetActive(false);
+        this.battleScene = battleGO.AddComponent<BattleScene>();
         // The info panel is the first current scene; the "card" and "home" buttons swap it with
         // the character panel.
         this.currentScene = mainSceneInfo;
@@ -274,6 +277,7 @@ public class HogController : MonoBehaviour
             if (cache.texture == null)
             {
                 Logger.LogMessage("Failed to load " + image.name + " for layer " + currentLayer.name);
+                continue;
             }
             // Hotspot images get a position but no mesh or renderer.
             if (image.type != HogScene.ImageType.Hotspot)

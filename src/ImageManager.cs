@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 
 /// <summary>
@@ -8,8 +9,11 @@ public class ImageManager
 	public static string imagePath = "RTP/charImg/";
 	public static string imagePathItem = "RTP/itemImg/";
 
+	// The picture is a Resources texture under folder, named as the file without its extension.
 	public void LoadPic(string folder, string fileName, UITexture target)
 	{
-		// TODO: Composite, challenges and the battle replay
+		if (target == null || string.IsNullOrEmpty(fileName))
+			return;
+		target.mainTexture = Resources.Load(folder + Path.GetFileNameWithoutExtension(fileName), typeof(Texture2D)) as Texture2D;
 	}
 }

@@ -71,6 +71,7 @@ public class Main : MonoBehaviour
 		gUIManager = new UIManager();
 		gImgManager = new ImageManager();
 		soundSource = gameObject.AddComponent<AudioSource>();
+		soundSource.mute = IsSoundMute();
 		gGlobal.m_LoginName = PlayerPrefs.GetString("rtpLogin");
 		gGlobal.m_Password = PlayerPrefs.GetString("rtpPwd");
 
@@ -232,7 +233,14 @@ public class Main : MonoBehaviour
 
 	public void PluginShowPopUpBox(string msg)
 	{
-		// TODO: Mail, market, payment, share reward, daily reward, level-up, profile, settings and music
+		HideWaitingPanel();
+		ShowPopUpBox(msg);
+	}
+
+	// The payment plug-in answers PurchaseItem with this message: the order id, empty when unpaid.
+	void CB_TxpayIAP(string result)
+	{
+		TxpayControl.sharedInstance.HandleTxpayIAPReply(result);
 	}
 
 	/// <summary>
@@ -305,84 +313,125 @@ public class Main : MonoBehaviour
 
 	public static void StackItemGet(int animType, uint itemID, uint count)
 	{
-		// TODO: Mail, market, payment, share reward, daily reward, level-up, profile, settings and music
+		ShowPopup(ref gUIManager.panelPopupGetItemAnimGO, ref gUIManager.panelPopupGetItemAnim).Add(animType, itemID, count);
 	}
 
 	public static void CardGet(uint partnerID, uint itemID)
 	{
-		// TODO: Mail, market, payment, share reward, daily reward, level-up, profile, settings and music
+		ShowPopup(ref gUIManager.panelPopupCardGetAnimGO, ref gUIManager.panelPopupCardGetAnim).Add(partnerID, itemID);
 	}
 
 	public static void ShowLevelupBox()
 	{
-		// TODO: Mail, market, payment, share reward, daily reward, level-up, profile, settings and music
+		ShowPopup(ref gUIManager.panelLevelupGO, ref gUIManager.panelLevelup).RefreshMenu();
 	}
 
+	// The pop-ups the scene does not hold are made from Prefab/UI/<type> on first use, under the pop-up wrapper.
+	static T ShowPopup<T>(ref GameObject go, ref T panel) where T : Component
+	{
+		if (panel == null)
+		{
+			go = (GameObject)Instantiate(Resources.Load("Prefab/UI/" + typeof(T).Name));
+			if (gUIManager.panelAllPopupGO != null)
+				go.transform.parent = gUIManager.panelAllPopupGO.transform;
+			panel = go.GetComponent<T>();
+		}
+		go.SetActive(true);
+		return panel;
+	}
+
+	/// <summary>
+	/// The result screen of an enhance (type 0), star-up (1: the partner changed to its
+	/// reincarnation) or awake (2).
+	/// </summary>
 	public static void ShowIntensifyResultPanel(SingleCard card, UpgradeInfo orgInfo, UpgradeInfo lastInfo, bool greatSuccess, bool awake)
 	{
-		// TODO: Cards: the card list, sort options, enhance, star-up and awake with their result screen
+		FindResultPanels();
+		int type = awake ? 2 : (orgInfo.partner_id != lastInfo.partner_id ? 1 : 0);
+		gUIManager.panelIntensifyAnimGO.SetActive(true);
+		gUIManager.panelIntensifyAnim.Play(type, card, orgInfo, lastInfo, greatSuccess);
 	}
 
 	public static void HideIntensifyResultPanel()
 	{
-		// TODO: Cards: the card list, sort options, enhance, star-up and awake with their result screen
+		FindResultPanels();
+		gUIManager.panelIntensifyAnimGO.SetActive(false);
+		gUIManager.panelShareBoxGO.SetActive(false);
 	}
 
 	public static void ShowShareBox(int rewardID)
 	{
-		// TODO: Cards: the card list, sort options, enhance, star-up and awake with their result screen
+		FindResultPanels();
+		gUIManager.panelShareBox.rewardID = rewardID;
+		gUIManager.panelShareBoxGO.SetActive(true);
+	}
+
+	// The result screen and the share box sit in the main menu's pop-up wrapper.
+	static void FindResultPanels()
+	{
+		if (gUIManager.panelIntensifyAnim != null)
+			return;
+		Transform pop = gUIManager.panelAllPopupGO.transform;
+		gUIManager.panelIntensifyAnimGO = pop.Find("panelIntensifyAnimGO").gameObject;
+		gUIManager.panelIntensifyAnim = gUIManager.panelIntensifyAnimGO.GetComponent<PanelIntensifyAnim>();
+		gUIManager.panelShareBoxGO = pop.Find("panelShareBoxGO").gameObject;
+		gUIManager.panelShareBox = gUIManager.panelShareBoxGO.GetComponent<PanelShare>();
 	}
 
 	public static void ShowCompositeResultPanel(uint resultType, uint resultID)
 	{
-		// TODO: Composite, challenges and the battle replay
+		ShowPopup(ref gUIManager.panelCompositeAnimGO, ref gUIManager.panelCompositeAnim).Play(resultType, resultID);
 	}
 
+	// A sound effect from Resources (e.g. "Audio/rtp_sfx17"); the sound setting mutes soundSource.
 	public static void playSound(string path)
 	{
-		// TODO: Composite, challenges and the battle replay
+		soundSource.PlayOneShot(Resources.Load(path, typeof(AudioClip)) as AudioClip);
 	}
 
 	public static void SetChapterCompleteAnim(uint chapterID, uint partnerID, uint itemID)
 	{
-		// TODO: Missions, PK, boss, ranking, tutorial, name change and the main panels
+		ShowPopup(ref gUIManager.panelChapterCompleteAnimGO, ref gUIManager.panelChapterCompleteAnim).SetData(chapterID, partnerID, itemID);
 	}
 
 	public static void SetStrongEnemyAnim(uint enemyID, uint level)
 	{
-		// TODO: Missions, PK, boss, ranking, tutorial, name change and the main panels
+		ShowPopup(ref gUIManager.panelStrongEnemyAnimGO, ref gUIManager.panelStrongEnemyAnim).SetData(enemyID, level);
 	}
+
+	// The settings are kept in PlayerPrefs as 1 (on) or 0.
+	const string PREF_MUSIC_MUTE = "musicMute", PREF_SOUND_MUTE = "soundMute", PREF_AWAKE_EFFECT_OFF = "awakeEffectOff";
 
 	public static bool IsMusicMute()
 	{
-		// TODO: Mail, market, payment, share reward, daily reward, level-up, profile, settings and music
-		return false;
+		return PlayerPrefs.GetInt(PREF_MUSIC_MUTE) == 1;
 	}
 
 	public static void SetMusicMute(bool mute)
 	{
-		// TODO: Mail, market, payment, share reward, daily reward, level-up, profile, settings and music
+		PlayerPrefs.SetInt(PREF_MUSIC_MUTE, mute ? 1 : 0);
+		if (gMusicControl != null)
+			gMusicControl.musicSource.mute = mute;
 	}
 
 	public static bool IsSoundMute()
 	{
-		// TODO: Mail, market, payment, share reward, daily reward, level-up, profile, settings and music
-		return false;
+		return PlayerPrefs.GetInt(PREF_SOUND_MUTE) == 1;
 	}
 
 	public static void SetSoundMute(bool mute)
 	{
-		// TODO: Mail, market, payment, share reward, daily reward, level-up, profile, settings and music
+		PlayerPrefs.SetInt(PREF_SOUND_MUTE, mute ? 1 : 0);
+		soundSource.mute = mute;
 	}
 
 	public static bool IsAwakeEffectOff()
 	{
-		// TODO: Mail, market, payment, share reward, daily reward, level-up, profile, settings and music
-		return false;
+		return PlayerPrefs.GetInt(PREF_AWAKE_EFFECT_OFF) == 1;
 	}
 
 	public static void SetAwakeEffectOff(bool off)
 	{
-		// TODO: Mail, market, payment, share reward, daily reward, level-up, profile, settings and music
+		PlayerPrefs.SetInt(PREF_AWAKE_EFFECT_OFF, off ? 1 : 0);
 	}
 }

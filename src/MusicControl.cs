@@ -25,6 +25,7 @@ public class MusicControl : MonoBehaviour {
 
 		musicSource.clip = normalBGM;
 		musicSource.volume = MAX_MUSIC_VOLUMN;
+		musicSource.mute = Main.IsMusicMute ();
 		musicSource.Play ();
 
 		track0 = normalBGM;

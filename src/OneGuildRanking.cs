@@ -1,15 +1,27 @@
 using UnityEngine;
 
+/// <summary>
+/// One row of a guild list: rank, name, level and members.
+/// </summary>
 public class OneGuildRanking : MonoBehaviour
 {
+	public UILabel labelRank;
+	public UILabel labelName;
+	public UILabel labelLevel;
+	public UILabel labelMemberNum;
+
 	public static OneGuildRanking Create(GameObject parent)
 	{
-		// TODO: Friends, guild ranking and the guild panels
-		return null;
+		GameObject row = (GameObject)Instantiate(Resources.Load("Prefab/UI/OneGuildRanking"), Vector3.zero, Quaternion.identity);
+		row.transform.parent = parent.transform;
+		return row.GetComponent<OneGuildRanking>();
 	}
 
 	public void SetupRanking(uint uid, uint rank, string name, ushort level, uint memberSize, uint memberMaxSize)
 	{
-		// TODO: Friends, guild ranking and the guild panels
+		labelRank.text = rank.ToString();
+		labelName.text = name;
+		labelLevel.text = level.ToString();
+		labelMemberNum.text = memberSize + "/" + memberMaxSize;
 	}
 }

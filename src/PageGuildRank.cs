@@ -94,12 +94,12 @@ void OnEnable(){
 	}
 	
 	private void OnPrevPageClick(){
-		uint rank = (uint)Mathf.Min(maxRank, searchRank - 10);
+		uint rank = (uint)Mathf.Max(1, (int)searchRank - 10);
 		GetGuildList(rank);
 	}
 	
 	private void OnNextPageClick(){
-		uint rank = (uint)Mathf.Max(1, (int)searchRank + 10);
+		uint rank = (uint)Mathf.Min(maxRank, searchRank + 10);
 		GetGuildList(rank);
 	}
 }

@@ -150,6 +150,11 @@ public class PanelBreakFormation : MonoBehaviour
 		}
 
 		gridTitles.Reposition();
+		// The old tab's rows go; a tab with no open chapter then shows none.
+		foreach (OneFormationContent content in contentCache)
+		{
+			content.gameObject.SetActive(false);
+		}
 		SelectChapter(findID);
 
 		panelTitleDrag.clipRange = origTitleDragClippingArea;
@@ -177,9 +182,8 @@ public class PanelBreakFormation : MonoBehaviour
 		Dictionary<uint, RTPChallengeCSV> questMap = Main.gGlobal.gCSVManager.m_rtpChallengeData.GetChallengeMap(curChapterID);
 		if (questMap == null)
 		{
-			// With no challenge map the previous rows stay visible but are no longer in
-			// contentMap, so they stop receiving refreshes.
-			return;
+			// A chapter without challenges shows no rows.
+			questMap = new Dictionary<uint, RTPChallengeCSV>();
 		}
 
 		int index = 0;

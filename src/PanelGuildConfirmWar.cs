@@ -4,6 +4,6 @@ public class PanelGuildConfirmWar : MonoBehaviour
 {
 	public void HidePanel()
 	{
-		// TODO: Friends, guild ranking and the guild panels
+		gameObject.SetActive(false);
 	}
 }

@@ -4,6 +4,6 @@ public class PanelGuildModifyDesc : MonoBehaviour
 {
 	public void HidePanel()
 	{
-		// TODO: Friends, guild ranking and the guild panels
+		gameObject.SetActive(false);
 	}
 }

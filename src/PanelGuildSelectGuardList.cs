@@ -1,24 +1,33 @@
 using UnityEngine;
 
+/// <summary>
+/// The pop-up that picks a guard among the guild's members: one row a member.
+/// </summary>
 public class PanelGuildSelectGuardList : MonoBehaviour
 {
+	public UIGrid memberGrid;
+
 	public void AddMember(RTPGuildMember member)
 	{
-		// TODO: Friends, guild ranking and the guild panels
+		PanelGuild.SetRow(memberGrid, member.memberUID, PanelGuild.MemberText(member));
+		memberGrid.Reposition();
 	}
 
 	public void DeleteMember(uint memberUID)
 	{
-		// TODO: Friends, guild ranking and the guild panels
+		PanelGuild.RemoveRow(memberGrid, memberUID);
 	}
 
 	public void SetupList()
 	{
-		// TODO: Friends, guild ranking and the guild panels
+		PanelGuild.ClearRows(memberGrid);
+		foreach (RTPGuildMember member in Main.gPlayer.sGuildMemberMap.Values)
+			PanelGuild.SetRow(memberGrid, member.memberUID, PanelGuild.MemberText(member));
+		memberGrid.Reposition();
 	}
 
 	public void hidePanel()
 	{
-		// TODO: Friends, guild ranking and the guild panels
+		gameObject.SetActive(false);
 	}
 }

@@ -1,15 +1,20 @@
 using UnityEngine;
 using Dradenia.Network;
 
+/// <summary>
+/// The pop-up listing the guilds that war can be declared on.
+/// </summary>
 public class PanelGuildTargetList : MonoBehaviour
 {
+	public UIGrid grid;
+
 	public void SetupList(NetGroup targetGuildList)
 	{
-		// TODO: Friends, guild ranking and the guild panels
+		PanelGuildList.SetupRows(grid, targetGuildList);
 	}
 
 	public void HidePanel()
 	{
-		// TODO: Friends, guild ranking and the guild panels
+		gameObject.SetActive(false);
 	}
 }

@@ -192,8 +192,8 @@ public class PanelIntensifyAnim : MonoBehaviour
         else if (animState == (int)IntensifyAnimState.SHOW_INFO)
         {
             // to go info step directly
-            animation[SHOW_INFO_ANIM].time = animation[SHOW_INFO_ANIM].length;
-            animation[SHOW_INFO_ANIM].speed = 0;
+            intensifyAnimation[SHOW_INFO_ANIM].time = intensifyAnimation[SHOW_INFO_ANIM].length;
+            intensifyAnimation[SHOW_INFO_ANIM].speed = 0;
 
             animState = (int)IntensifyAnimState.WAIT_SIGNAL;
 
@@ -223,6 +223,8 @@ public class PanelIntensifyAnim : MonoBehaviour
 	{
         // Must run first, because it sets animType, which the branches below read.
         ActiveSetGrp(type);
+        animState = (int)IntensifyAnimState.COMPOSITE_CARD;
+        intensifyAnimation[SHOW_INFO_ANIM].speed = 1;
 
         mainCard.partnerInfo = card.partnerInfo;
         mainCard.ItemInfo = card.ItemInfo;
@@ -298,8 +300,7 @@ public class PanelIntensifyAnim : MonoBehaviour
                 set1LevelMaxGO.SetActive(true);
             }
 
-            // Items use a fixed level cap of 50 here, not a value from a CSV.
-            if (mainCard.ItemInfo != null && mainCard.ItemInfo.LV == 50)
+            if (mainCard.ItemInfo != null && mainCard.ItemInfo.itemCsvInfo.Item_MaxLV == mainCard.ItemInfo.LV)
             {
                 set1LevelMaxGO.SetActive(true);
             }

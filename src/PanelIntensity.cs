@@ -131,9 +131,9 @@ public class PanelIntensity : MonoBehaviour
         i_origDragPos = i_drag.gameObject.transform.localPosition;
         i_origDragClipRange = i_drag.clipRange;
 
-        ResetPage();
-
-        if ( mainCard != null )
+        if ( mainCard == null )
+            ResetPage();
+        else
         {
             mainCard.showOutlook();
             InitMenu();
@@ -297,9 +297,7 @@ public class PanelIntensity : MonoBehaviour
         else if ( mainCard.ItemInfo != null ) // if the main card is an item card
         {
             enchanceItemGO.SetActive( true );
-            // Here an item is capped at a fixed level of 50, whereas InitMenu compares against the
-            // item's own Item_MaxLV.
-            var isMaxLevel          = ( mainCard.ItemInfo.LV == 50 );
+            var isMaxLevel          = ( mainCard.ItemInfo.LV == mainCard.ItemInfo.itemCsvInfo.Item_MaxLV );
             if ( isMaxLevel )
             {
                 Main.ShowPopUpBox( Main.gGlobal.gCSVManager.m_stringTableData.Get( "MSG_INTENSIFY_MESSAGE_5" ), Common.PopUpBoxMode.BLUR, null );
@@ -355,10 +353,9 @@ public class PanelIntensity : MonoBehaviour
             else if ( rebornCardGO.activeSelf )
             {
                 // Rebirth takes at most two sacrificed cards, one for each oblationPos slot. A
-                // longer list returns early and leaves the panel empty with cost 0, because the
-                // old cards were already cleared above.
+                // longer list is dropped: the panel shows no card, cost 0 and a disabled button.
                 if ( partnerCardList.Count > 2 )
-                    return;
+                    partnerCardList = new List<PartnerCardInfo>();
                 
                 for ( var i = 0; i < partnerCardList.Count; i++ )
                 {
@@ -675,6 +672,13 @@ public class PanelIntensity : MonoBehaviour
             return;
         }
 
+        // The cost (red when over the money) must be paid: otherwise nothing is sent.
+        if ( enhanceCost > Main.gGlobal.gPlayer.gAccount.money )
+        {
+            Main.ShowPopUpBox( Main.gGlobal.gCSVManager.m_stringTableData.Get( "MSG_INTENSIFY_NOT_ENOUGH_MONEY" ), Common.PopUpBoxMode.BLUR, null );
+            return;
+        }
+
         var isWarning = false;
 
         // Sacrifices are looked up by UID in the player's live maps. A UID that is missing from
@@ -810,6 +814,7 @@ public class PanelIntensity : MonoBehaviour
 
         if ( !string.IsNullOrEmpty( itemInfo.Item_Description ) )
         {
+            i_desc.gameObject.SetActive( true );
             i_desc.text = Main.gGlobal.gCSVManager.m_stringTableData.Get( "MSG_INTENSIFY_ITEM_DESC" ) + ":\n" + itemInfo.Item_Description;
             topPos -= new Vector3( 0, GetLabelHeight( i_desc.transform ) + 100, 0 );
         }

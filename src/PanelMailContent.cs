@@ -1,11 +1,36 @@
+using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// One mail opened from the mail list: sender, title and text, with a delete button.
+/// </summary>
 public class PanelMailContent : MonoBehaviour
 {
 	public RTPMail data;
+	public UILabel labelSender;
+	public UILabel labelTitle;
+	public UILabel labelContent;
+
+	public void ShowMail(RTPMail mail)
+	{
+		data = mail;
+		labelSender.text = mail.senderName;
+		labelTitle.text = mail.title;
+		labelContent.text = mail.content;
+		gameObject.SetActive(true);
+		if (!mail.mailRead)
+			Main.gPlayer.ReadMail(new List<uint> { mail.mailId });
+	}
+
+	// The delete button; CB_DeleteMail closes the panel.
+	void DeleteMail()
+	{
+		Main.gPlayer.DeleteMail(new List<uint> { data.mailId });
+	}
 
 	public void HidePanel()
 	{
-		// TODO: Mail, market, payment, share reward, daily reward, level-up, profile, settings and music
+		data = null;
+		gameObject.SetActive(false);
 	}
 }

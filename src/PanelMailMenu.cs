@@ -28,11 +28,34 @@ public class PanelMailMenu : MonoBehaviour
 
 	public void DeleteMail(uint mailId)
 	{
-		// TODO: Mail, market, payment, share reward, daily reward, level-up, profile, settings and music
+		foreach (OneMailInfo row in gridMail.GetComponentsInChildren<OneMailInfo>(true))
+		{
+			if (row.data.mailId == mailId)
+			{
+				row.transform.parent = null;
+				Destroy(row.gameObject);
+			}
+		}
+		gridMail.Reposition();
 	}
 
+	/// <summary>
+	/// Adds one row and puts the rows back in SendDateTimeCompare order.
+	/// </summary>
 	public void AddMail(RTPMail mail)
 	{
-		// TODO: Mail, market, payment, share reward, daily reward, level-up, profile, settings and music
+		GameObject added = (GameObject)Instantiate(Resources.Load("Prefab/UI/OneMailInfo"), Vector3.zero, Quaternion.identity);
+		added.GetComponent<OneMailInfo>().SetData(mail);
+		List<GameObject> rows = new List<GameObject>();
+		rows.Add(added);
+		foreach (Transform row in gridMail.transform)
+			rows.Add(row.gameObject);
+		rows.Sort(new SendDateTimeCompare());
+		foreach (GameObject row in rows)
+		{
+			row.transform.parent = null;
+			row.transform.parent = gridMail.transform;
+		}
+		gridMail.Reposition();
 	}
 }

@@ -4,6 +4,6 @@ public class PanelNewMail : MonoBehaviour
 {
 	public void HidePanel()
 	{
-		// TODO: Mail, market, payment, share reward, daily reward, level-up, profile, settings and music
+		gameObject.SetActive(false);
 	}
 }

@@ -1,14 +1,24 @@
 using UnityEngine;
 
+/// <summary>
+/// The forecast before a fight: the opponent, and what a win or a loss brings.
+/// </summary>
 public class PanelPKpredict : MonoBehaviour
 {
+	public UILabel labelName;
+	public UILabel labelWin;
+	public UILabel labelLose;
+
 	public void SetupPanel(RTPPreFightResult preFightResult)
 	{
-		// TODO: Missions, PK, boss, ranking, tutorial, name change and the main panels
+		StringTableData table = Main.gGlobal.gCSVManager.m_stringTableData;
+		labelName.text = string.Format(table.Get("MSG_PK_PREDICT_NAME"), preFightResult.name, preFightResult.renown);
+		labelWin.text = string.Format(table.Get("MSG_PK_PREDICT_WIN"), preFightResult.winExp, preFightResult.winMoney, preFightResult.winRenown);
+		labelLose.text = string.Format(table.Get("MSG_PK_PREDICT_LOSE"), preFightResult.loseExp, preFightResult.loseMoney, preFightResult.loseRenown);
 	}
 
 	public void ShowPanel()
 	{
-		// TODO: Missions, PK, boss, ranking, tutorial, name change and the main panels
+		gameObject.SetActive(true);
 	}
 }

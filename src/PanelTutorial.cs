@@ -3,6 +3,7 @@ using UnityEngine;
 public class PanelTutorial : MonoBehaviour
 {
 	public TutorialState state = TutorialState.None;
+	public UILabel labelStep;
 
 	/// <summary>
 	/// No tutorial step runs until the server starts or rolls back one.
@@ -15,31 +16,48 @@ public class PanelTutorial : MonoBehaviour
 
 	public void NextTutorial()
 	{
-		// TODO: Missions, PK, boss, ranking, tutorial, name change and the main panels
+		// Steps run in order; nothing runs before the server starts or rolls back one.
+		if (state == TutorialState.None || state == TutorialState.All_Tutorial_Finished)
+			return;
+		if (state + 1 == TutorialState.All_Tutorial_Finished)
+			TutorialComplete();
+		else
+			ShowStep(state + 1);
 	}
 
 	public void TutorialPartnerGet()
 	{
-		// TODO: Missions, PK, boss, ranking, tutorial, name change and the main panels
+		if (state == TutorialState.Wait_Card_Get_Anim_Finish)
+			NextTutorial();
 	}
 
 	public void StartTutorial()
 	{
-		// TODO: Missions, PK, boss, ranking, tutorial, name change and the main panels
+		// The starting partner is chosen: the first step after it.
+		ShowStep(TutorialState.To_Mission_Page);
 	}
 
 	public void TutorialComplete()
 	{
-		// TODO: Missions, PK, boss, ranking, tutorial, name change and the main panels
+		state = TutorialState.All_Tutorial_Finished;
+		gameObject.SetActive(false);
 	}
 
 	public void RollBackTutorial(int step)
 	{
-		// TODO: Missions, PK, boss, ranking, tutorial, name change and the main panels
+		ShowStep((TutorialState)step);
 	}
 
 	public void TutorialBattleCompleted()
 	{
-		// TODO: Missions, PK, boss, ranking, tutorial, name change and the main panels
+		if (state == TutorialState.Wait_First_Battle_Complete || state == TutorialState.Wait_Second_Battle_Complete || state == TutorialState.Wait_Third_Battle_Complete)
+			NextTutorial();
+	}
+
+	void ShowStep(TutorialState step)
+	{
+		state = step;
+		gameObject.SetActive(true);
+		labelStep.text = string.Format(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_TUTORIAL_STEP"), (int)step, step.ToString().Replace('_', ' '));
 	}
 }

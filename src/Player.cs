@@ -882,7 +882,7 @@ public class Player : Player_Client
             //取得物件在表單裡的資料
             RTPItemCSV itemData = Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData(item_id);
             //如果物件在表單的物件型態是堆疊型或是紙
-            if (itemData.Item_type == RTPItemCSV.ITEM_TYPE_STACK_ITEM || itemData.Item_type == RTPItemCSV.ITEM_TYPE_PAPER)
+            if (itemData != null && (itemData.Item_type == RTPItemCSV.ITEM_TYPE_STACK_ITEM || itemData.Item_type == RTPItemCSV.ITEM_TYPE_PAPER))
             {
                 //呼叫獲得物件堆疊動畫
                 Main.StackItemGet(PanelPopupGetItemAnim.ANIM_ITEM_TYPE_STACK_ITEM, item_id, 1);
@@ -1187,22 +1187,16 @@ public class Player : Player_Client
             {   
                 //郵件套組加入此郵件的ID對應一個郵件
                 sMailList.Add(tmpMail.mailId, tmpMail);
+                //調用郵件面板加入郵件
+                if (!bInit && Main.gUIManager.panelMailList)
+                    Main.gUIManager.panelMailList.AddMail(tmpMail);
             }
         }
-        //如果 郵件面板存在
-        if (Main.gUIManager.panelMailList)
+        //如果 郵件面板存在 且要啟動
+        if (bInit && Main.gUIManager.panelMailList)
         {   
-            //如果要啟動
-            if (bInit)
-            {   
-                //調用初始介面
-                Main.gUIManager.panelMailList.SetupMenu();
-            }
-            else
-            {   
-                //調用郵件面板加入郵件
-                Main.gUIManager.panelMailList.AddMail(tmpMail);
-            }
+            //調用初始介面
+            Main.gUIManager.panelMailList.SetupMenu();
         }
     }
     /// <summary>
@@ -1568,7 +1562,7 @@ public class Player : Player_Client
             //取的物件在表單上的資訊=讀取物件在表單上的物件資訊
             RTPItemCSV itemData = Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData(iRewardItemID);
             //如果物件在表單上的物件型態=紙
-            if (itemData.Item_type == RTPItemCSV.ITEM_TYPE_PAPER)
+            if (itemData != null && itemData.Item_type == RTPItemCSV.ITEM_TYPE_PAPER)
             {   
                 //秀出獲得物件的堆疊動畫
                 Main.StackItemGet(PanelPopupGetItemAnim.ANIM_ITEM_TYPE_STACK_ITEM, iRewardItemID, 1);
@@ -1633,7 +1627,7 @@ public class Player : Player_Client
             }
         }
 		//如果 充值箱類型等於1 並且 獎勵型態陣列存在
-        if (chargeData.chargebox_type == 1 && IDTypeList != null)
+        if (chargeData != null && chargeData.chargebox_type == 1 && IDTypeList != null)
         {   
             //執行陣列
             for (int i = 0; i < IDTypeList.Count; ++i)
@@ -1691,6 +1685,18 @@ public class Player : Player_Client
         cardListRewardGrp = rewardGrp;
     }
 
+    // A card that left its team slot in a sync (partner and item UIDs do not overlap).
+    void RestTeamCard(byte teamNo, int slot, uint oldUID, uint newUID)
+    {
+        RTPPartner partner;
+        RTPItem item;
+        if (oldUID == newUID)
+            return;
+        if (sPartnerMap.TryGetValue(oldUID, out partner))
+            partner.SetStatusRest(teamNo, slot);
+        if (sItemMap.TryGetValue(oldUID, out item))
+            item.SetStatusRest(teamNo, slot);
+    }
     /// <summary>
     /// 同步隊伍編排
     /// </summary>
@@ -1708,6 +1714,16 @@ public class Player : Player_Client
                 //隊伍編排陣列持有這個隊伍編號
                 if (sTeamFormationMap.ContainsKey((int)teamFormation.teamNo))
                 {   
+                    // The synced team is a new object that only claimed its cards: the cards the old
+                    // team held in slots that now hold others are released here.
+                    RTPTeamFormation oldTeam = sTeamFormationMap[(int)teamFormation.teamNo];
+                    for (int s = 0; s < Common.TEAM_POSITION_MAX; s++)
+                    {
+                        RestTeamCard(teamFormation.teamNo, s + 1, oldTeam.teamPartner[s], teamFormation.teamPartner[s]);
+                        RestTeamCard(teamFormation.teamNo, s + 1, oldTeam.teamWeapon[s], teamFormation.teamWeapon[s]);
+                        RestTeamCard(teamFormation.teamNo, s + 1, oldTeam.teamArmor[s], teamFormation.teamArmor[s]);
+                        RestTeamCard(teamFormation.teamNo, s + 1, oldTeam.teamSpecial[s], teamFormation.teamSpecial[s]);
+                    }
                     //隊伍編排陣列移除這個隊伍編號
                     sTeamFormationMap.Remove((int)teamFormation.teamNo);
                 }
@@ -2240,6 +2256,8 @@ public class Player : Player_Client
         {
             RTPItemCSV itemData = Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData(item_id);
             // Element items get their own animation. Other item types show nothing here.
+            if (itemData == null)
+                return;
             if (itemData.Item_type == RTPItemCSV.ITEM_TYPE_PAPER || itemData.Item_type == RTPItemCSV.ITEM_TYPE_STACK_ITEM)
             {
                 Main.StackItemGet(PanelPopupGetItemAnim.ANIM_ITEM_TYPE_STACK_ITEM, item_id, 1);

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 public class RTPAccount : RTPAccount_Client
 {
 	// Seconds left until the stop-war protection ends; Player.Update counts it down each second.
@@ -11,9 +13,11 @@ public class RTPAccount : RTPAccount_Client
 		stopWarDeltaTime = StopWarTime;
 	}
 
+	// The server's answer to a paid order (receiptKey); result 0 is success. The new GO coins come with the account sync.
 	public override void CB_AddValueResult(byte result, string receiptKey)
 	{
-		// TODO: Mail, market, payment, share reward, daily reward, level-up, profile, settings and music
+		Debug.Log("CB_AddValueResult " + result + " " + receiptKey);
+		Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get(result == 0 ? "MSG_ADD_VALUE_SUCCESS" : "MSG_ADD_VALUE_FAILURE"));
 	}
 	#endregion
 }

@@ -1,5 +1,9 @@
 using UnityEngine;
 
+/// <summary>
+/// One card (a partner or an item) as the card list, the enhance screen and its result screen show
+/// it: name and level labels and a check mark. A tap is handed to onClick.
+/// </summary>
 public class SingleCard : MonoBehaviour
 {
 	public RTPPartner partnerInfo;
@@ -7,35 +11,85 @@ public class SingleCard : MonoBehaviour
 	public bool needUpdate;
 	public UIDragObject dragObject;
 	public GameObject singleCardGO;
+	public UILabel labelName;
+	public UILabel labelLevel;
+	public UICheckbox checkBox;
+	// Set by whoever lists the card (the card list); null for cards that only show.
+	public System.Action<SingleCard> onClick;
 
 	public static SingleCard InitMenu(GameObject parent, Vector3 localPos)
 	{
-		// TODO: Cards: the card list, sort options, enhance, star-up and awake with their result screen
-		return null;
+		GameObject go = (GameObject)Instantiate(Resources.Load("Prefab/UI/SingleCard") as GameObject, Vector3.zero, Quaternion.identity);
+		go.transform.parent = parent.transform;
+		go.transform.localPosition = localPos;
+		go.transform.localScale = new Vector3(1f, 1f, 1f);
+		SingleCard card = go.GetComponent<SingleCard>();
+		card.singleCardGO = go;
+		return card;
+	}
+
+	void Start()
+	{
+		showOutlook();
+	}
+
+	void Update()
+	{
+		// The result screen asks for the card's new state once its server update has arrived.
+		if (needUpdate)
+		{
+			needUpdate = false;
+			RTPPartner partner;
+			RTPItem item;
+			if (partnerInfo != null && Main.gPlayer.sPartnerMap.TryGetValue(partnerInfo.UID, out partner))
+				partnerInfo = partner;
+			if (ItemInfo != null && Main.gPlayer.sItemMap.TryGetValue(ItemInfo.UID, out item))
+				ItemInfo = item;
+			showOutlook();
+		}
+	}
+
+	void OnClick()
+	{
+		if (onClick != null)
+			onClick(this);
 	}
 
 	public void showOutlook()
 	{
-		// TODO: Cards: the card list, sort options, enhance, star-up and awake with their result screen
+		if (partnerInfo != null && partnerInfo.partnerCsvInfo != null)
+			SetText(partnerInfo.partnerCsvInfo.Char_Name, partnerInfo.LV);
+		else if (ItemInfo != null && ItemInfo.itemCsvInfo != null)
+			SetText(ItemInfo.itemCsvInfo.Name, ItemInfo.LV);
+	}
+
+	void SetText(string name, ushort lv)
+	{
+		labelName.text = name;
+		labelLevel.text = "Lv " + lv;
 	}
 
 	public void SetCheckBoxEnable(bool enable)
 	{
-		// TODO: Cards: the card list, sort options, enhance, star-up and awake with their result screen
+		checkBox.gameObject.SetActive(enable);
 	}
 
 	public void UpdateInfo(RTPPartner partner)
 	{
-		// TODO: Cards: the card list, sort options, enhance, star-up and awake with their result screen
+		partnerInfo = partner;
+		showOutlook();
 	}
 
 	public void UpdateInfo(RTPItem item)
 	{
-		// TODO: Cards: the card list, sort options, enhance, star-up and awake with their result screen
+		ItemInfo = item;
+		showOutlook();
 	}
 
+	// A card of the table only (the rebirth slots show which partners will be used up).
 	public void SetInfo(RTPPartnerCSV partnerCsv)
 	{
-		// TODO: Cards: the card list, sort options, enhance, star-up and awake with their result screen
+		labelName.text = partnerCsv.Char_Name;
+		labelLevel.text = string.Empty;
 	}
 }

@@ -14,8 +14,9 @@ public class UnitInfoPanel : MonoBehaviour
 	public float target_alpha;
 	public GameObject battleEffect;
 
+	// A reused panel comes back alive: BattleScene's death check runs once target_alpha is not 0.
 	public void ShowAppear()
 	{
-		// TODO: Composite, challenges and the battle replay
+		target_alpha = 1f;
 	}
 }

@@ -5,16 +5,27 @@ public class checkProductSelect : MonoBehaviour
 	public RTPItemFusionCSV fusionData;
 	public UICheckbox boxSelected;
 	public UITexture itemOutlook;
+	public UILabel labelName;
 
 	public static checkProductSelect InitMenu(GameObject parent, Vector3 localPos)
 	{
-		// TODO: Composite, challenges and the battle replay
-		return null;
+		GameObject go = (GameObject)Instantiate(Resources.Load("Prefab/UI/checkProductSelect"));
+		go.transform.parent = parent.transform;
+		go.transform.localPosition = localPos;
+		go.transform.localScale = Vector3.one;
+		return go.GetComponent<checkProductSelect>();
 	}
 
-	// Called by name through Invoke("OnClick", 0f) in PanelComposite.
+	void Start()
+	{
+		name = "checkProductSelect" + fusionData.item_id;
+		labelName.text = fusionData.item_Name;
+	}
+
+	// Called by name through Invoke("OnClick", 0f) in PanelComposite, and by a tap on the row.
 	void OnClick()
 	{
-		// TODO: Composite, challenges and the battle replay
+		boxSelected.isChecked = true;
+		Main.gUIManager.panelComposite.SetupPanel(fusionData);
 	}
 }

@@ -2,14 +2,21 @@ using UnityEngine;
 
 public class clickmaterial : MonoBehaviour
 {
+	public UILabel labelName;
+	public UITexture itemOutlook;
+
 	public static clickmaterial InitMenu(GameObject parent, Vector3 localPos)
 	{
-		// TODO: Composite, challenges and the battle replay
-		return null;
+		GameObject go = (GameObject)Instantiate(Resources.Load("Prefab/UI/clickmaterial"));
+		go.transform.parent = parent.transform;
+		go.transform.localPosition = localPos;
+		go.transform.localScale = Vector3.one;
+		return go.GetComponent<clickmaterial>();
 	}
 
 	public void SetMaterialData(RTPItemCSV itemCsv)
 	{
-		// TODO: Composite, challenges and the battle replay
+		labelName.text = itemCsv.Name;
+		Main.gImgManager.LoadPic(ImageManager.imagePathItem, itemCsv.Item_icon + ".png", itemOutlook);
 	}
 }

@@ -57,6 +57,8 @@ namespace GameServerStandIn
 		public List<Mail> mails = new List<Mail>();
 		public List<Chapter> chapters = new List<Chapter>();
 		public List<QuestHis> questHistory = new List<QuestHis>();
+		// The strong enemies this account found (CB_RandomEnemyList).
+		public List<RandomEnemy> randomEnemies = new List<RandomEnemy>();
 		// Today's login reward (CB_DailyReward at login); rewardId 0 = none.
 		public DailyReward dailyReward = new DailyReward();
 
@@ -70,6 +72,8 @@ namespace GameServerStandIn
 		[JsonIgnore] public uint commandTime;
 		[JsonIgnore] public uint lastLoginBonusTime;
 		[JsonIgnore] public uint updateTime;
+		// Share reward id to the day (Unix days) it was last given.
+		[JsonIgnore] public Dictionary<int, uint> sharedRewardDays = new Dictionary<int, uint>();
 
 		public class DailyReward
 		{
@@ -160,6 +164,17 @@ namespace GameServerStandIn
 			public byte state;
 			[JsonIgnore] public uint lastFinishTime;
 			[JsonIgnore] public uint netId;
+		}
+
+		// battleState: 0 new, 1 being fought, 2 and 3 over.
+		public class RandomEnemy
+		{
+			public uint uid;
+			public uint enemyId;
+			public uint level = 1;
+			public uint curHp;
+			public uint maxHp;
+			public byte battleState;
 		}
 
 		public static uint NextLevelExp(ushort lv)

@@ -15,6 +15,12 @@ namespace GameServerStandIn
 		public Account newAccount = new Account();
 		public List<Account> accounts = new List<Account>();
 		public List<GameEvent> events = new List<GameEvent>();
+		// The enemies of each challenge (RTPChallenge ids), the first one leading.
+		public List<Challenge> challenges = new List<Challenge>();
+		// The charge shop's boxes (RTPChargeShop), the same for every player.
+		public List<ChargeBox> shop = new List<ChargeBox>();
+		// The guilds, ranked by level, then exp.
+		public List<Guild> guilds = new List<Guild>();
 
 		[JsonIgnore] public uint startTime;
 		uint m_NextUid;
@@ -33,6 +39,41 @@ namespace GameServerStandIn
 			public ushort type;
 			public int startIn;
 			public int endIn;
+		}
+
+		// Type 0 gives one of its product (a stack item), type 1 a partner card of it. A box with a buyHprice is
+		// paid with real money through the payment plug-in, the others with buyGprice GO coins.
+		public class ChargeBox
+		{
+			public uint listId;
+			public uint productId;
+			public string name = "";
+			public string description = "";
+			public ushort type;
+			public uint buyGprice;
+			public uint buyHprice;
+			public string iap = "";
+			[JsonIgnore] public uint netId;
+		}
+
+		public class Guild
+		{
+			public uint uid;
+			public string name = "";
+			public ushort level = 1;
+			public uint exp;
+			public string info = "";
+			public string announcement = "";
+			public uint memberSize;
+			public uint memberMaxSize = 20;
+			[JsonIgnore] public uint rank;
+			[JsonIgnore] public uint netId;
+		}
+
+		public class Challenge
+		{
+			public uint challengeId;
+			public List<Battle.Fighter> enemies = new List<Battle.Fighter>();
 		}
 
 		public static uint Now()
@@ -62,6 +103,14 @@ namespace GameServerStandIn
 			}
 			foreach (Account account in store.accounts)
 				store.Prepare(account);
+			foreach (ChargeBox box in store.shop)
+				box.netId = store.NewNetId();
+			store.guilds.Sort((x, y) => x.level != y.level ? y.level.CompareTo(x.level) : y.exp.CompareTo(x.exp));
+			for (int i = 0; i < store.guilds.Count; i++)
+			{
+				store.guilds[i].rank = (uint)i + 1;
+				store.guilds[i].netId = ++store.m_NextNetId;
+			}
 			return store;
 		}
 
@@ -94,6 +143,11 @@ namespace GameServerStandIn
 		public uint NewUid()
 		{
 			return ++m_NextUid;
+		}
+
+		public uint NewNetId()
+		{
+			return ++m_NextNetId;
 		}
 
 		// Fills in ids, net ids and times that the seed leaves out.

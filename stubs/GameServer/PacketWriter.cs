@@ -205,7 +205,207 @@ namespace GameServerStandIn
 			return Seal(pb);
 		}
 
+		public static byte[] RequestChargeShopList(Account account, List<AccountStore.ChargeBox> shop)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_RequestChargeShopList, account);
+			Group(pb, shop, b => WriteChargeBox(pb, b));
+			return Seal(pb);
+		}
+
+		// The bought box and the cards it gave: type 1 partner, 2 item.
+		public static byte[] BuyItemsInChangeShop(Account account, uint listId, List<uint> idTypes, List<uint> ids)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_BuyItemsInChangeShop, account);
+			pb.Write(listId);
+			pb.Write(idTypes);
+			pb.Write(ids);
+			return Seal(pb);
+		}
+
+		// The reply to UseItem: the item used, 0 for a failure.
+		public static byte[] StackItemGet(Account account, uint itemId)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_StackItemGet, account);
+			pb.Write(itemId);
+			return Seal(pb);
+		}
+
+		public static byte[] ActionError(Account account, ushort actionType, ushort errorKey)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_ActionError, account);
+			pb.Write(actionType);
+			pb.Write(errorKey);
+			return Seal(pb);
+		}
+
+		public static byte[] DeleteMail(Account account, List<uint> mailIds, bool success)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_DeleteMail, account);
+			pb.Write(mailIds);
+			pb.Write(success);
+			return Seal(pb);
+		}
+
+		// Players found by a search, by name or by level.
+		public static byte[] SearchOnlinePlayerByLevelRange(Account account, List<Account> players)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_SearchOnlinePlayerByLevelRange, account);
+			Group(pb, players, p => WritePublicAccount(pb, p));
+			return Seal(pb);
+		}
+
+		// One page of the guild ranking: its first rank, the number of guilds, the page's guilds.
+		public static byte[] GuildSearch(Account account, uint rank, uint total, List<AccountStore.Guild> guilds, uint applyUID)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_GuildSearch, account);
+			pb.Write(rank);
+			pb.Write(total);
+			Group(pb, guilds, g => WriteGuild(pb, g));
+			pb.Write(applyUID);
+			return Seal(pb);
+		}
+
+		public static byte[] PKList(Account account, List<Account> players)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_PKList, account);
+			Group(pb, players, f => WriteFriend(pb, f));
+			return Seal(pb);
+		}
+
+		public static byte[] RandomEnemyList(Account account, List<Account.RandomEnemy> enemies, bool full)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_RandomEnemyList, account);
+			Group(pb, enemies, e => WriteRandomEnemy(pb, e, account));
+			pb.Write(full);
+			return Seal(pb);
+		}
+
+		// CB_BattleResult: the units, the turns, the battle type, the foe's name, the result object, the map
+		// (0 = random), the foe's guild and the helper (none).
+		public static byte[] BattleResult(Account account, Battle b, byte battleType, string targetName, Func<uint> newNetId)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_BattleResult, account);
+			Group(pb, b.units, u =>
+			{
+				Head(pb, (ushort)RPC_BattleUnit_Enum.BattleUnit_CLASSID, newNetId(), 1);
+				pb.Write(u.maxHp);
+				pb.Write(u.id);
+				pb.Write(u.pos);
+				pb.Write(u.status);
+			});
+			Group(pb, b.turns, t =>
+			{
+				Head(pb, (ushort)RPC_BattleTurn_Enum.BattleTurn_CLASSID, newNetId(), 3);
+				pb.Write(t.step);
+				pb.Write(t.turn);
+				pb.Write(t.attacker);
+				pb.Write(t.attackerSkill);
+				pb.Write(t.attackerSPChange);
+				pb.Write(t.defenser);
+				pb.Write(t.armsChange);
+				pb.Write(t.defenserSPChange);
+				pb.Write(t.duelLeft);
+				pb.Write(t.duelRight);
+				pb.Write(t.leftWin);
+				pb.Write(t.attackerBuffAdd);
+				pb.Write(0u);
+				pb.Write(0u);
+				pb.Write(0u);
+			});
+			pb.Write(battleType);
+			pb.Write(targetName);
+			Head(pb, (ushort)RPC_BattleResult_Enum.BattleResult_CLASSID, newNetId(), 4);
+			pb.Write(b.win);
+			pb.Write(b.ownLose);
+			pb.Write(b.enemyLose);
+			pb.Write(b.remainTurn);
+			pb.Write(b.rank);
+			pb.Write(0u);
+			pb.Write("");
+			pb.Write(0u);
+			pb.Write(0u);
+			return Seal(pb);
+		}
+
+		// 0 = the battle follows; anything else = the challenge could not start.
+		public static byte[] DoChallengeQuest(Account account, byte result)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_DoChallengeQuest, account);
+			pb.Write(result);
+			return Seal(pb);
+		}
+
+		public static byte[] ChallengeQuestRewards(Account account, byte rewardType, uint rewardId, uint count)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_ChallengeQuestRewards, account);
+			pb.Write(rewardType);
+			pb.Write(rewardId);
+			pb.Write(count);
+			return Seal(pb);
+		}
+
+		// The new card's Common.CardType and table id; 0, 0 = the materials were lost.
+		public static byte[] MixProduct(Account account, uint resultType, uint resultId)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_MixProduct, account);
+			pb.Write(resultType);
+			pb.Write(resultId);
+			return Seal(pb);
+		}
+
+		// Cards gone from the player: partner uids, then item uids.
+		public static byte[] SynCardDeleteGrp(Account account, List<uint> partnerUids, List<uint> itemUids)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_SynCardDeleteGrp, account);
+			pb.Write(partnerUids);
+			pb.Write(itemUids);
+			return Seal(pb);
+		}
+
+		// A card before and after an upgrade, the next-level exp of each level gained, great success.
+		public static byte[] UpgradeCardResult(Account account, UpgradeInfo org, UpgradeInfo last, List<uint> nextExps, bool greatSuccess)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_UpgradeCardResult, account);
+			WriteUpgradeInfo(pb, org);
+			WriteUpgradeInfo(pb, last);
+			pb.Write(nextExps);
+			pb.Write(greatSuccess);
+			return Seal(pb);
+		}
+
+		public static byte[] AwakeCard(Account account, UpgradeInfo org, UpgradeInfo last)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_AwakeCard, account);
+			WriteUpgradeInfo(pb, org);
+			WriteUpgradeInfo(pb, last);
+			return Seal(pb);
+		}
+
+		// The share reward given (0 = none today), with the partner or item card it gave.
+		public static byte[] ShareReward(Account account, ushort rewardId, uint partnerId, uint itemId)
+		{
+			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_ShareReward, account);
+			pb.Write(rewardId);
+			pb.Write(partnerId);
+			pb.Write(itemId);
+			return Seal(pb);
+		}
+
 		// Objects.
+
+		// UpgradeInfo_Client, bits 1..6 (the net id is the object's own).
+		static void WriteUpgradeInfo(PacketBuff pb, UpgradeInfo u)
+		{
+			Head(pb, u.classId, u.m_netId.objId, 6);
+			pb.Write(u.partner_id);
+			pb.Write(u.LV);
+			pb.Write(u.exp);
+			pb.Write(u.nextExp);
+			pb.Write(u.base_STR);
+			pb.Write(u.base_INT);
+			pb.Write(u.base_ARMS);
+			pb.Write(u.rare);
+		}
 
 		// classId, net id and a mask with bits 1..bits set.
 		static void Head(PacketBuff pb, ushort classId, uint netId, int bits)
@@ -282,6 +482,40 @@ namespace GameServerStandIn
 			pb.Write(a.maxCardItem);
 			pb.Write(a.guildUID);
 			pb.Write(a.guildName);
+		}
+
+		// RTPAccount_Client, bits 1..4, as others see it: ids, a blank login, nickname and level.
+		static void WritePublicAccount(PacketBuff pb, Account a)
+		{
+			Head(pb, (ushort)RPC_RTPAccount_Enum.RTPAccount_CLASSID, a.accountNetId, 4);
+			pb.Write(a.uid);
+			pb.Write(a.fullNameUID);
+			pb.Write("");
+			pb.Write("");
+			pb.Write(a.nickName);
+			pb.Write(a.LV);
+		}
+
+		// RTPGuild_Client, bits 1..12 (no elements, buff or battle points).
+		static void WriteGuild(PacketBuff pb, AccountStore.Guild g)
+		{
+			Head(pb, (ushort)RPC_RTPGuild_Enum.RTPGuild_CLASSID, g.netId, 12);
+			pb.Write(g.uid);
+			pb.Write(g.name);
+			pb.Write(g.level);
+			pb.Write(g.exp);
+			pb.Write(Account.NextLevelExp(g.level));
+			pb.Write(g.info);
+			pb.Write(g.announcement);
+			for (int i = 0; i < 6; ++i)
+				pb.Write((byte)0);
+			pb.Write(0u);
+			pb.Write(0u);
+			pb.Write(g.memberSize);
+			pb.Write(g.memberMaxSize);
+			pb.Write(0u);
+			pb.Write(0u);
+			pb.Write(g.rank);
 		}
 
 		// RTPPartner_Client, bits 1..8.
@@ -379,6 +613,29 @@ namespace GameServerStandIn
 			pb.Write(m.senderName);
 		}
 
+		// RTPChargeShop_Client, bit 1: all twenty values.
+		static void WriteChargeBox(PacketBuff pb, AccountStore.ChargeBox b)
+		{
+			Head(pb, (ushort)RPC_RTPChargeShop_Enum.RTPChargeShop_CLASSID, b.netId, 1);
+			pb.Write(b.listId);
+			pb.Write(b.productId);
+			pb.Write((byte)1);
+			pb.Write("i" + b.productId);
+			pb.Write(b.name);
+			pb.Write(b.type);
+			pb.Write((ushort)0);
+			pb.Write((ushort)0);
+			pb.Write(b.description);
+			pb.Write(b.buyGprice);
+			pb.Write(0u);
+			pb.Write(b.buyHprice);
+			for (int i = 0; i < 5; ++i)
+				pb.Write(0u);
+			pb.Write((byte)0);
+			pb.Write(b.iap);
+			pb.Write(0u);
+		}
+
 		// RTPChapter_Client, bits 1..3.
 		static void WriteChapter(PacketBuff pb, Account.Chapter c, uint charId)
 		{
@@ -387,6 +644,21 @@ namespace GameServerStandIn
 			pb.Write(c.chapterId);
 			pb.Write((byte)(c.hasFinished ? 1 : 0));
 			pb.Write(c.firstActivateTime);
+		}
+
+		// RTPRandomEnemy_Client, bits 1..6; net ids of their own range, from the enemy's uid.
+		static void WriteRandomEnemy(PacketBuff pb, Account.RandomEnemy e, Account finder)
+		{
+			Head(pb, (ushort)RPC_RTPRandomEnemy_Enum.RTPRandomEnemy_CLASSID, 0x40000000u | e.uid, 6);
+			pb.Write(e.uid);
+			pb.Write(finder.uid);
+			pb.Write(finder.nickName);
+			pb.Write(e.enemyId);
+			pb.Write(e.level);
+			pb.Write(e.curHp);
+			pb.Write(e.maxHp);
+			pb.Write(0u); // no creation time is kept
+			pb.Write(e.battleState);
 		}
 
 		// QuestHis_Client, bits 1..3.

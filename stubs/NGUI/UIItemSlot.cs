@@ -3,9 +3,19 @@ using UnityEngine;
 
 public abstract class UIItemSlot : MonoBehaviour
 {
+	// The item picked up by a click and not yet put down (NGUI shows it on the cursor).
+	static InvGameItem mDraggedItem;
+
 	// The item the slot shows.
 	protected abstract InvGameItem observedItem { get; }
 
 	// Puts the item where the slot's item lives and returns the one it replaced.
 	protected abstract InvGameItem Replace (InvGameItem item);
+
+	// A click puts the held item here (taking up what was here), or picks up this slot's item.
+	void OnClick ()
+	{
+		if (mDraggedItem != null) mDraggedItem = Replace(mDraggedItem);
+		else if (observedItem != null) mDraggedItem = Replace(null);
+	}
 }

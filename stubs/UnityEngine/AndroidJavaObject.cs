@@ -1,5 +1,7 @@
 // Stand-in for Unity's AndroidJavaObject, the bridge to the Android payment plug-in. There is no Java side:
-// calls do nothing and report nothing, so the plug-in never pays (it never answers a purchase).
+// calls do nothing, except that the plug-in's PurchaseItem answers unpaid at once, as the plug-in answers
+// through UnitySendMessage: "CB_TxpayIAP" to the object "Main" with an empty order id. It never pays unless a
+// test sets PurchaseReply (stand-in only, not Unity API) to an order id.
 using System;
 
 namespace UnityEngine
@@ -10,8 +12,13 @@ namespace UnityEngine
 		{
 		}
 
+		public static string PurchaseReply = "";
+
 		public void Call(string methodName, params object[] args)
 		{
+			GameObject receiver = methodName == "PurchaseItem" ? GameObject.Find("Main") : null;
+			if (receiver != null)
+				receiver.SendMessage("CB_TxpayIAP", PurchaseReply);
 		}
 
 		public T GetStatic<T>(string fieldName)

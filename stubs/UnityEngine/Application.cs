@@ -9,7 +9,9 @@ namespace UnityEngine
 
 		public static string loadedLevelName { get { return s_LoadedLevelName; } }
 
-		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+		internal static RuntimePlatform s_Platform = RuntimePlatform.LinuxPlayer;
+
+		public static RuntimePlatform platform { get { return s_Platform; } }
 
 		public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/', '\\'); } }
 

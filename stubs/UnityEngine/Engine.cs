@@ -62,6 +62,7 @@ namespace UnityEngine
 			Input.s_KeyUp = KeyCode.None;
 			Input.s_Touches = new Touch[0];
 			Application.s_LoadedLevelName = "";
+			Application.s_Platform = RuntimePlatform.LinuxPlayer;
 			LastException = null;
 		}
 
@@ -129,6 +130,12 @@ namespace UnityEngine
 		public static void SetTouches(params Touch[] touches)
 		{
 			Input.s_Touches = touches ?? new Touch[0];
+		}
+
+		// What Application.platform reports (a device platform reads Input's touches).
+		public static void SetPlatform(RuntimePlatform platform)
+		{
+			Application.s_Platform = platform;
 		}
 
 		public static void SetScreen(int width, int height)

@@ -1,4 +1,4 @@
-// Stand-in for Unity's RuntimePlatform; the stand-in runs as LinuxPlayer.
+// Stand-in for Unity's RuntimePlatform; the stand-in runs as LinuxPlayer unless Engine.SetPlatform changes it.
 namespace UnityEngine
 {
 	public enum RuntimePlatform

@@ -1,0 +1,396 @@
+using System;
+using System.Collections.Generic;
+using Dradenia.Network;
+using UnityEngine;
+using Xunit;
+
+// Issue 7: the friend panel and player search, guild ranking, and the guild panels as the server pushes the guild.
+public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
+{
+	readonly ServerProcess m_Server;
+
+	public FriendsGuildTests(ServerProcess server)
+	{
+		m_Server = server;
+	}
+
+	public void Dispose()
+	{
+		Client.Stop();
+	}
+
+	UIManager LogIn()
+	{
+		Client.Start(m_Server, "demo", "demo123");
+		Client.RunUntil(() => Main.gUIManager != null && Main.gUIManager.InitFinish);
+		return Main.gUIManager;
+	}
+
+	static string Text(string key)
+	{
+		return Main.gGlobal.gCSVManager.m_stringTableData.Get(key);
+	}
+
+	// Each row of the grid as its labels' texts joined by spaces; rows joined by '|'.
+	static string Rows(Component grid)
+	{
+		List<string> rows = new List<string>();
+		foreach (Transform row in grid.transform)
+			rows.Add(string.Join(" ", Array.ConvertAll(row.GetComponentsInChildren<UILabel>(true), l => l.text)));
+		return string.Join("|", rows);
+	}
+
+	static string PopUp()
+	{
+		return Main.instance.popUpBox.activeSelf ? Main.instance.popUpBoxLabel.text : null;
+	}
+
+	// A NetGroup head; the caller writes count objects.
+	static void Group(PacketBuff pb, int count)
+	{
+		Packets.Head(pb, 0, 0);
+		pb.Write((ushort)count);
+	}
+
+	// RTPGuild bits 1-3, 6, 7, 10, 12: id, name, level, info, announcement, members, rank.
+	static void Guild(PacketBuff pb, uint uid, string name, uint rank)
+	{
+		Packets.Head(pb, 21200, 9000 + uid, 1, 2, 3, 6, 7, 10, 12);
+		pb.Write(uid);
+		pb.Write(name);
+		pb.Write((ushort)3);
+		pb.Write("About " + name);
+		pb.Write("News of " + name);
+		pb.Write(4u);
+		pb.Write(20u);
+		pb.Write(rank);
+	}
+
+	// RTPGuildMember bits 1-3, 7, 8: ids, nickname, level, post, resources.
+	static void Member(PacketBuff pb, uint uid, string name, byte post)
+	{
+		Packets.Head(pb, 21300, 8000 + uid, 1, 2, 3, 7, 8);
+		pb.Write(500u);
+		pb.Write(uid);
+		pb.Write(name);
+		pb.Write((ushort)6);
+		pb.Write(post);
+		pb.Write(40u);
+		pb.Write(90u);
+	}
+
+	static void SynGuildMember(byte type, params object[] members)
+	{
+		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_SynGuildMember);
+		pb.Write(type);
+		Group(pb, members.Length / 3);
+		for (int i = 0; i < members.Length; i += 3)
+			Member(pb, (uint)members[i], (string)members[i + 1], (byte)members[i + 2]);
+		Packets.Run(pb);
+	}
+
+	static void Reply(RPC_Player_Enum id, params byte[] values)
+	{
+		PacketBuff pb = Packets.ToPlayer(id);
+		foreach (byte v in values)
+			pb.Write(v);
+		Packets.Run(pb);
+	}
+
+	[Fact]
+	public void FriendPanelListsTheFriendsAndFollowsSyncUpdateAndDelete()
+	{
+		UIManager ui = LogIn();
+		PanelFriendMenu friends = ui.panelFriendList;
+		ui.SwapPanel(ui.panelFriendListGO);
+		Engine.Frame();
+		Assert.Equal("Bren 4", Rows(friends.friendGrid));
+		Assert.Equal("20/100", friends.labelFriendNum.text);
+
+		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_SynFriendGrp);
+		Group(pb, 1);
+		Packets.Head(pb, 20400, 7001, 1, 2, 3);
+		pb.Write(9u);
+		pb.Write(100009u);
+		pb.Write("Cato");
+		pb.Write((ushort)7);
+		Packets.Run(pb);
+		Assert.Equal("Bren 4|Cato 7", Rows(friends.friendGrid));
+
+		RTPFriend cato = Main.gPlayer.sFriendMap[9];
+		cato.LV = 8;
+		friends.UpdateFriendData(cato);
+		Assert.Equal("Bren 4|Cato 8", Rows(friends.friendGrid));
+
+		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_DeleteFriend);
+		pb.Write(true);
+		pb.Write(2u);
+		Packets.Run(pb);
+		Assert.Equal(Text("MSG_DELETE_FRIEND_SUCCESS"), PopUp());
+		Assert.False(Main.gPlayer.sFriendMap.ContainsKey(2));
+		Assert.Equal("Cato 8", Rows(friends.friendGrid));
+	}
+
+	[Fact]
+	public void SearchByNameAndByLevelListTheServerAccounts()
+	{
+		UIManager ui = LogIn();
+		PanelFriendMenu friends = ui.panelFriendList;
+		ui.SwapPanel(ui.panelFriendListGO);
+		Engine.Frame();
+
+		friends.inputSeacrhName.text = "bre";
+		friends.searchPlayerByInputName();
+		Assert.True(friends.objectSearchList.activeInHierarchy);
+		Assert.False(friends.objectFriendList.activeSelf);
+		Client.RunUntil(() => Rows(friends.searchGrid) == "Bren 4");
+		Assert.False(Main.instance.panelWait.activeSelf);
+
+		friends.backToFriendList();
+		Assert.True(friends.objectFriendList.activeInHierarchy);
+		Assert.False(friends.objectSearchList.activeSelf);
+
+		// Bren (4) is within 3 levels of Ayla (5).
+		friends.searchPlayerWithLevelRange();
+		Assert.Equal("", Rows(friends.searchGrid));
+		Client.RunUntil(() => Rows(friends.searchGrid) == "Bren 4");
+
+		friends.inputSeacrhName.text = "nobody";
+		friends.searchPlayerByInputName();
+		Client.RunUntil(() => PopUp() == Text("MSG_SEARCH_PLAYER_REPLY"));
+		Assert.Equal("", Rows(friends.searchGrid));
+	}
+
+	[Fact]
+	public void AnEmptySearchNameShowsThePopUpAndSendsNothing()
+	{
+		UIManager ui = LogIn();
+		PanelFriendMenu friends = ui.panelFriendList;
+		ui.SwapPanel(ui.panelFriendListGO);
+		Engine.Frame();
+
+		friends.inputSeacrhName.text = "";
+		friends.searchPlayerByInputName();
+		Assert.Equal(Text("MSG_FRIEND_INFO_EMPTY_NAME"), PopUp());
+		Assert.False(Main.instance.panelWait.activeSelf);
+		Assert.True(friends.objectFriendList.activeSelf);
+		Engine.Run(20);
+		Assert.Equal("", Rows(friends.searchGrid));
+	}
+
+	[Fact]
+	public void FriendRequestRepliesShowTheirPopUps()
+	{
+		LogIn();
+		Reply(RPC_Player_Enum.RPC_Player_CB_SendFriendRequest, 2);
+		Assert.Equal(Text("MSG_REQUEST_FRIEND_FAILURE_2"), PopUp());
+		Reply(RPC_Player_Enum.RPC_Player_CB_AcceptFriendRequest, 3);
+		Assert.Equal(Text("MSG_ACCEPT_FRIEND_FAILURE_3"), PopUp());
+	}
+
+	[Fact]
+	public void GuildRankingPagesThroughTheServerGuilds()
+	{
+		UIManager ui = LogIn();
+		PageGuildRank rank = ui.panelGuild.pageRank;
+		ui.SwapPanel(ui.panelGuildGO);
+		Client.RunUntil(() => rank.labelPageNum.text == "1/2");
+		Assert.Equal(10, rank.grid.transform.childCount);
+		Assert.StartsWith("1 Iron Wolves 12 20/20|2 Jade Lotus", Rows(rank.grid));
+		Assert.False(rank.btnPrev.isEnabled);
+		Assert.True(rank.btnNext.isEnabled);
+
+		rank.btnNext.SendMessage("OnClick");
+		Client.RunUntil(() => rank.labelPageNum.text == "2/2");
+		Assert.Equal("11 Hidden Dragon 2 10/20|12 Willow Gate 1 9/20", Rows(rank.grid));
+		Assert.True(rank.btnPrev.isEnabled);
+		Assert.False(rank.btnNext.isEnabled);
+
+		rank.btnPrev.SendMessage("OnClick");
+		Client.RunUntil(() => rank.labelPageNum.text == "1/2");
+
+		// Prev on the first page asks for rank 1 again, not a rank wrapped past the end.
+		rank.labelPageNum.text = "";
+		rank.buttonPrevPage.onButtonClick();
+		Client.RunUntil(() => rank.labelPageNum.text != "");
+		Assert.Equal("1/2", rank.labelPageNum.text);
+
+		// The guild list pop-up gets the same reply: a name search there.
+		ui.panelGuildListGO.SetActive(true);
+		Main.gPlayer.GuildSearch(1, "Dragon");
+		Client.RunUntil(() => ui.panelGuildList.labelPageNum.text == "1/1");
+		Assert.Equal("9 Azure Dragon 4 12/20|11 Hidden Dragon 2 10/20", Rows(ui.panelGuildList.grid));
+	}
+
+	[Fact]
+	public void GuildAndMemberSyncsReachThePanels()
+	{
+		UIManager ui = LogIn();
+		PanelGuild guild = ui.panelGuild;
+		Main.isNoGuildPopupWait = false;
+		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_SynGuild);
+		Guild(pb, 500, "Iron Wolves", 1);
+		Packets.Run(pb);
+		Assert.Equal("Iron Wolves", guild.labelName.text);
+		Assert.Equal("3", guild.labelLevel.text);
+		Assert.Equal("4/20", guild.labelMemberNum.text);
+		Assert.Equal("About Iron Wolves", guild.labelInfo.text);
+		Assert.Equal("News of Iron Wolves", guild.labelAnnouncement.text);
+
+		SynGuildMember(0, 1u, "Ayla", (byte)2, 2u, "Bren", (byte)1);
+		Assert.Equal("Ayla 6 40|Bren 6 40", Rows(guild.memberGrid));
+		Assert.Equal("Ayla 6 40|Bren 6 40", Rows(ui.panelGuildSelectGuardList.memberGrid));
+		Assert.Equal("Ayla", guild.labelLeader.text);
+		Assert.Equal("Bren", guild.labelAssistant.text);
+		Assert.Equal(2, Main.gPlayer.guildPost);
+
+		SynGuildMember(1, 9u, "Cato", (byte)0);
+		Assert.Equal("Ayla 6 40|Bren 6 40|Cato 6 40", Rows(guild.memberGrid));
+		Assert.Equal("Ayla 6 40|Bren 6 40|Cato 6 40", Rows(ui.panelGuildSelectGuardList.memberGrid));
+
+		SynGuildMember(2, 2u, "Bren", (byte)1);
+		Assert.Equal("Ayla 6 40|Cato 6 40", Rows(guild.memberGrid));
+		Assert.Equal("Ayla 6 40|Cato 6 40", Rows(ui.panelGuildSelectGuardList.memberGrid));
+		Assert.Equal("", guild.labelAssistant.text);
+
+		Reply(RPC_Player_Enum.RPC_Player_CB_SynNoGuild);
+		Assert.True(Main.isNoGuildPopupWait);
+	}
+
+	[Fact]
+	public void GuildListsFillTheirGrids()
+	{
+		UIManager ui = LogIn();
+		PanelGuild guild = ui.panelGuild;
+		ui.SwapPanel(ui.panelGuildGO);
+
+		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildHistory);
+		pb.Write(2u);
+		Group(pb, 2);
+		foreach (string msg in new[] { "Bren joined", "Cato joined" })
+		{
+			Packets.Head(pb, 21500, 0, 2);
+			pb.Write(msg);
+		}
+		Packets.Run(pb);
+		Assert.Equal("Bren joined|Cato joined", Rows(guild.historyGrid));
+
+		for (byte type = 0; type < 2; ++type)
+		{
+			pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildSendChatMsg);
+			pb.Write(type);
+			pb.Write(new List<uint> { 100u });
+			pb.Write(new List<string> { "Bren" });
+			pb.Write(new List<string> { "hello " + type });
+			Packets.Run(pb);
+		}
+		Assert.Equal("Bren: hello 0|Bren: hello 1", Rows(guild.bbsGrid));
+
+		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildGetApplyList);
+		Group(pb, 2);
+		foreach (uint uid in new[] { 7u, 8u })
+		{
+			Packets.Head(pb, 21400, 0, 1, 2, 3, 5);
+			pb.Write(500u);
+			pb.Write(uid);
+			pb.Write("P" + uid);
+			pb.Write((ushort)uid);
+			pb.Write("let me in");
+		}
+		Packets.Run(pb);
+		Assert.Equal("P7 7 let me in|P8 8 let me in", Rows(guild.applyGrid));
+		ui.panelGuildJoinRequestPopGO.SetActive(true);
+		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildMemberFunction);
+		pb.Write(7u);
+		pb.Write((byte)1);
+		pb.Write((byte)0);
+		Packets.Run(pb);
+		Assert.Equal("P8 8 let me in", Rows(guild.applyGrid));
+		Assert.Equal(Text("MSG_GUILD_PAGE_APPLICANT_ACCEPT_APPLICANT"), PopUp());
+		Assert.False(ui.panelGuildJoinRequestPopGO.activeSelf);
+
+		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildItemBuy);
+		pb.Write((byte)0);
+		pb.Write(2300600u);
+		pb.Write(new List<uint>());
+		pb.Write(new List<uint>());
+		pb.Write(3600u);
+		Packets.Run(pb);
+		Assert.Equal("3600", Rows(guild.storeGrid));
+		Assert.Equal(3600u, Main.gPlayer.sGuildItemHisMap[2300600]);
+
+		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildGetBattleHistory);
+		Group(pb, 1);
+		Packets.Head(pb, 21700, 0, 1, 3, 4);
+		pb.Write(1u);
+		pb.Write(502u);
+		pb.Write("Jade Lotus");
+		pb.Write((ushort)11);
+		pb.Write((ushort)3);
+		pb.Write((ushort)1);
+		pb.Write((byte)0);
+		pb.Write(0u);
+		pb.Write(0u);
+		Packets.Run(pb);
+		Assert.Equal("Jade Lotus 3:1", Rows(guild.battleHistoryGrid));
+	}
+
+	[Fact]
+	public void GuildRepliesCloseTheirPopUps()
+	{
+		UIManager ui = LogIn();
+		ui.SwapPanel(ui.panelGuildGO);
+		GameObject[] pops = { ui.panelGuildCreateGO, ui.panelGuildModifyAnnoGO, ui.panelGuildModifyDescGO, ui.panelGuildSelectGuardListGO, ui.panelGuildConfirmWarGO, ui.panelGuildTargetListGO };
+		foreach (GameObject pop in pops)
+			pop.SetActive(true);
+
+		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildGetBattleTargetList);
+		Group(pb, 1);
+		Guild(pb, 503, "Red Cliff", 3);
+		Packets.Run(pb);
+		Assert.Equal("3 Red Cliff 3 4/20", Rows(ui.panelGuildTargetList.grid));
+
+		Reply(RPC_Player_Enum.RPC_Player_CB_GuildCreate, 0);
+		Reply(RPC_Player_Enum.RPC_Player_CB_GuildEditInfoMsg, 0);
+		Reply(RPC_Player_Enum.RPC_Player_CB_GuildChangeDefPost, 0);
+		Reply(RPC_Player_Enum.RPC_Player_CB_GuildDeclareBattle, 0);
+		foreach (GameObject pop in pops)
+			Assert.False(pop.activeSelf, pop.name);
+
+		Reply(RPC_Player_Enum.RPC_Player_CB_GuildApply, 0);
+		Assert.Equal(Text("MSG_GUILD_APPLY_SUCCESS"), PopUp());
+		Reply(RPC_Player_Enum.RPC_Player_CB_GuildApply, 1);
+		Assert.Equal(Text("MSG_GUILD_ACTION_ERROR_1"), PopUp());
+	}
+
+	[Fact]
+	public void GuildMissionEndsOnFailureAndOnReward()
+	{
+		UIManager ui = LogIn();
+		PageGuildMission mission = ui.panelGuild.pageMission;
+		mission.curMissionID = 5;
+		Reply(RPC_Player_Enum.RPC_Player_CB_GuildDoQuest, 1);
+		Assert.Equal(0u, mission.curMissionID);
+		Assert.Equal(Text("MSG_DO_QUEST_FAIL"), PopUp());
+
+		mission.curMissionID = 6;
+		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildQuestRewards);
+		pb.Write(30u);
+		pb.Write(5u);
+		pb.Write(0u);
+		pb.Write(0u);
+		pb.Write((byte)0);
+		Packets.Run(pb);
+		Assert.Equal(0u, mission.curMissionID);
+	}
+
+	[Fact]
+	public void GuildTimersCountDownToZeroInPlayerUpdate()
+	{
+		LogIn();
+		RTPGuild guild = Main.gPlayer.gGuild = new RTPGuild { effectEndDeltaTime = 100, warDeltaTime = 50, nextBPRecover = 1 };
+		Client.RunUntil(() => guild.effectEndDeltaTime < 100);
+		Assert.Equal(100 - guild.effectEndDeltaTime, 50 - guild.warDeltaTime);
+		Assert.Equal(0u, guild.nextBPRecover);
+	}
+}
