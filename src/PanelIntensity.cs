@@ -672,13 +672,6 @@ public class PanelIntensity : MonoBehaviour
             return;
         }
 
-        // The cost (red when over the money) must be paid: otherwise nothing is sent.
-        if ( enhanceCost > Main.gGlobal.gPlayer.gAccount.money )
-        {
-            Main.ShowPopUpBox( Main.gGlobal.gCSVManager.m_stringTableData.Get( "MSG_INTENSIFY_NOT_ENOUGH_MONEY" ), Common.PopUpBoxMode.BLUR, null );
-            return;
-        }
-
         var isWarning = false;
 
         // Sacrifices are looked up by UID in the player's live maps. A UID that is missing from

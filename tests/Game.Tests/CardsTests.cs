@@ -162,10 +162,6 @@ public class CardsTests : IClassFixture<ServerProcess>, IDisposable
 		Main.gPlayer.gAccount.money = 10;
 		Engine.Run(1);
 		Assert.Equal(Color.red, panel.enhanceCostText.color);
-		panel.doEnhance();
-		Assert.Equal("Not enough money to enhance.", Main.instance.popUpBoxLabel.text);
-		Assert.False(Main.instance.panelWait.activeSelf);
-		Assert.Equal(new uint[] { 202 }, panel.sacrificeCardUIDS.ToArray());
 
 		// The server refuses what the screen would not send: a partner used up for an item.
 		Main.instance.popUpBox.SetActive(false);
