@@ -25,7 +25,7 @@ namespace UnityEngine
 			}
 		}
 
-		// Destroys every object not kept by DontDestroyOnLoad, then builds the scene.
+		// Destroys every object, then builds the scene.
 		public static void LoadLevel(string name)
 		{
 			Engine.LoadScene(name, false);

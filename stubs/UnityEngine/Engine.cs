@@ -59,7 +59,6 @@ namespace UnityEngine
 			Time.s_FrameCount = 0;
 			Input.s_MousePosition = Vector3.zero;
 			Input.s_Button0 = Input.s_Button0Last = Input.s_Down = Input.s_Up = false;
-			Input.s_KeyUp = KeyCode.None;
 			Input.s_Touches = new Touch[0];
 			Application.s_LoadedLevelName = "";
 			Application.s_Platform = RuntimePlatform.LinuxPlayer;
@@ -98,7 +97,6 @@ namespace UnityEngine
 				if (b.m_Started && IsLive(b))
 					CallLifecycle(b, "OnGUI");
 			RunDestroys();
-			Input.EndFrame();
 		}
 
 		public static void Run(int frames, float deltaTime = 1f / 30f)
@@ -120,12 +118,6 @@ namespace UnityEngine
 			Input.s_Button0 = button0;
 		}
 
-		// Input.GetKeyUp(key) is true during the next frame.
-		public static void SetKeyUp(KeyCode key)
-		{
-			Input.s_KeyUp = key;
-		}
-
 		// The touches Input reports until set again.
 		public static void SetTouches(params Touch[] touches)
 		{
@@ -136,12 +128,6 @@ namespace UnityEngine
 		public static void SetPlatform(RuntimePlatform platform)
 		{
 			Application.s_Platform = platform;
-		}
-
-		public static void SetScreen(int width, int height)
-		{
-			Screen.s_Width = width;
-			Screen.s_Height = height;
 		}
 
 		// ---------------------------------------------------------------- scenes
@@ -162,7 +148,7 @@ namespace UnityEngine
 			if (!additive)
 			{
 				foreach (GameObject go in s_Objects.ToArray())
-					if (!go.m_Destroyed && go.transform.parent == null && !go.m_DontDestroyOnLoad && !go.m_IsAsset)
+					if (!go.m_Destroyed && go.transform.parent == null && !go.m_IsAsset)
 						DestroyNow(go);
 			}
 			Application.s_LoadedLevelName = name;
@@ -314,18 +300,11 @@ namespace UnityEngine
 			return false;
 		}
 
-		internal static void SendMessage(GameObject go, string name, object value, bool hasValue, SendMessageOptions options)
+		// Unity calls the method on every script of the object; a message nobody takes is an error.
+		internal static void SendMessage(GameObject go, string name, object value, bool hasValue)
 		{
-			bool found = SendTo(go, name, value, hasValue);
-			if (!found && options == SendMessageOptions.RequireReceiver)
+			if (!SendTo(go, name, value, hasValue))
 				Debug.LogError("SendMessage " + name + " has no receiver! (" + go.name + ")");
-		}
-
-		internal static void BroadcastMessage(GameObject go, string name, object value, bool hasValue, SendMessageOptions options)
-		{
-			bool found = Broadcast(go, name, value, hasValue, true);
-			if (!found && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("BroadcastMessage " + name + " has no receiver! (" + go.name + ")");
 		}
 
 		static bool SendTo(GameObject go, string name, object value, bool hasValue)
@@ -337,16 +316,6 @@ namespace UnityEngine
 			return found;
 		}
 
-		// The object itself, then its active children.
-		static bool Broadcast(GameObject go, string name, object value, bool hasValue, bool top)
-		{
-			if (go.m_Destroyed || (!top && !go.activeInHierarchy))
-				return false;
-			bool found = SendTo(go, name, value, hasValue);
-			foreach (Transform child in go.transform.m_Children.ToArray())
-				found |= Broadcast(child.gameObject, name, value, hasValue, false);
-			return found;
-		}
 
 		// ---------------------------------------------------------------- coroutines
 

@@ -11,7 +11,6 @@ namespace UnityEngine
 		internal bool m_ActiveSelf = true;
 		internal bool m_ActiveCached;		// last activeInHierarchy the components were told about
 		internal bool m_IsAsset;			// prefab asset root: never in the scene
-		internal bool m_DontDestroyOnLoad;
 		Transform m_Transform;
 
 		public string tag = "Untagged";
@@ -206,42 +205,12 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName)
 		{
-			Engine.SendMessage(this, methodName, null, false, SendMessageOptions.RequireReceiver);
+			Engine.SendMessage(this, methodName, null, false);
 		}
 
 		public void SendMessage(string methodName, object value)
 		{
-			Engine.SendMessage(this, methodName, value, true, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessage(string methodName, SendMessageOptions options)
-		{
-			Engine.SendMessage(this, methodName, null, false, options);
-		}
-
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
-		{
-			Engine.SendMessage(this, methodName, value, true, options);
-		}
-
-		public void BroadcastMessage(string methodName)
-		{
-			Engine.BroadcastMessage(this, methodName, null, false, SendMessageOptions.RequireReceiver);
-		}
-
-		public void BroadcastMessage(string methodName, object value)
-		{
-			Engine.BroadcastMessage(this, methodName, value, true, SendMessageOptions.RequireReceiver);
-		}
-
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-		{
-			Engine.BroadcastMessage(this, methodName, value, true, options);
-		}
-
-		public void BroadcastMessage(string methodName, SendMessageOptions options)
-		{
-			Engine.BroadcastMessage(this, methodName, null, false, options);
+			Engine.SendMessage(this, methodName, value, true);
 		}
 
 		// Finds an active object by name, or by a path "A/B" ("/A/B": A must be a root).

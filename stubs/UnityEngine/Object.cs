@@ -1,5 +1,5 @@
 // Stand-in for Unity's Object: name, instance id, Unity's "fake null" (a destroyed object equals null),
-// Destroy at the end of the frame, Instantiate (deep copy of a GameObject hierarchy) and DontDestroyOnLoad.
+// Destroy at the end of the frame, Instantiate (deep copy of a GameObject hierarchy).
 using System;
 
 namespace UnityEngine
@@ -105,15 +105,6 @@ namespace UnityEngine
 			if (IsNull(obj))
 				return;
 			Engine.DestroyNow(obj);
-		}
-
-		public static void DontDestroyOnLoad(Object target)
-		{
-			GameObject go = target as GameObject;
-			if (go == null && target is Component)
-				go = ((Component)target).gameObject;
-			if (go != null)
-				go.transform.root.gameObject.m_DontDestroyOnLoad = true;
 		}
 
 		public static Object Instantiate(Object original)

@@ -86,17 +86,6 @@ namespace UnityEngine
 			return sb.ToString();
 		}
 
-		public static bool HasKey(string key)
-		{
-			return Prefs.ContainsKey(key);
-		}
-
-		public static void DeleteKey(string key)
-		{
-			if (Prefs.Remove(key))
-				Save();
-		}
-
 		public static string GetString(string key)
 		{
 			return GetString(key, "");

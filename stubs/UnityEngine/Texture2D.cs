@@ -18,13 +18,6 @@ namespace UnityEngine
 				m_Pixels[y * m_Width + x] = color;
 		}
 
-		public Color GetPixel(int x, int y)
-		{
-			if (x >= 0 && y >= 0 && x < m_Width && y < m_Height)
-				return m_Pixels[y * m_Width + x];
-			return new Color(0f, 0f, 0f, 0f);
-		}
-
 		public void Apply()
 		{
 		}

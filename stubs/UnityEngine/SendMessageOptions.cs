@@ -1,9 +1,0 @@
-// Stand-in for Unity's SendMessageOptions.
-namespace UnityEngine
-{
-	public enum SendMessageOptions
-	{
-		RequireReceiver,
-		DontRequireReceiver
-	}
-}
