@@ -22,11 +22,6 @@ public static class MiddleFilter
 		AES.Transform(packetBuff.GetData(), PAYLOAD_OFFSET, packetBuff.GetSize() - PAYLOAD_OFFSET, secret);
 	}
 
-	public static void Encrypt(ref PacketBuff packetBuff, uint secret)
-	{
-		AES.Transform(packetBuff.GetData(), PAYLOAD_OFFSET, packetBuff.GetSize() - PAYLOAD_OFFSET, secret);
-	}
-
 	/// <summary>
 	/// Expands the payload and leaves the cursor on its first byte, where the context starts. A
 	/// payload that does not decode is left empty, so the CRC check drops the packet.
@@ -51,24 +46,24 @@ public static class MiddleFilter
 		SetPayload(packetBuff, plain);
 	}
 
-	public static void Compress(ref PacketBuff packetBuff)
-	{
-		byte[] data = packetBuff.GetData();
-		int size = packetBuff.GetSize();
-		byte[] packed = HuffmanEncode(data, PAYLOAD_OFFSET, size - PAYLOAD_OFFSET);
-		SetPayload(packetBuff, packed);
-	}
-
 	public static bool IsValidCRC(PacketBuff packetBuff)
 	{
 		return packetBuff.header.uCRC == Crc(packetBuff.GetData(), PAYLOAD_OFFSET, packetBuff.GetSize() - PAYLOAD_OFFSET);
 	}
 
-	public static void SetCRC(PacketBuff packetBuff)
+	/// <summary>
+	/// The mirror of LocalRPCManager.OnProcess, for a packet its sender has finished: CRC over the
+	/// plain payload, compress, encrypt with the RPC's secret. The size bytes follow the new length.
+	/// </summary>
+	public static void Seal(ref PacketBuff packetBuff)
 	{
 		byte[] data = packetBuff.GetData();
-		packetBuff.header.uCRC = Crc(data, PAYLOAD_OFFSET, packetBuff.GetSize() - PAYLOAD_OFFSET);
+		int size = packetBuff.GetSize();
+		packetBuff.header.uCRC = Crc(data, PAYLOAD_OFFSET, size - PAYLOAD_OFFSET);
 		BitConverter.GetBytes(packetBuff.header.uCRC).CopyTo(data, PacketBuff.BUFFER_HEADER_SIZE);
+		SetPayload(packetBuff, HuffmanEncode(data, PAYLOAD_OFFSET, size - PAYLOAD_OFFSET));
+		uint secret = Main.gGlobal.GetSecret(packetBuff.header.RPCID);
+		AES.Transform(packetBuff.GetData(), PAYLOAD_OFFSET, packetBuff.GetSize() - PAYLOAD_OFFSET, secret);
 	}
 
 	// Replaces the payload, keeps the first bytes, rewrites the size and puts the cursor on the payload.

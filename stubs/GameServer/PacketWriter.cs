@@ -49,9 +49,7 @@ namespace GameServerStandIn
 			pb.WritePackSize();
 			lock (FilterLock)
 			{
-				MiddleFilter.SetCRC(pb);
-				MiddleFilter.Compress(ref pb);
-				MiddleFilter.Encrypt(ref pb, Main.gGlobal.GetSecret(pb.header.RPCID));
+				MiddleFilter.Seal(ref pb);
 			}
 			byte[] frame = new byte[pb.GetSize()];
 			Array.Copy(pb.GetData(), frame, frame.Length);

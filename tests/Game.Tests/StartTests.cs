@@ -20,11 +20,6 @@ public class StartTests : IClassFixture<ServerProcess>, IDisposable
 		Client.Stop();
 	}
 
-	static string Text(string key)
-	{
-		return Main.gGlobal.gCSVManager.m_stringTableData.Get(key);
-	}
-
 	[Fact]
 	public void StoredLoginSyncsThePlayer()
 	{
@@ -44,7 +39,7 @@ public class StartTests : IClassFixture<ServerProcess>, IDisposable
 		Client.Start(m_Server, "demo", "wrong");
 		Client.RunUntil(() => Main.instance.popUpBox.activeSelf);
 
-		Assert.Equal(Text("MSG_CHAR_LOGIN_FAIL"), Main.instance.popUpBoxLabel.text);
+		Assert.Equal(Client.Text("MSG_CHAR_LOGIN_FAIL"), Main.instance.popUpBoxLabel.text);
 		Assert.Null(Main.gPlayer.gAccount);
 	}
 
@@ -64,7 +59,7 @@ public class StartTests : IClassFixture<ServerProcess>, IDisposable
 
 		Main.RegisterAccount();
 		Client.RunUntil(() => Main.instance.popUpBox.activeSelf);
-		Assert.Equal(Text("MSG_REGISTER_MESSAGE_3"), Main.instance.popUpBoxLabel.text);
+		Assert.Equal(Client.Text("MSG_REGISTER_MESSAGE_3"), Main.instance.popUpBoxLabel.text);
 	}
 
 	[Fact]
@@ -81,7 +76,7 @@ public class StartTests : IClassFixture<ServerProcess>, IDisposable
 
 		m_Server.Command("logout bren");
 		Client.RunUntil(() => Main.instance.popUpBox.activeSelf);
-		Assert.Equal(Text("MSG_RELOGIN_KICK"), Main.instance.popUpBoxLabel.text);
+		Assert.Equal(Client.Text("MSG_RELOGIN_KICK"), Main.instance.popUpBoxLabel.text);
 		Main oldMain = Main.instance;
 		Main.instance.SendMessage("OnPopUpBoxOK");
 		Engine.Frame();
@@ -97,9 +92,7 @@ public class StartTests : IClassFixture<ServerProcess>, IDisposable
 		pb.Write(text);
 		pb.Write(types);
 		pb.WritePackSize();
-		MiddleFilter.SetCRC(pb);
-		MiddleFilter.Compress(ref pb);
-		MiddleFilter.Encrypt(ref pb, Main.gGlobal.GetSecret(pb.header.RPCID));
+		MiddleFilter.Seal(ref pb);
 		if (corrupt)
 			pb.GetData()[pb.GetSize() - 2] ^= 0x5A;
 		PacketBuff received = PacketBuff.CreateInstance();
