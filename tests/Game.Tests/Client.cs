@@ -33,6 +33,25 @@ public static class Client
 			File.Delete(Engine.PlayerPrefsPath);
 	}
 
+	// Logs in as demo and waits for the main menu.
+	public static UIManager LogIn(ServerProcess server)
+	{
+		Start(server, "demo", "demo123");
+		RunUntil(() => Main.gUIManager.InitFinish);
+		return Main.gUIManager;
+	}
+
+	public static string Text(string key)
+	{
+		return Main.gGlobal.gCSVManager.m_stringTableData.Get(key);
+	}
+
+	// The one-button pop-up's text, null while it is closed.
+	public static string PopUp()
+	{
+		return Main.instance.popUpBox.activeSelf ? Main.instance.popUpBoxLabel.text : null;
+	}
+
 	// Runs frames until the condition holds (at most a few seconds of real time).
 	public static void RunUntil(Func<bool> condition)
 	{

@@ -22,12 +22,6 @@ public class CompositeChallengeBattleTests : IClassFixture<ServerProcess>, IDisp
 	static UIManager UI { get { return Main.gUIManager; } }
 	static BattleScene Battle { get { return Main.gUIManager.battleScene; } }
 
-	static void LogIn(ServerProcess server)
-	{
-		Client.Start(server, "demo", "demo123");
-		Client.RunUntil(() => UI.InitFinish);
-	}
-
 	static OneFormationContent Row(uint challengeID)
 	{
 		return Array.Find(UI.panelBreakFormationGO.GetComponentsInChildren<OneFormationContent>(true), r => r.challengeID == challengeID);
@@ -51,7 +45,7 @@ public class CompositeChallengeBattleTests : IClassFixture<ServerProcess>, IDisp
 	[Fact]
 	public void AWonChallengePlaysToItsResultThenItsRowIsCleared()
 	{
-		LogIn(m_Server);
+		Client.LogIn(m_Server);
 		OpenChallenges();
 		Assert.Equal("", Row(7101).labelState.text);
 		uint stamps = Main.gPlayer.sStackItemMap[2301000].stack;
@@ -87,7 +81,7 @@ public class CompositeChallengeBattleTests : IClassFixture<ServerProcess>, IDisp
 	[Fact]
 	public void ALostOrUnknownChallengeLeavesTheRowsUncleared()
 	{
-		LogIn(m_Server);
+		Client.LogIn(m_Server);
 		OpenChallenges();
 		Row(7102).gameObject.SendMessage("OnClick");
 		Client.RunUntil(() => UI.battleSceneGO.activeInHierarchy);
@@ -103,7 +97,7 @@ public class CompositeChallengeBattleTests : IClassFixture<ServerProcess>, IDisp
 	[Fact]
 	public void TheChallengeTabsAndChaptersShowOnlyTheirOwnRows()
 	{
-		LogIn(m_Server);
+		Client.LogIn(m_Server);
 		OpenChallenges();
 		PanelBreakFormation page = UI.panelBreakFormation;
 		page.tabGeneralStory.gameObject.SendMessage("OnClick");
@@ -125,7 +119,7 @@ public class CompositeChallengeBattleTests : IClassFixture<ServerProcess>, IDisp
 	[Fact]
 	public void CompositeListsTheRecipesAndCombinesTheMaterialsOnce()
 	{
-		LogIn(m_Server);
+		Client.LogIn(m_Server);
 		UI.SwapPanel(UI.panelCompositeGO);
 		Engine.Run(2);
 		PanelComposite composite = UI.panelComposite;
@@ -201,7 +195,7 @@ public class CompositeChallengeBattleTests : IClassFixture<ServerProcess>, IDisp
 	[Fact]
 	public void PlaybackAppliesEveryStepOfTheTurns()
 	{
-		LogIn(m_Server);
+		Client.LogIn(m_Server);
 		// The enemy leader is listed first; unit 3 (Selene, 1006) and unit 1 (Arden) open with a
 		// first-round skill 3001 each, paired; a helper is present and unit 4's partner has no row.
 		FeedBattle(55, 1002, new uint[][] {

@@ -19,18 +19,6 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 		Client.Stop();
 	}
 
-	UIManager LogIn()
-	{
-		Client.Start(m_Server, "demo", "demo123");
-		Client.RunUntil(() => Main.gUIManager != null && Main.gUIManager.InitFinish);
-		return Main.gUIManager;
-	}
-
-	static string Text(string key)
-	{
-		return Main.gGlobal.gCSVManager.m_stringTableData.Get(key);
-	}
-
 	// Each row of the grid as its labels' texts joined by spaces; rows joined by '|'.
 	static string Rows(Component grid)
 	{
@@ -38,18 +26,6 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 		foreach (Transform row in grid.transform)
 			rows.Add(string.Join(" ", Array.ConvertAll(row.GetComponentsInChildren<UILabel>(true), l => l.text)));
 		return string.Join("|", rows);
-	}
-
-	static string PopUp()
-	{
-		return Main.instance.popUpBox.activeSelf ? Main.instance.popUpBoxLabel.text : null;
-	}
-
-	// A NetGroup head; the caller writes count objects.
-	static void Group(PacketBuff pb, int count)
-	{
-		Packets.Head(pb, 0, 0);
-		pb.Write((ushort)count);
 	}
 
 	// RTPGuild bits 1-3, 6, 7, 10, 12: id, name, level, info, announcement, members, rank.
@@ -83,7 +59,7 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 	{
 		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_SynGuildMember);
 		pb.Write(type);
-		Group(pb, members.Length / 3);
+		Packets.Group(pb, members.Length / 3);
 		for (int i = 0; i < members.Length; i += 3)
 			Member(pb, (uint)members[i], (string)members[i + 1], (byte)members[i + 2]);
 		Packets.Run(pb);
@@ -100,7 +76,7 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 	[Fact]
 	public void FriendPanelListsTheFriendsAndFollowsSyncUpdateAndDelete()
 	{
-		UIManager ui = LogIn();
+		UIManager ui = Client.LogIn(m_Server);
 		PanelFriendMenu friends = ui.panelFriendList;
 		ui.SwapPanel(ui.panelFriendListGO);
 		Engine.Frame();
@@ -108,7 +84,7 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 		Assert.Equal("20/100", friends.labelFriendNum.text);
 
 		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_SynFriendGrp);
-		Group(pb, 1);
+		Packets.Group(pb, 1);
 		Packets.Head(pb, 20400, 7001, 1, 2, 3);
 		pb.Write(9u);
 		pb.Write(100009u);
@@ -126,7 +102,7 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 		pb.Write(true);
 		pb.Write(2u);
 		Packets.Run(pb);
-		Assert.Equal(Text("MSG_DELETE_FRIEND_SUCCESS"), PopUp());
+		Assert.Equal(Client.Text("MSG_DELETE_FRIEND_SUCCESS"), Client.PopUp());
 		Assert.False(Main.gPlayer.sFriendMap.ContainsKey(2));
 		Assert.Equal("Cato 8", Rows(friends.friendGrid));
 	}
@@ -134,7 +110,7 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 	[Fact]
 	public void SearchByNameAndByLevelListTheServerAccounts()
 	{
-		UIManager ui = LogIn();
+		UIManager ui = Client.LogIn(m_Server);
 		PanelFriendMenu friends = ui.panelFriendList;
 		ui.SwapPanel(ui.panelFriendListGO);
 		Engine.Frame();
@@ -157,21 +133,21 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 
 		friends.inputSeacrhName.text = "nobody";
 		friends.searchPlayerByInputName();
-		Client.RunUntil(() => PopUp() == Text("MSG_SEARCH_PLAYER_REPLY"));
+		Client.RunUntil(() => Client.PopUp() == Client.Text("MSG_SEARCH_PLAYER_REPLY"));
 		Assert.Equal("", Rows(friends.searchGrid));
 	}
 
 	[Fact]
 	public void AnEmptySearchNameShowsThePopUpAndSendsNothing()
 	{
-		UIManager ui = LogIn();
+		UIManager ui = Client.LogIn(m_Server);
 		PanelFriendMenu friends = ui.panelFriendList;
 		ui.SwapPanel(ui.panelFriendListGO);
 		Engine.Frame();
 
 		friends.inputSeacrhName.text = "";
 		friends.searchPlayerByInputName();
-		Assert.Equal(Text("MSG_FRIEND_INFO_EMPTY_NAME"), PopUp());
+		Assert.Equal(Client.Text("MSG_FRIEND_INFO_EMPTY_NAME"), Client.PopUp());
 		Assert.False(Main.instance.panelWait.activeSelf);
 		Assert.True(friends.objectFriendList.activeSelf);
 		Engine.Run(20);
@@ -181,17 +157,17 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 	[Fact]
 	public void FriendRequestRepliesShowTheirPopUps()
 	{
-		LogIn();
+		Client.LogIn(m_Server);
 		Reply(RPC_Player_Enum.RPC_Player_CB_SendFriendRequest, 2);
-		Assert.Equal(Text("MSG_REQUEST_FRIEND_FAILURE_2"), PopUp());
+		Assert.Equal(Client.Text("MSG_REQUEST_FRIEND_FAILURE_2"), Client.PopUp());
 		Reply(RPC_Player_Enum.RPC_Player_CB_AcceptFriendRequest, 3);
-		Assert.Equal(Text("MSG_ACCEPT_FRIEND_FAILURE_3"), PopUp());
+		Assert.Equal(Client.Text("MSG_ACCEPT_FRIEND_FAILURE_3"), Client.PopUp());
 	}
 
 	[Fact]
 	public void GuildRankingPagesThroughTheServerGuilds()
 	{
-		UIManager ui = LogIn();
+		UIManager ui = Client.LogIn(m_Server);
 		PageGuildRank rank = ui.panelGuild.pageRank;
 		ui.SwapPanel(ui.panelGuildGO);
 		Client.RunUntil(() => rank.labelPageNum.text == "1/2");
@@ -225,7 +201,7 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 	[Fact]
 	public void GuildAndMemberSyncsReachThePanels()
 	{
-		UIManager ui = LogIn();
+		UIManager ui = Client.LogIn(m_Server);
 		PanelGuild guild = ui.panelGuild;
 		Main.isNoGuildPopupWait = false;
 		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_SynGuild);
@@ -260,13 +236,13 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 	[Fact]
 	public void GuildListsFillTheirGrids()
 	{
-		UIManager ui = LogIn();
+		UIManager ui = Client.LogIn(m_Server);
 		PanelGuild guild = ui.panelGuild;
 		ui.SwapPanel(ui.panelGuildGO);
 
 		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildHistory);
 		pb.Write(2u);
-		Group(pb, 2);
+		Packets.Group(pb, 2);
 		foreach (string msg in new[] { "Bren joined", "Cato joined" })
 		{
 			Packets.Head(pb, 21500, 0, 2);
@@ -287,7 +263,7 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 		Assert.Equal("Bren: hello 0|Bren: hello 1", Rows(guild.bbsGrid));
 
 		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildGetApplyList);
-		Group(pb, 2);
+		Packets.Group(pb, 2);
 		foreach (uint uid in new[] { 7u, 8u })
 		{
 			Packets.Head(pb, 21400, 0, 1, 2, 3, 5);
@@ -306,7 +282,7 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 		pb.Write((byte)0);
 		Packets.Run(pb);
 		Assert.Equal("P8 8 let me in", Rows(guild.applyGrid));
-		Assert.Equal(Text("MSG_GUILD_PAGE_APPLICANT_ACCEPT_APPLICANT"), PopUp());
+		Assert.Equal(Client.Text("MSG_GUILD_PAGE_APPLICANT_ACCEPT_APPLICANT"), Client.PopUp());
 		Assert.False(ui.panelGuildJoinRequestPopGO.activeSelf);
 
 		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildItemBuy);
@@ -320,7 +296,7 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 		Assert.Equal(3600u, Main.gPlayer.sGuildItemHisMap[2300600]);
 
 		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildGetBattleHistory);
-		Group(pb, 1);
+		Packets.Group(pb, 1);
 		Packets.Head(pb, 21700, 0, 1, 3, 4);
 		pb.Write(1u);
 		pb.Write(502u);
@@ -338,14 +314,14 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 	[Fact]
 	public void GuildRepliesCloseTheirPopUps()
 	{
-		UIManager ui = LogIn();
+		UIManager ui = Client.LogIn(m_Server);
 		ui.SwapPanel(ui.panelGuildGO);
 		GameObject[] pops = { ui.panelGuildCreateGO, ui.panelGuildModifyAnnoGO, ui.panelGuildModifyDescGO, ui.panelGuildSelectGuardListGO, ui.panelGuildConfirmWarGO, ui.panelGuildTargetListGO };
 		foreach (GameObject pop in pops)
 			pop.SetActive(true);
 
 		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildGetBattleTargetList);
-		Group(pb, 1);
+		Packets.Group(pb, 1);
 		Guild(pb, 503, "Red Cliff", 3);
 		Packets.Run(pb);
 		Assert.Equal("3 Red Cliff 3 4/20", Rows(ui.panelGuildTargetList.grid));
@@ -358,20 +334,20 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 			Assert.False(pop.activeSelf, pop.name);
 
 		Reply(RPC_Player_Enum.RPC_Player_CB_GuildApply, 0);
-		Assert.Equal(Text("MSG_GUILD_APPLY_SUCCESS"), PopUp());
+		Assert.Equal(Client.Text("MSG_GUILD_APPLY_SUCCESS"), Client.PopUp());
 		Reply(RPC_Player_Enum.RPC_Player_CB_GuildApply, 1);
-		Assert.Equal(Text("MSG_GUILD_ACTION_ERROR_1"), PopUp());
+		Assert.Equal(Client.Text("MSG_GUILD_ACTION_ERROR_1"), Client.PopUp());
 	}
 
 	[Fact]
 	public void GuildMissionEndsOnFailureAndOnReward()
 	{
-		UIManager ui = LogIn();
+		UIManager ui = Client.LogIn(m_Server);
 		PageGuildMission mission = ui.panelGuild.pageMission;
 		mission.curMissionID = 5;
 		Reply(RPC_Player_Enum.RPC_Player_CB_GuildDoQuest, 1);
 		Assert.Equal(0u, mission.curMissionID);
-		Assert.Equal(Text("MSG_DO_QUEST_FAIL"), PopUp());
+		Assert.Equal(Client.Text("MSG_DO_QUEST_FAIL"), Client.PopUp());
 
 		mission.curMissionID = 6;
 		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildQuestRewards);
@@ -387,7 +363,7 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 	[Fact]
 	public void GuildTimersCountDownToZeroInPlayerUpdate()
 	{
-		LogIn();
+		Client.LogIn(m_Server);
 		RTPGuild guild = Main.gPlayer.gGuild = new RTPGuild { effectEndDeltaTime = 100, warDeltaTime = 50, nextBPRecover = 1 };
 		Client.RunUntil(() => guild.effectEndDeltaTime < 100);
 		Assert.Equal(100 - guild.effectEndDeltaTime, 50 - guild.warDeltaTime);

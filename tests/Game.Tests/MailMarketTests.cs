@@ -21,18 +21,6 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 		Client.Stop();
 	}
 
-	static UIManager Login(ServerProcess server)
-	{
-		Client.Start(server, "demo", "demo123");
-		Client.RunUntil(() => Main.gUIManager.InitFinish);
-		return Main.gUIManager;
-	}
-
-	static string PopUp()
-	{
-		return Main.instance.popUpBox.activeSelf ? Main.instance.popUpBoxLabel.text : null;
-	}
-
 	static string[] MailRows(UIManager ui)
 	{
 		return ui.panelMailList.gridMail.GetComponentsInChildren<OneMailInfo>(true).Select(r => r.labelTitle.text).ToArray();
@@ -68,7 +56,7 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 	[Fact]
 	public void MailListAddsOpensAndDeletesMails()
 	{
-		UIManager ui = Login(m_Server);
+		UIManager ui = Client.LogIn(m_Server);
 		ui.SwapPanel(ui.panelMailListGO);
 		Assert.Equal(new[] { "Welcome" }, MailRows(ui));
 
@@ -93,13 +81,13 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 		failed.Write(new List<uint> { 501 });
 		failed.Write(false);
 		Packets.Run(failed);
-		Assert.Equal("Could not delete the mail.", PopUp());
+		Assert.Equal("Could not delete the mail.", Client.PopUp());
 
 		ui.panelNewMailGO.SetActive(true);
 		PacketBuff sent = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_MailSent);
 		sent.Write((ushort)3);
 		Packets.Run(sent);
-		Assert.Equal("Mail sent.", PopUp());
+		Assert.Equal("Mail sent.", Client.PopUp());
 		Assert.False(ui.panelNewMailGO.activeSelf);
 	}
 
@@ -113,7 +101,7 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 	[Fact]
 	public void MarketUsesAndBuysItemsOnTheServer()
 	{
-		UIManager ui = Login(m_Server);
+		UIManager ui = Client.LogIn(m_Server);
 		ui.SwapPanel(ui.panelMarketGO);
 		Client.RunUntil(() => GameObject.Find("itemBox4") != null);
 		Assert.Equal("30 GO coins", GameObject.Find("itemBox1").GetComponent<itemBox>().labelPrice.text);
@@ -122,7 +110,7 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 		GameObject.Find("itemBox1").SendMessage("OnClick");
 		Client.RunUntil(() => Held(2300600).stack == 0 && Main.gPlayer.gAccount.stopWarDeltaTime > 0);
 		GameObject.Find("itemBox1").SendMessage("OnClick");
-		Assert.Equal("You do not have enough of this item.", PopUp());
+		Assert.Equal("You do not have enough of this item.", Client.PopUp());
 
 		// Buying the scroll with GO coins, then using it during the truce asks first (mode 12).
 		GameObject.Find("itemBox2").SendMessage("Buy");
@@ -136,15 +124,15 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 
 		// The server refuses an item not held, and a box the GO coins do not pay for.
 		Main.gPlayer.UseItem(2300700);
-		Client.RunUntil(() => PopUp() == "Could not get the item.");
+		Client.RunUntil(() => Client.PopUp() == "Could not get the item.");
 		Main.gPlayer.BuyItemsInChangeShop(3);
-		Client.RunUntil(() => PopUp() == "The action failed.");
+		Client.RunUntil(() => Client.PopUp() == "The action failed.");
 	}
 
 	[Fact]
 	public void ShopBuyRepliesShowCardsAndSkipUnknownBoxes()
 	{
-		UIManager ui = Login(m_Server);
+		UIManager ui = Client.LogIn(m_Server);
 		ui.SwapPanel(ui.panelMarketGO);
 		Client.RunUntil(() => Main.gPlayer.sChargeShopMap.Count == 4);
 
@@ -163,15 +151,15 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 	[Fact]
 	public void PurchaseEndsInThePluginsAnswer()
 	{
-		UIManager ui = Login(m_Server);
+		UIManager ui = Client.LogIn(m_Server);
 		ui.SwapPanel(ui.panelMarketGO);
 		Client.RunUntil(() => GameObject.Find("itemBox4") != null);
 		GameObject.Find("itemBox4").SendMessage("Buy");
-		Assert.Equal("purchase fail", PopUp());
+		Assert.Equal("purchase fail", Client.PopUp());
 
 		AndroidJavaObject.PurchaseReply = "order-1";
 		GameObject.Find("itemBox4").SendMessage("Buy");
-		Assert.Equal("purchase success", PopUp());
+		Assert.Equal("purchase success", Client.PopUp());
 
 		foreach (byte result in new byte[] { 0, 1 })
 		{
@@ -181,14 +169,14 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 			pb.Write(result);
 			pb.Write("order-1");
 			Packets.Run(pb);
-			Assert.Equal(result == 0 ? "Your payment went through. GO coins were added." : "Your payment could not be added.", PopUp());
+			Assert.Equal(result == 0 ? "Your payment went through. GO coins were added." : "Your payment could not be added.", Client.PopUp());
 		}
 	}
 
 	[Fact]
 	public void RewardsShowTheirPopUps()
 	{
-		UIManager ui = Login(m_Server);
+		UIManager ui = Client.LogIn(m_Server);
 
 		// Mail attachment: paper item, partner, money and gems.
 		PacketBuff mail = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GetMailAttachment);
@@ -213,7 +201,7 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 		foreach (uint v in new uint[] { 0, 0, 0, 0, 0 })
 			card.Write(v);
 		Packets.Run(card);
-		Assert.Equal("Could not get the reward.", PopUp());
+		Assert.Equal("Could not get the reward.", Client.PopUp());
 
 		// Daily reward of a partner.
 		PacketBuff daily = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_DailyReward);
@@ -227,7 +215,7 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 	[Fact]
 	public void UnknownRewardItemsAreSkipped()
 	{
-		UIManager ui = Login(m_Server);
+		UIManager ui = Client.LogIn(m_Server);
 		PacketBuff rewards = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_Rewards);
 		foreach (uint v in new uint[] { 10, 0, 20, 0, 0, 777 })
 			rewards.Write(v);
@@ -256,7 +244,7 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 	[Fact]
 	public void LevelUpShowsTheBox()
 	{
-		UIManager ui = Login(m_Server);
+		UIManager ui = Client.LogIn(m_Server);
 		Client.RunUntil(() => Main.gPlayer.curLevel == 5);
 		Main.gPlayer.gAccount.LV = 6;
 		Main.gPlayer.gAccount.battleUnitCount = 4;
@@ -269,7 +257,7 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 	[Fact]
 	public void ProfileShowsTheAccountAndItsTimers()
 	{
-		UIManager ui = Login(m_Server);
+		UIManager ui = Client.LogIn(m_Server);
 		Main.gPlayer.gAccount.stopWarDeltaTime = 100;
 		ui.SwapPanel(ui.panelFunctionPageGO);
 		PanelPlayerDetail detail = ui.panelFunctionPageGO.GetComponentInChildren<PanelPlayerDetail>();
@@ -283,7 +271,7 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 	[Fact]
 	public void SettingsMuteAndAreKeptAfterARestart()
 	{
-		UIManager ui = Login(m_Server);
+		UIManager ui = Client.LogIn(m_Server);
 		ui.SwapPanel(ui.panelFunctionPageGO);
 		PanelSystem system = ui.panelFunctionPageGO.GetComponentInChildren<PanelSystem>();
 		Assert.True(system.cbMusic.isChecked);
@@ -310,7 +298,7 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 	[Fact]
 	public void MusicFadesToTheNextTrackAndEffectsFollowTheSoundSetting()
 	{
-		Login(m_Server);
+		Client.LogIn(m_Server);
 		MusicControl music = Main.gMusicControl;
 		music.battleBGM = new AudioClip();
 		music.PlayBattleBGM();

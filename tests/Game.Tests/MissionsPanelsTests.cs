@@ -14,28 +14,12 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 	public MissionsPanelsTests(ServerProcess server)
 	{
 		m_Server = server;
-		Client.Start(m_Server, "demo", "demo123");
-		Client.RunUntil(() => Main.gUIManager.InitFinish);
-		ui = Main.gUIManager;
+		ui = Client.LogIn(m_Server);
 	}
 
 	public void Dispose()
 	{
 		Client.Stop();
-	}
-
-	static string Popup()
-	{
-		return Main.instance.popUpBox.activeSelf ? Main.instance.popUpBoxLabel.text : null;
-	}
-
-	// An empty NetGroup head followed by the count; the caller writes the children.
-	static void Group(PacketBuff pb, int count)
-	{
-		pb.Write((ushort)0);
-		pb.Write(new RPCNetID());
-		pb.Write(new RPCMask());
-		pb.Write((ushort)count);
 	}
 
 	static void Friend(PacketBuff pb, uint objId, uint uid, string name, ushort lv, uint renown)
@@ -55,7 +39,7 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 	static void Team(uint captain, uint vice)
 	{
 		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_SynTeamFormationGrp);
-		Group(pb, 1);
+		Packets.Group(pb, 1);
 		Packets.Head(pb, (ushort)RPC_RTPTeamFormation_Enum.RTPTeamFormation_CLASSID, 0x50000001u, 1, 2, 3, 4, 5, 6, 7);
 		pb.Write(Main.gPlayer.gAccount.UID); pb.Write((byte)Common.TEAM_ATTACK); pb.Write(1u);
 		foreach (uint partner in new uint[] { captain, vice, 0, 0, 0 })
@@ -100,7 +84,7 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 		Assert.Null(ui.panelMission.GetMissionDetail(9999));
 
 		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_SynQuestHisGrp);
-		Group(pb, 1);
+		Packets.Group(pb, 1);
 		Packets.Head(pb, (ushort)RPC_QuestHis_Enum.QuestHis_CLASSID, 0x50000003u, 1, 2);
 		pb.Write(1u); pb.Write(5001u); pb.Write((byte)3);
 		Packets.Run(pb);
@@ -108,7 +92,7 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 		Assert.Equal(3, Main.gPlayer.GetQuestInfo(5001).state);
 
 		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_SynChapterGrp);
-		Group(pb, 1);
+		Packets.Group(pb, 1);
 		Packets.Head(pb, (ushort)RPC_RTPChapter_Enum.RTPChapter_CLASSID, 0x50000004u, 1);
 		pb.Write(1u); pb.Write(6001000u);
 		Packets.Run(pb);
@@ -127,12 +111,12 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 		pb.Write((ushort)1); pb.Write((ushort)2);
 		Packets.Run(pb);
 		Assert.Equal(0u, ui.panelMission.curMissionID);
-		Assert.Equal("Not enough food!", Popup());
+		Assert.Equal("Not enough food!", Client.PopUp());
 
 		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_DoQuest);
 		pb.Write((byte)1);
 		Packets.Run(pb);
-		Assert.Equal("The quest could not be started.", Popup());
+		Assert.Equal("The quest could not be started.", Client.PopUp());
 
 		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_ResetStoryChapter);
 		pb.Write(6001000u); pb.Write(true);
@@ -155,11 +139,11 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 		Client.RunUntil(() => ui.panelPKList.labelList.text == "Bren  Lv 4  Renown 90");
 
 		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_StackItemPKList);
-		Group(pb, 0);
+		Packets.Group(pb, 0);
 		pb.Write(2300600u);
 		Packets.Run(pb);
 		Assert.Equal("", ui.panelPKList.labelList.text);
-		Assert.Equal("No player found.", Popup());
+		Assert.Equal("No player found.", Client.PopUp());
 
 		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_PreFightResult);
 		Packets.Head(pb, (ushort)RPC_RTPPreFightResult_Enum.RTPPreFightResult_CLASSID, 0x50000005u, 1, 2, 3, 4, 5);
@@ -175,7 +159,7 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_DoFight);
 		pb.Write((byte)3);
 		Packets.Run(pb);
-		Assert.Equal(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_PK_FAIL_DAYLIMIT"), Popup());
+		Assert.Equal(Client.Text("MSG_PK_FAIL_DAYLIMIT"), Client.PopUp());
 
 		// Guild and PK battle types (4, 5) show no result here.
 		foreach (byte type in new byte[] { 4, 1 })
@@ -199,7 +183,7 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 
 		// A partial list with the player's own new boss at full HP announces it and opens its detail.
 		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_RandomEnemyList);
-		Group(pb, 1);
+		Packets.Group(pb, 1);
 		Enemy(pb, 502, Main.gPlayer.gAccount.UID, 500, 500, 0);
 		pb.Write(false);
 		Packets.Run(pb);
@@ -219,7 +203,7 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 
 		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GetRandomEnemyDetail);
 		pb.Write(502u);
-		Group(pb, 1);
+		Packets.Group(pb, 1);
 		Packets.Head(pb, (ushort)RPC_RTPRandomEnemyRecord_Enum.RTPRandomEnemyRecord_CLASSID, 0x50000006u, 1, 2, 3, 4);
 		pb.Write(502u); pb.Write(2u); pb.Write("Bren"); pb.Write((byte)1); pb.Write(380u); pb.Write((ushort)2);
 		Packets.Run(pb);
@@ -232,7 +216,7 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 			pb.Write(502u); pb.Write(result);
 			Packets.Run(pb);
 			Assert.Equal(result == 3, ui.panelBossDetailGO.activeSelf);
-			Assert.Equal(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_BOSS_ATTACK_MESSAGE_" + result), Popup());
+			Assert.Equal(Client.Text("MSG_BOSS_ATTACK_MESSAGE_" + result), Client.PopUp());
 		}
 
 		ui.panelBossHelpGO.SetActive(true);
@@ -248,7 +232,7 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 	{
 		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GetRankingList);
 		pb.Write((byte)1); pb.Write(2u); pb.Write(0u); pb.Write(1u); pb.Write(2u);
-		Group(pb, 2);
+		Packets.Group(pb, 2);
 		Friend(pb, 0x50000007u, 2, "Bren", 4, 190);
 		Friend(pb, 0x50000008u, 1, "Ayla", 5, 150);
 		Packets.Run(pb);
@@ -272,12 +256,12 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 
 		Run(RPC_Player_Enum.RPC_Player_CB_ChangeName, pb => pb.Write((byte)5));
 		Assert.True(ui.panelChangeName.panelChangeNamePopUp.activeSelf);
-		Assert.Equal(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAR_CREATE_NICKNAME_TOO_LONG"), Popup());
+		Assert.Equal(Client.Text("MSG_CHAR_CREATE_NICKNAME_TOO_LONG"), Client.PopUp());
 		Main.instance.popUpBox.SetActive(false);
 		ui.panelChangeName.panelChangeNamePopUp.SetActive(false);
 		Run(RPC_Player_Enum.RPC_Player_CB_ChangeName, pb => pb.Write((byte)3));
 		Assert.False(ui.panelChangeName.panelChangeNamePopUp.activeSelf);
-		Assert.Null(Popup());
+		Assert.Null(Client.PopUp());
 
 		Run(RPC_Player_Enum.RPC_Player_CB_GetStartCharacter, pb => pb.Write((byte)1));
 		Assert.False(ui.panelChangeNameGO.activeSelf);
@@ -286,7 +270,7 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 		Assert.Equal("Tutorial step 1: To Mission Page", ui.panelTutorial.labelStep.text);
 
 		// A reply the tutorial waits for moves it one step on.
-		Run(RPC_Player_Enum.RPC_Player_CB_PKList, pb => Group(pb, 0));
+		Run(RPC_Player_Enum.RPC_Player_CB_PKList, pb => Packets.Group(pb, 0));
 		Assert.Equal(TutorialState.Mission_Induction_Normal, ui.panelTutorial.state);
 
 		Run(RPC_Player_Enum.RPC_Player_CB_PerformNewbieAction, pb => pb.Write((uint)TutorialState.Wait_Second_Battle_Complete));

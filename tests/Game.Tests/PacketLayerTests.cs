@@ -12,19 +12,6 @@ public class PacketLayerTests
 			Main.gGlobal = new Global();
 	}
 
-	// Writes an object body the way the server sends it: netId, then the mask of the given bits.
-	static void WriteBody(PacketBuff pb, uint objId, params int[] bits)
-	{
-		RPCNetID id = new RPCNetID();
-		id.srvId = 1;
-		id.objId = objId;
-		pb.Write(id);
-		RPCMask mask = new RPCMask();
-		foreach (int bit in bits)
-			mask.low |= 1UL << bit;
-		pb.Write(mask);
-	}
-
 	static PacketBuff Reopen(PacketBuff written)
 	{
 		PacketBuff pb = new PacketBuff();
@@ -70,16 +57,12 @@ public class PacketLayerTests
 	{
 		PacketBuff pb = PacketBuff.CreateInstance();
 		pb.WritePackHeader(37144);
-		pb.Write((ushort)0);
-		WriteBody(pb, 0);
-		pb.Write((ushort)2);
-		pb.Write((ushort)GlobalDefine.objClassId_RTPFriend);
-		WriteBody(pb, 9001, 1, 2);
+		Packets.Group(pb, 2);
+		Packets.Head(pb, GlobalDefine.objClassId_RTPFriend, 9001, 1, 2);
 		pb.Write(77u);
 		pb.Write(78u);
 		pb.Write("Ayla");
-		pb.Write((ushort)GlobalDefine.objClassId_GuildMember);
-		WriteBody(pb, 9002, 2, 7);
+		Packets.Head(pb, GlobalDefine.objClassId_GuildMember, 9002, 2, 7);
 		pb.Write("Bren");
 		pb.Write((byte)1);
 		pb.WritePackSize();
@@ -111,7 +94,7 @@ public class PacketLayerTests
 
 		PacketBuff pb = PacketBuff.CreateInstance();
 		pb.WritePackHeader((ushort)RPC_RTPFriend_Enum.RPC_RTPFriend_UP_STATE);
-		WriteBody(pb, 9100, 3);
+		Packets.Body(pb, 9100, 3);
 		pb.Write((ushort)42);
 		pb.WritePackSize();
 		PacketBuff rd = Reopen(pb);

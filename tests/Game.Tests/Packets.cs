@@ -20,6 +20,12 @@ public static class Packets
 	public static void Head(PacketBuff pb, ushort classId, uint objId, params int[] bits)
 	{
 		pb.Write(classId);
+		Body(pb, objId, bits);
+	}
+
+	// An object body without its class id (as an UP_STATE carries it): net id and mask.
+	public static void Body(PacketBuff pb, uint objId, params int[] bits)
+	{
 		RPCNetID id = new RPCNetID();
 		id.srvId = 1;
 		id.objId = objId;
@@ -33,6 +39,13 @@ public static class Packets
 				mask.high |= 1UL << (bit - 64);
 		}
 		pb.Write(mask);
+	}
+
+	// An empty NetGroup head and the count; the caller writes the children.
+	public static void Group(PacketBuff pb, int count)
+	{
+		Head(pb, 0, 0);
+		pb.Write((ushort)count);
 	}
 
 	public static void Run(PacketBuff written)
