@@ -9,7 +9,7 @@ using UnityEngine;
 /// frame loop and turns typed commands into the taps a player would make. After each command it
 /// prints what is on screen: the active labels under the active panels.
 ///
-///   Example --list URL [--login NAME --password PASSWORD]
+///   Example --list URL [--prefs FILE] [--login NAME --password PASSWORD]
 ///   commands: click NAME | send NAME METHOD | show PANEL | input NAME TEXT | frames N | quit
 /// </summary>
 public static class Program
@@ -22,6 +22,8 @@ public static class Program
 			if (args[i] == "--list") Common.serverListURL = args[i + 1];
 			else if (args[i] == "--login") login = args[i + 1];
 			else if (args[i] == "--password") password = args[i + 1];
+			// A second client on the same machine keeps its own PlayerPrefs.
+			else if (args[i] == "--prefs") Engine.PlayerPrefsPath = args[i + 1];
 		}
 		Engine.Log = Environment.GetEnvironmentVariable("EXAMPLE_LOG") != null ? Console.Error : null;
 		if (login != null)

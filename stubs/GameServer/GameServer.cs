@@ -15,7 +15,7 @@ using CreateResult = CommonEnum.CreateAccountResultEnum;
 
 namespace GameServerStandIn
 {
-	public class GameServer
+	public partial class GameServer
 	{
 		public int Port;
 		public int HttpPort;

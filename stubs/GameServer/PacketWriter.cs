@@ -7,7 +7,7 @@ using Dradenia.Network;
 
 namespace GameServerStandIn
 {
-	public static class PacketWriter
+	public static partial class PacketWriter
 	{
 		// All net ids of the stand-in live on this server id.
 		public const byte SERVER_ID = 1;

@@ -12,13 +12,7 @@ public sealed class ServerProcess : IDisposable
 
 	public ServerProcess()
 	{
-		string binDir = AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-		string framework = Path.GetFileName(binDir);
-		string configuration = Path.GetFileName(Path.GetDirectoryName(binDir));
-		string root = binDir;
-		while (!File.Exists(Path.Combine(root, "Game.sln")))
-			root = Path.GetDirectoryName(root);
-		string dll = Path.Combine(root, "stubs", "GameServer", "bin", configuration, framework, "GameServer.dll");
+		string dll = Path.Combine(Root(), "stubs", "GameServer", "bin", Configuration(), Framework(), "GameServer.dll");
 
 		ProcessStartInfo info = new ProcessStartInfo("dotnet", "\"" + dll + "\" --port 0 --http-port 0");
 		info.RedirectStandardInput = true;
@@ -34,6 +28,30 @@ public sealed class ServerProcess : IDisposable
 			throw new InvalidOperationException("server did not start: " + line);
 		Port = int.Parse(match.Groups[1].Value);
 		ListUrl = match.Groups[2].Value;
+	}
+
+	static string BinDir()
+	{
+		return AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+	}
+
+	public static string Framework()
+	{
+		return Path.GetFileName(BinDir());
+	}
+
+	public static string Configuration()
+	{
+		return Path.GetFileName(Path.GetDirectoryName(BinDir()));
+	}
+
+	// The folder of Game.sln.
+	public static string Root()
+	{
+		string root = BinDir();
+		while (!File.Exists(Path.Combine(root, "Game.sln")))
+			root = Path.GetDirectoryName(root);
+		return root;
 	}
 
 	// A console command of the server (logout NAME, message TYPE TEXT).
