@@ -7,16 +7,16 @@ using UnityEngine;
 /// <summary>
 /// Does Unity's part and no more: registers the scene builders, loads the login scene, runs the
 /// frame loop and turns typed commands into the taps a player would make. After each command it
-/// prints what is on screen: the active labels under the active panels.
+/// prints what is on screen: the active labels under the active panels, and what the renderers and GUI draw.
 ///
-///   Example --list URL [--prefs FILE] [--login NAME --password PASSWORD]
-///   commands: click NAME | send NAME METHOD | show PANEL | input NAME TEXT | frames N | quit
+///   Example --list URL [--prefs FILE] [--login NAME --password PASSWORD] [--scene NAME]
+///   commands: click NAME | send NAME METHOD | show PANEL | input NAME TEXT | tap X Y | frames N | quit
 /// </summary>
 public static class Program
 {
 	public static int Main(string[] args)
 	{
-		string login = null, password = null;
+		string login = null, password = null, scene = null;
 		for (int i = 0; i + 1 < args.Length; i += 2)
 		{
 			if (args[i] == "--list") Common.serverListURL = args[i + 1];
@@ -24,6 +24,8 @@ public static class Program
 			else if (args[i] == "--password") password = args[i + 1];
 			// A second client on the same machine keeps its own PlayerPrefs.
 			else if (args[i] == "--prefs") Engine.PlayerPrefsPath = args[i + 1];
+			// Another scene than the login one: no login.
+			else if (args[i] == "--scene") scene = args[i + 1];
 		}
 		Engine.Log = Environment.GetEnvironmentVariable("EXAMPLE_LOG") != null ? Console.Error : null;
 		if (login != null)
@@ -33,8 +35,8 @@ public static class Program
 			PlayerPrefs.Save();
 		}
 		Scenes.Register();
-		Application.LoadLevel(global::Main.LOGIN_SCENE);
-		for (int i = 0; i < 300 && !Started(); ++i)
+		Application.LoadLevel(scene ?? global::Main.LOGIN_SCENE);
+		for (int i = 0; i < 300 && scene == null && !Started(); ++i)
 			Frame();
 		Run(15);
 		PrintScreen();
@@ -86,11 +88,19 @@ public static class Program
 			case "input":
 				Find(words[1]).GetComponent<UIInput>().text = words.Length > 2 ? words[2] : string.Empty;
 				break;
+			// A press and release at a screen point (pixels from the bottom left of the 960x640 screen).
+			case "tap":
+				Vector3 point = new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0f);
+				Engine.SetMouse(point, true);
+				Frame();
+				Engine.SetMouse(point, false);
+				Run(15);
+				break;
 			case "frames":
 				Run(int.Parse(words[1]));
 				break;
 			default:
-				Console.WriteLine("! commands: click NAME | send NAME METHOD | show PANEL | input NAME TEXT | frames N | quit");
+				Console.WriteLine("! commands: click NAME | send NAME METHOD | show PANEL | input NAME TEXT | tap X Y | frames N | quit");
 				break;
 		}
 	}
@@ -118,7 +128,7 @@ public static class Program
 	static void PrintScreen()
 	{
 		Console.WriteLine("----");
-		foreach (string rootName in new string[] { "Main", "AllUIPanelGO" })
+		foreach (string rootName in new string[] { "Main", "AllUIPanelGO", "Inventory" })
 		{
 			GameObject root = GameObject.Find(rootName);
 			if (root == null)
@@ -130,7 +140,24 @@ public static class Program
 				Console.WriteLine(Path(label.transform, root.transform) + ": " + label.text);
 			}
 		}
+		PrintDrawn();
 		Console.WriteLine("----");
+	}
+
+	// The textured quads on active objects (named, at their screen point), then what GUI painted over them.
+	static void PrintDrawn()
+	{
+		List<string> drawn = new List<string>();
+		Camera cam = Camera.main;
+		foreach (MeshRenderer r in cam != null ? UnityEngine.Object.FindObjectsOfType(typeof(MeshRenderer)) : new UnityEngine.Object[0])
+		{
+			Vector3 p = (r.transform.position - cam.transform.position) * (cam.pixelHeight * 0.5f / cam.orthographicSize);
+			drawn.Add(string.Format("{0} at {1:0},{2:0}", r.name, p.x + cam.pixelWidth * 0.5f, p.y + cam.pixelHeight * 0.5f));
+		}
+		if (drawn.Count > 0)
+			Console.WriteLine("drawn: " + string.Join("; ", drawn));
+		if (Engine.GuiTextures.Count > 0)
+			Console.WriteLine("gui: " + string.Join(", ", Engine.GuiTextures.ConvertAll(t => t.name)));
 	}
 
 	static string Path(Transform t, Transform root)

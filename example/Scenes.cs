@@ -10,11 +10,16 @@ using UnityEngine;
 public static class Scenes
 {
 	public const string MAIN_MENU = "MainMenu";
+	// The hidden-object menu's scripts read their XML and textures under the level's name in Resources.
+	public const string HIDDEN_OBJECT_MENU = "RTOCard";
+	public const string INVENTORY = "Inventory";
 
 	public static void Register()
 	{
 		Engine.RegisterScene(Main.LOGIN_SCENE, Login);
 		Engine.RegisterScene(MAIN_MENU, MainMenu);
+		Engine.RegisterScene(HIDDEN_OBJECT_MENU, HiddenObjectMenu);
+		Engine.RegisterScene(INVENTORY, Inventory);
 	}
 
 	public static void Login()
@@ -259,6 +264,48 @@ public static class Scenes
 		Child(all.panelFunctionGO, "panelPlayerDetail").AddComponent<PanelPlayerDetail>();
 		Child(all.panelFunctionGO, "panelSystem").AddComponent<PanelSystem>();
 		Engine.FillPlaceholders(all.panelFunctionGO);
+	}
+
+	// The camera HogController sizes, the menu, and the layered background painted by its LayerData.
+	public static void HiddenObjectMenu()
+	{
+		ResourcesManager.urlPath = new Uri(Engine.ResourcesPath + "/").AbsoluteUri;
+		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+		new GameObject("HogMenu").AddComponent<HogController>();
+		new GameObject("Background").AddComponent<LoadingResourcesAutomaticallyController>();
+	}
+
+	// NGUI's inventory: an item database, the hero's equipment (EquipItems puts on the listed items), a
+	// slot a piece of equipment, a bag of four slots, and a button that equips a random item.
+	public static void Inventory()
+	{
+		GameObject root = new GameObject("Inventory");
+		root.SetActive(false);
+		InvDatabase db = Child(root, "ItemDatabase").AddComponent<InvDatabase>();
+		InvBaseItem.Slot[] slots = { InvBaseItem.Slot.Weapon, InvBaseItem.Slot.Shield, InvBaseItem.Slot.Body, InvBaseItem.Slot.Head };
+		for (int i = 0; i < slots.Length; ++i)
+			db.items.Add(new InvBaseItem { id = i + 1, slot = slots[i], minItemLevel = 1, maxItemLevel = 10 });
+		GameObject hero = Child(root, "Equipment");
+		InvEquipment equipment = hero.AddComponent<InvEquipment>();
+		hero.AddComponent<EquipItems>().itemIDs = new int[] { 1, 3, 4 };
+		foreach (InvBaseItem.Slot slot in slots)
+		{
+			UIEquipmentSlot es = Child(root, slot + "Slot").AddComponent<UIEquipmentSlot>();
+			es.equipment = equipment;
+			es.slot = slot;
+		}
+		UIItemStorage bag = Child(root, "Bag").AddComponent<UIItemStorage>();
+		for (int i = 0; i < 4; ++i)
+		{
+			UIStorageSlot ss = Child(bag.gameObject, "BagSlot" + i).AddComponent<UIStorageSlot>();
+			ss.storage = bag;
+			ss.slot = i;
+		}
+		Child(root, "RandomItem").AddComponent<EquipRandomItem>().equipment = equipment;
+		Engine.FillPlaceholders(root);
+		root.SetActive(true);
 	}
 
 	static GameObject Child(GameObject parent, string name)

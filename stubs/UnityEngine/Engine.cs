@@ -38,6 +38,8 @@ namespace UnityEngine
 		public static TextWriter Log = Console.Error;
 		// The last exception thrown by a game method the engine called (it is logged, and the frame goes on).
 		public static Exception LastException;
+		// The textures GUI drew in the last frame's OnGUI calls, in drawing order (they cover the scene).
+		public static readonly List<Texture> GuiTextures = new List<Texture>();
 
 		// ---------------------------------------------------------------- frame loop
 
@@ -60,6 +62,7 @@ namespace UnityEngine
 			Input.s_MousePosition = Vector3.zero;
 			Input.s_Button0 = Input.s_Button0Last = Input.s_Down = Input.s_Up = false;
 			Input.s_Touches = new Touch[0];
+			GuiTextures.Clear();
 			Application.s_LoadedLevelName = "";
 			Application.s_Platform = RuntimePlatform.LinuxPlayer;
 			LastException = null;
@@ -93,6 +96,7 @@ namespace UnityEngine
 			foreach (Behaviour b in live)
 				if (b.m_Started && IsLive(b))
 					CallLifecycle(b, "LateUpdate");
+			GuiTextures.Clear();
 			foreach (Behaviour b in live)
 				if (b.m_Started && IsLive(b))
 					CallLifecycle(b, "OnGUI");

@@ -1,4 +1,5 @@
-// Stand-in for Unity's immediate-mode GUI: draws nothing; buttons are never pressed.
+// Stand-in for Unity's immediate-mode GUI: draws nothing (Engine.GuiTextures lists the textures it was given); buttons
+// are never pressed.
 namespace UnityEngine
 {
 	public static class GUI
@@ -18,6 +19,7 @@ namespace UnityEngine
 
 		public static void DrawTexture(Rect position, Texture image)
 		{
+			Engine.GuiTextures.Add(image);
 		}
 
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)

@@ -107,6 +107,16 @@ namespace UnityEngine
 			Engine.DestroyNow(obj);
 		}
 
+		// Every live component of that type on an active object, in creation order.
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			System.Collections.Generic.List<Object> found = new System.Collections.Generic.List<Object>();
+			foreach (GameObject go in Engine.s_Objects)
+				if (go.activeInHierarchy)
+					found.AddRange(go.m_Components.FindAll(c => type.IsInstanceOfType(c) && !c.m_Destroyed));
+			return found.ToArray();
+		}
+
 		public static Object Instantiate(Object original)
 		{
 			return Engine.Clone(original, null, null);

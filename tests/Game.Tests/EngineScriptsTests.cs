@@ -1,15 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// The remaining engine scripts and helpers: the prototype menu (HogController), the layered background, the NGUI
-// inventory example, InputManager, DealWithLocal, StringManager, DiversePlatformPath and the older CSV loaders.
+// The remaining engine scripts and helpers: XmlManager, InputManager, DealWithLocal, StringManager, DiversePlatformPath
+// and the older CSV loaders (the hidden-object menu and the inventory: ExampleScenesTests).
 public class EngineScriptsTests : IDisposable
 {
-	const string Level = "RTOCard";
 	readonly string m_PrefsPath = Engine.PlayerPrefsPath;
 
 	public EngineScriptsTests()
@@ -27,162 +25,10 @@ public class EngineScriptsTests : IDisposable
 		Engine.Reset();
 	}
 
-	// The level whose name is the Resources folder of its XML scenes, with a main camera.
-	static void LoadLevel(Action build)
-	{
-		Engine.RegisterScene(Level, () =>
-		{
-			GameObject cam = new GameObject("Main Camera");
-			cam.tag = "MainCamera";
-			cam.AddComponent<Camera>();
-			build();
-		});
-		Application.LoadLevel(Level);
-	}
-
-	static GameObject StartHogMenu()
-	{
-		GameObject menu = null;
-		LoadLevel(() => { menu = new GameObject("HogMenu"); menu.AddComponent<HogController>(); });
-		Engine.Run(10);
-		return menu;
-	}
-
-	// A press and release at a screen point (960x640: world = screen - (480, 320)).
-	static void Tap(float x, float y)
-	{
-		Engine.SetMouse(new Vector3(x, y, 0f), true);
-		Engine.Frame();
-		Engine.SetMouse(new Vector3(x, y, 0f), false);
-		Engine.Frame();
-	}
-
-	[Fact]
-	public void HogMenuDrawsItsScenesAndItsButtonsSwapThePanels()
-	{
-		GameObject menu = StartHogMenu();
-		Assert.Null(Engine.LastException);
-		Assert.Equal(320f, Camera.main.orthographicSize);
-		GameObject board = GameObject.Find("info_board.png");
-		Assert.Equal(new Vector3(0f, 0f, -2f), board.transform.position);
-		Material material = board.GetComponent<MeshRenderer>().material;
-		Assert.Equal("Transparent/Diffuse", material.shader.name);
-		Assert.NotNull(material.mainTexture);
-		Assert.Equal(6, board.GetComponent<MeshFilter>().mesh.triangles.Length);
-		Assert.Null(GameObject.Find("char_board.png"));
-
-		Tap(260f, 50f);		// "card"
-		Assert.NotNull(GameObject.Find("char_board.png"));
-		Assert.Null(GameObject.Find("info_board.png"));
-		Tap(120f, 50f);		// "home"
-		Assert.Null(GameObject.Find("char_board.png"));
-		Assert.Same(board, GameObject.Find("info_board.png"));
-
-		// Dragging the panel scrolls the current (info) scene vertically.
-		Engine.SetMouse(new Vector3(480f, 300f, 0f), true);
-		Engine.Frame();
-		Engine.SetMouse(new Vector3(500f, 340f, 0f), true);
-		Engine.Frame();
-		Engine.SetMouse(new Vector3(500f, 340f, 0f), false);
-		Engine.Frame();
-		Assert.Equal(new Vector3(0f, 40f, -2f), board.transform.position);
-
-		GameObject background = GameObject.Find("menu_bg.png");
-		Tap(400f, 50f);		// "pvp"
-		Assert.False(background.activeSelf);
-		Assert.Null(GameObject.Find("info_board.png"));
-		Assert.Null(GameObject.Find("char_board.png"));
-		Tap(260f, 50f);		// hidden buttons take no press
-		Assert.Null(GameObject.Find("char_board.png"));
-		Assert.Null(Engine.LastException);
-
-		// Leaving unbinds the main menu's textures and drops their objects.
-		GameObject.DestroyImmediate(menu);
-		Engine.Frame();
-		Assert.True(background == null);
-	}
-
-	[Fact]
-	public void ATextureThatFailedToLoadGetsNoQuad()
-	{
-		string path = Level + "/RTOCardMainMenu/menu_bg";
-		Texture2D gone = (Texture2D)ResourcesManager.BindResource(path, typeof(Texture2D));
-		Texture2D.DestroyImmediate(gone);
-
-		GameObject menu = StartHogMenu();
-		Assert.Null(Engine.LastException);
-		Assert.Null(GameObject.Find("menu_bg.png").GetComponent<MeshRenderer>());
-		Assert.NotNull(GameObject.Find("info_board.png").GetComponent<MeshRenderer>());
-
-		GameObject.DestroyImmediate(menu);
-		ResourcesManager.UnbindResource(path);
-	}
-
-	[Fact]
-	public void LayeredBackgroundLoadsTheTexturesItsLayerDataNames()
-	{
-		LoadingResourcesAutomaticallyController painter = null;
-		LoadLevel(() => painter = new GameObject("Background").AddComponent<LoadingResourcesAutomaticallyController>());
-		Engine.Run(2);
-
-		Assert.Null(Engine.LastException);
-		Texture2D[] textures = (Texture2D[])typeof(LoadingResourcesAutomaticallyController).GetField("textures", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(painter);
-		Assert.Equal(new[] { "sky", "castle", "title" }, Array.ConvertAll(textures, t => t.name));
-	}
-
 	[Fact]
 	public void AMissingXmlResourceReadsAsNull()
 	{
 		Assert.Null(XmlManager.LoadInstanceAsXml("NoLevel/Main Menu/LayerData", typeof(LayerData)));
-	}
-
-	[Fact]
-	public void InventoryExampleEquipsItemsAndItsSlotsSwapThem()
-	{
-		InvDatabase.list.Clear();
-		GameObject dbGO = new GameObject("ItemDatabase");
-		InvDatabase db = dbGO.AddComponent<InvDatabase>();
-		InvBaseItem sword = new InvBaseItem { id = 1, slot = InvBaseItem.Slot.Weapon, minItemLevel = 5, maxItemLevel = 5 };
-		InvBaseItem helm = new InvBaseItem { id = 2, slot = InvBaseItem.Slot.Head, minItemLevel = 1, maxItemLevel = 3 };
-		db.items.Add(sword);
-		db.items.Add(helm);
-
-		// EquipItems equips the listed ids (an unknown one is skipped) and then removes itself.
-		GameObject hero = new GameObject("Hero");
-		EquipItems equipItems = hero.AddComponent<EquipItems>();
-		equipItems.itemIDs = new[] { 1, 99 };
-		Engine.Frame();
-		InvEquipment equipment = hero.GetComponent<InvEquipment>();
-		Assert.Same(sword, equipment.GetItem(InvBaseItem.Slot.Weapon).baseItem);
-		Assert.Equal(5, equipment.GetItem(InvBaseItem.Slot.Weapon).itemLevel);
-		Assert.Null(hero.GetComponent<EquipItems>());
-
-		// A click on EquipRandomItem puts a random database item in its slot.
-		GameObject button = new GameObject("RandomItem");
-		button.AddComponent<EquipRandomItem>().equipment = equipment;
-		button.SendMessage("OnClick");
-		InvGameItem random = equipment.GetItem(InvBaseItem.Slot.Head) ?? equipment.GetItem(InvBaseItem.Slot.Weapon);
-		Assert.Contains(random.baseItem, db.items);
-
-		// Clicks move an item from the equipment slot to a storage slot and back.
-		InvGameItem worn = equipment.GetItem(InvBaseItem.Slot.Weapon);
-		GameObject weaponSlot = new GameObject("WeaponSlot");
-		UIEquipmentSlot es = weaponSlot.AddComponent<UIEquipmentSlot>();
-		es.equipment = equipment;
-		es.slot = InvBaseItem.Slot.Weapon;
-		GameObject bagSlot = new GameObject("BagSlot");
-		UIStorageSlot ss = bagSlot.AddComponent<UIStorageSlot>();
-		ss.storage = new GameObject("Bag").AddComponent<UIItemStorage>();
-		ss.slot = 2;
-		weaponSlot.SendMessage("OnClick");
-		bagSlot.SendMessage("OnClick");
-		Assert.Null(equipment.GetItem(InvBaseItem.Slot.Weapon));
-		Assert.Same(worn, ss.storage.GetItem(2));
-		bagSlot.SendMessage("OnClick");
-		weaponSlot.SendMessage("OnClick");
-		Assert.Same(worn, equipment.GetItem(InvBaseItem.Slot.Weapon));
-		Assert.Null(ss.storage.GetItem(2));
-		Assert.Null(Engine.LastException);
 	}
 
 	[Fact]
