@@ -122,6 +122,15 @@ public static class Scenes
 		WireCards(all);
 		WireBattle(all);
 		WireChallengesAndComposite(all);
+		WireMail(all);
+	}
+
+	// PanelMailContent's take and accept buttons with their captions.
+	static void WireMail(AllUIPanelGO all)
+	{
+		PanelMailContent mail = all.panelMailContentGO.GetComponent<PanelMailContent>();
+		Child(mail.buttonTake, "labelTake").AddComponent<UILabel>().text = "Take";
+		Child(mail.buttonAccept, "labelAccept").AddComponent<UILabel>().text = "Accept";
 	}
 
 	// The battle: its starting panel beside it in the battle wrapper (that panel opens the battle), the

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// One row of the player search results: the player's name and level.
+/// One row of the player search results: the player's name and level; a tap sends a friend request.
 /// </summary>
 public class AddFriendInfo : MonoBehaviour
 {
@@ -21,5 +21,14 @@ public class AddFriendInfo : MonoBehaviour
 		data = account;
 		labelName.text = account.nickName;
 		labelLevel.text = account.LV.ToString();
+		// Named after the player, so a tap can name the row.
+		gameObject.name = "player" + account.UID;
+	}
+
+	// A tap on the row asks the player to be friends; CB_SendFriendRequest answers.
+	void OnClick()
+	{
+		Main.gPlayer.SendFriendRequest(data.UID, data.nickName);
+		Main.ShowWaitingPanel(5, string.Empty);
 	}
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// One row of the friend list: the friend's name and level.
+/// One row of the friend list: the friend's name and level; a tap opens the friend's detail.
 /// </summary>
 public class OneFriendInfo : MonoBehaviour
 {
@@ -26,5 +26,13 @@ public class OneFriendInfo : MonoBehaviour
 		data = friend;
 		labelName.text = friend.nickName;
 		labelLevel.text = friend.LV.ToString();
+		// Named after the friend, so a tap can name the row.
+		gameObject.name = "friend" + friend.UID;
+	}
+
+	// A tap on the row opens the friend's detail.
+	void OnClick()
+	{
+		Main.gUIManager.panelFriendDetail.ShowDetail(data);
 	}
 }

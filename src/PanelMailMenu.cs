@@ -26,6 +26,12 @@ public class PanelMailMenu : MonoBehaviour
 		gridMail.Reposition();
 	}
 
+	// The new-mail button opens the form.
+	void NewMail()
+	{
+		Main.gUIManager.panelNewMailGO.SetActive(true);
+	}
+
 	public void DeleteMail(uint mailId)
 	{
 		foreach (OneMailInfo row in gridMail.GetComponentsInChildren<OneMailInfo>(true))

@@ -148,6 +148,17 @@ namespace GameServerStandIn
 			public uint sentSecondsAgo;
 			[JsonIgnore] public uint sendTime;
 			[JsonIgnore] public uint netId;
+			// What the attachment gives (its text is attachment), credited once.
+			public List<Gift> attachmentItems = new List<Gift>();
+		}
+
+		// One thing a mail's attachment gives: type 1 an item (card or stack), 2 a partner card, 4 money,
+		// 7 gems, as CB_GetMailAttachment reads them.
+		public class Gift
+		{
+			public uint type;
+			public uint id;
+			public uint count;
 		}
 
 		public class Chapter

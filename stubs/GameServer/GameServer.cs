@@ -77,6 +77,11 @@ namespace GameServerStandIn
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_UpgradeCard] = OnUpgradeCard;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_AwakeCard] = OnAwakeCard;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetShareReward] = OnGetShareReward;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_SendFriendRequest] = OnSendFriendRequest;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_AcceptFriendRequest] = OnAcceptFriendRequest;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_DeleteFriend] = OnDeleteFriend;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetMailAttachment] = OnGetMailAttachment;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_SendMail] = OnSendMail;
 		}
 
 		public void Start(int port, int httpPort)

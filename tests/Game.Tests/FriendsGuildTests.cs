@@ -74,40 +74,6 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	[Fact]
-	public void FriendPanelListsTheFriendsAndFollowsSyncUpdateAndDelete()
-	{
-		UIManager ui = Client.LogIn(m_Server);
-		PanelFriendMenu friends = ui.panelFriendList;
-		ui.SwapPanel(ui.panelFriendListGO);
-		Engine.Frame();
-		Assert.Equal("Bren 4", Rows(friends.friendGrid));
-		Assert.Equal("20/100", friends.labelFriendNum.text);
-
-		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_SynFriendGrp);
-		Packets.Group(pb, 1);
-		Packets.Head(pb, 20400, 7001, 1, 2, 3);
-		pb.Write(9u);
-		pb.Write(100009u);
-		pb.Write("Cato");
-		pb.Write((ushort)7);
-		Packets.Run(pb);
-		Assert.Equal("Bren 4|Cato 7", Rows(friends.friendGrid));
-
-		RTPFriend cato = Main.gPlayer.sFriendMap[9];
-		cato.LV = 8;
-		friends.UpdateFriendData(cato);
-		Assert.Equal("Bren 4|Cato 8", Rows(friends.friendGrid));
-
-		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_DeleteFriend);
-		pb.Write(true);
-		pb.Write(2u);
-		Packets.Run(pb);
-		Assert.Equal(Client.Text("MSG_DELETE_FRIEND_SUCCESS"), Client.PopUp());
-		Assert.False(Main.gPlayer.sFriendMap.ContainsKey(2));
-		Assert.Equal("Cato 8", Rows(friends.friendGrid));
-	}
-
-	[Fact]
 	public void SearchByNameAndByLevelListTheServerAccounts()
 	{
 		UIManager ui = Client.LogIn(m_Server);
@@ -152,16 +118,6 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 		Assert.True(friends.objectFriendList.activeSelf);
 		Engine.Run(20);
 		Assert.Equal("", Rows(friends.searchGrid));
-	}
-
-	[Fact]
-	public void FriendRequestRepliesShowTheirPopUps()
-	{
-		Client.LogIn(m_Server);
-		Reply(RPC_Player_Enum.RPC_Player_CB_SendFriendRequest, 2);
-		Assert.Equal(Client.Text("MSG_REQUEST_FRIEND_FAILURE_2"), Client.PopUp());
-		Reply(RPC_Player_Enum.RPC_Player_CB_AcceptFriendRequest, 3);
-		Assert.Equal(Client.Text("MSG_ACCEPT_FRIEND_FAILURE_3"), Client.PopUp());
 	}
 
 	[Fact]

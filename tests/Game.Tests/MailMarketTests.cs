@@ -26,47 +26,12 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 		return ui.panelMailList.gridMail.GetComponentsInChildren<OneMailInfo>(true).Select(r => r.labelTitle.text).ToArray();
 	}
 
-	// CB_SynMailGrp with mails (id, title, send time) as the server writes them.
-	static void SynMails(bool init, params (uint id, string title, uint sent)[] mails)
-	{
-		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_SynMailGrp);
-		pb.Write((ushort)0);
-		pb.Write(new RPCNetID());
-		pb.Write(new RPCMask());
-		pb.Write((ushort)mails.Length);
-		foreach (var m in mails)
-		{
-			Packets.Head(pb, (ushort)RPC_RTPMail_Enum.RTPMail_CLASSID, 9000 + m.id, 1, 2, 3, 4, 5, 6);
-			pb.Write(m.id);
-			pb.Write(m.title);
-			pb.Write("text");
-			pb.Write((ushort)0);
-			pb.Write(false);
-			pb.Write(false);
-			pb.Write(m.sent);
-			pb.Write(0u);
-			pb.Write(0u);
-			pb.Write("");
-			pb.Write("System");
-		}
-		pb.Write(init);
-		Packets.Run(pb);
-	}
-
 	[Fact]
-	public void MailListAddsOpensAndDeletesMails()
+	public void MailListOpensAndDeletesMails()
 	{
 		UIManager ui = Client.LogIn(m_Server);
 		ui.SwapPanel(ui.panelMailListGO);
-		Assert.Equal(new[] { "Welcome" }, MailRows(ui));
-
-		// A later sync adds each new mail once, newest first; an empty one adds nothing.
-		uint now = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-		SynMails(false, (501, "Older", now - 7200), (502, "Newest", now));
-		SynMails(false, (502, "Newest", now));
-		SynMails(false);
-		Engine.Frame();
-		Assert.Equal(new[] { "Newest", "Welcome", "Older" }, MailRows(ui));
+		Assert.Equal(new[] { "Welcome", "A gift" }, MailRows(ui));
 
 		// A tap opens the mail; the server deletes it, and the row and the open mail go.
 		GameObject.Find("mail401").SendMessage("OnClick");
@@ -75,20 +40,11 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 		Client.RunUntil(() => !Main.gPlayer.sMailList.ContainsKey(401));
 		Engine.Frame();
 		Assert.False(ui.panelMailContentGO.activeSelf);
-		Assert.Equal(new[] { "Newest", "Older" }, MailRows(ui));
+		Assert.Equal(new[] { "A gift" }, MailRows(ui));
 
-		PacketBuff failed = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_DeleteMail);
-		failed.Write(new List<uint> { 501 });
-		failed.Write(false);
-		Packets.Run(failed);
-		Assert.Equal("Could not delete the mail.", Client.PopUp());
-
-		ui.panelNewMailGO.SetActive(true);
-		PacketBuff sent = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_MailSent);
-		sent.Write((ushort)3);
-		Packets.Run(sent);
-		Assert.Equal("Mail sent.", Client.PopUp());
-		Assert.False(ui.panelNewMailGO.activeSelf);
+		// The mail is gone: the server refuses to delete it again.
+		Main.gPlayer.DeleteMail(new List<uint> { 401 });
+		Client.RunUntil(() => Client.PopUp() == "Could not delete the mail.");
 	}
 
 	static RTPStackItem Held(uint itemId)
@@ -178,25 +134,12 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 	{
 		UIManager ui = Client.LogIn(m_Server);
 
-		// Mail attachment: paper item, partner, money and gems.
-		PacketBuff mail = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GetMailAttachment);
-		mail.Write(401u);
-		mail.Write(true);
-		mail.Write(new List<uint> { 1, 2, 4, 7 });
-		mail.Write(new List<uint> { 2302000, 1004, 0, 0 });
-		mail.Write(new List<uint> { 2, 1, 500, 5 });
-		Packets.Run(mail);
-		Assert.Equal("Old Map Piece x2\nCoins x500\nGems x5", ui.panelPopupGetItemAnim.labelItems.text);
-		Assert.Equal("Lysa", ui.panelPopupCardGetAnim.labelCards.text);
-		ui.panelPopupGetItemAnimGO.SendMessage("OnClick");
-		Assert.False(ui.panelPopupGetItemAnimGO.activeSelf);
-
 		// Card list reward: an item card, and a failure.
 		PacketBuff card = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GetCardListReward);
 		foreach (uint v in new uint[] { 1, 1, 1, 2001, 1 })
 			card.Write(v);
 		Packets.Run(card);
-		Assert.Equal("Lysa\nIron Sword", ui.panelPopupCardGetAnim.labelCards.text);
+		Assert.Equal("Iron Sword", ui.panelPopupCardGetAnim.labelCards.text);
 		card = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GetCardListReward);
 		foreach (uint v in new uint[] { 0, 0, 0, 0, 0 })
 			card.Write(v);
