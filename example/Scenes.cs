@@ -159,8 +159,9 @@ public static class Scenes
 	}
 
 	// The card screens: the enhance screen (skill panel, the slots that open the card list, each view's
-	// widgets under it), the sort panel's type checkboxes and tweens, and the result screen and share
-	// box in the pop-up wrapper, where Main finds them.
+	// widgets under it), the sort panel (itself the panel it closes) with its type checkboxes and tweens,
+	// the cards' info pop-ups with their card, and the result screen and share box in the pop-up wrapper,
+	// where Main finds them.
 	static void WireCards(AllUIPanelGO all)
 	{
 		PanelIntensity intensity = all.panelIntensityGO.GetComponent<PanelIntensity>();
@@ -178,6 +179,7 @@ public static class Scenes
 		Engine.FillPlaceholders(all.panelIntensityGO);
 
 		PanelSortCard sort = all.panelSortCardGO.GetComponent<PanelSortCard>();
+		sort.selfPanelGO = all.panelSortCardGO;
 		sort.optionGrid = sort.optionUIGrid.gameObject;
 		sort.tweenPanel.AddComponent<TweenPosition>();
 		sort.blackPanel.AddComponent<TweenAlpha>();
@@ -187,6 +189,11 @@ public static class Scenes
 		sort.objectEquipmentSelection.AddComponent<BoxCollider>();
 		sort.objectEquipmentSelection.AddComponent<UICheckbox>();
 		sort.objectEquipmentSelection.AddComponent<CheckBoxShowTypeSelection>();
+
+		all.panelPartnerDetailPopup.GetComponent<PanelPartnerDetail>().card = Child(all.panelPartnerDetailPopup, "partnerDetailCard").AddComponent<SingleCard>();
+		all.panelItemDetailPopup.GetComponent<PanelItemDetail>().card = Child(all.panelItemDetailPopup, "itemDetailCard").AddComponent<SingleCard>();
+		Engine.FillPlaceholders(all.panelPartnerDetailPopup);
+		Engine.FillPlaceholders(all.panelItemDetailPopup);
 
 		GameObject resultGO = Child(all.panelAllPopGO, "panelIntensifyAnimGO");
 		resultGO.SetActive(false);

@@ -169,6 +169,15 @@ public class PanelComposite : MonoBehaviour
         stopWarTime.text = Main.SecondToTimeString(Main.gPlayer.gAccount.stopWarDeltaTime);
     }
 
+    /// <summary>
+    /// The compose button: asks the server to combine the selected recipe.
+    /// </summary>
+    public void Composite()
+    {
+        Main.ShowWaitingPanel(5, string.Empty);
+        Main.gPlayer.MixProduct(selectedProductID);
+    }
+
     public void SetupPanel(RTPItemFusionCSV fusionData)
     {
         finalProductName.text = fusionData.item_Name;

@@ -3,8 +3,10 @@ using UnityEngine;
 
 /// <summary>
 /// The card list. In INTENSIFY mode it picks the card to enhance (a tap hands it over at once) or the
-/// cards to use up (taps check them, Confirm hands them over). Cards are sorted by sortOption and
-/// sortType; tabIndex is a CardListShowTypeEnum (1 items, 3 partners).
+/// cards to use up (taps check them, Confirm hands them over). Opened from the tab bar it is the card
+/// storage (STORAGE mode): a tap shows the card's info, and after Sell taps check cards and Confirm
+/// sells them. Cards are sorted by sortOption and sortType; tabIndex is a CardListShowTypeEnum (1 items,
+/// 3 partners).
 /// </summary>
 public class PanelMenuCardList : MonoBehaviour
 {
@@ -28,7 +30,17 @@ public class PanelMenuCardList : MonoBehaviour
 		m_Mode = mode;
 		m_ShowType = showType;
 		m_Picked.Clear();
-		labelHeader.text = Text(selectMainCard ? "MSG_CARD_LIST_PICK_MAIN" : "MSG_CARD_LIST_PICK_SACRIFICE");
+		if (mode == CardListModeEnum.STORAGE)
+			labelHeader.text = Text(selectMainCard ? "MSG_CARD_LIST_STORAGE" : "MSG_CARD_LIST_PICK_SELL");
+		else
+			labelHeader.text = Text(selectMainCard ? "MSG_CARD_LIST_PICK_MAIN" : "MSG_CARD_LIST_PICK_SACRIFICE");
+	}
+
+	// The tab bar opens the storage; the enhance screen's slots set the list up again right after.
+	void OnEnable()
+	{
+		SetupCardList(true, 0, 0, 0, CardListModeEnum.STORAGE, CardListShowTypeEnum.SHOW_TYPE_ALL, CardListSpecifiedItemTypeEnum.ITEM_NONE);
+		RefreshMenu((int)CardListShowTypeEnum.SHOW_TYPE_CHAR_ALL);
 	}
 
 	bool IsItemTab()
@@ -107,6 +119,14 @@ public class PanelMenuCardList : MonoBehaviour
 
 	void OnCardClick(SingleCard card)
 	{
+		if (m_SelectMainCard && m_Mode == CardListModeEnum.STORAGE)
+		{
+			if (card.partnerInfo != null)
+				Main.gUIManager.panelPartnerDetail.Show(card.partnerInfo);
+			else
+				Main.gUIManager.panelItemDetail.Show(card.ItemInfo);
+			return;
+		}
 		if (m_SelectMainCard)
 		{
 			Main.gUIManager.panelIntensity.ChangeCard(card);
@@ -125,9 +145,26 @@ public class PanelMenuCardList : MonoBehaviour
 		labelSelected.text = m_SelectMainCard ? string.Empty : string.Format(Text("MSG_CARD_LIST_SELECTED"), m_Picked.Count);
 	}
 
-	// The confirm button: hands the checked cards to the enhance screen and goes back to it.
+	// The sell button: the cards tapped next are checked, and Confirm sells them.
+	public void Sell()
+	{
+		SetupCardList(false, 0, 0, 0, CardListModeEnum.STORAGE, m_ShowType, CardListSpecifiedItemTypeEnum.ITEM_NONE);
+		RefreshMenu(m_Tab);
+	}
+
+	// The confirm button: sells the checked cards in the storage; otherwise hands them to the enhance
+	// screen and goes back to it.
 	public void Confirm()
 	{
+		if (m_Mode == CardListModeEnum.STORAGE)
+		{
+			Player player = Main.gPlayer;
+			player.sellPartnerCardLists.Clear();
+			player.sellItemCardLists.Clear();
+			(IsItemTab() ? player.sellItemCardLists : player.sellPartnerCardLists).AddRange(m_Picked);
+			player.SellCard(player.sellPartnerCardLists, player.sellItemCardLists);
+			return;
+		}
 		List<PartnerCardInfo> partners = new List<PartnerCardInfo>();
 		List<ItemCardInfo> items = new List<ItemCardInfo>();
 		foreach (uint uid in m_Picked)

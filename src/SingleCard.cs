@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// One card (a partner or an item) as the card list, the enhance screen and its result screen show
-/// it: name and level labels and a check mark. A tap is handed to onClick.
+/// One card (a partner or an item) as the card list, the card's info, the enhance screen and its result
+/// screen show it: name, level and lock labels and a check mark. A tap is handed to onClick.
 /// </summary>
 public class SingleCard : MonoBehaviour
 {
@@ -13,6 +13,7 @@ public class SingleCard : MonoBehaviour
 	public GameObject singleCardGO;
 	public UILabel labelName;
 	public UILabel labelLevel;
+	public UILabel labelLock;
 	public UICheckbox checkBox;
 	// Set by whoever lists the card (the card list); null for cards that only show.
 	public System.Action<SingleCard> onClick;
@@ -58,15 +59,26 @@ public class SingleCard : MonoBehaviour
 	public void showOutlook()
 	{
 		if (partnerInfo != null && partnerInfo.partnerCsvInfo != null)
-			SetText(partnerInfo.partnerCsvInfo.Char_Name, partnerInfo.LV);
+			SetText(partnerInfo.partnerCsvInfo.Char_Name, partnerInfo.LV, partnerInfo.safeLock);
 		else if (ItemInfo != null && ItemInfo.itemCsvInfo != null)
-			SetText(ItemInfo.itemCsvInfo.Name, ItemInfo.LV);
+			SetText(ItemInfo.itemCsvInfo.Name, ItemInfo.LV, ItemInfo.safeLock);
 	}
 
-	void SetText(string name, ushort lv)
+	void SetText(string name, ushort lv, byte safeLock)
 	{
 		labelName.text = name;
 		labelLevel.text = "Lv " + lv;
+		labelLock.text = safeLock != 0 ? Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CARD_LOCKED") : string.Empty;
+	}
+
+	// The info's lock button: asks the server to lock the card, or to unlock it when locked. The card's
+	// sync brings the new state.
+	public void Lock()
+	{
+		if (partnerInfo != null)
+			Main.gPlayer.SafeLockCard(partnerInfo.UID, (byte)Common.CardType.CARD_TYPE_PARTNER, partnerInfo.safeLock == 0);
+		else if (ItemInfo != null)
+			Main.gPlayer.SafeLockCard(ItemInfo.UID, (byte)Common.CardType.CARD_TYPE_ITEM, ItemInfo.safeLock == 0);
 	}
 
 	public void SetCheckBoxEnable(bool enable)

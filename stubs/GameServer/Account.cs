@@ -74,6 +74,10 @@ namespace GameServerStandIn
 		[JsonIgnore] public uint updateTime;
 		// Share reward id to the day (Unix days) it was last given.
 		[JsonIgnore] public Dictionary<int, uint> sharedRewardDays = new Dictionary<int, uint>();
+		// Every card the account ever had (type 0 partner, 1 item; table id), in the order it came.
+		[JsonIgnore] public List<(ushort type, uint id)> collection = new List<(ushort type, uint id)>();
+		// The card-list reward groups it has claimed.
+		[JsonIgnore] public List<uint> claimedCardLists = new List<uint>();
 
 		public class DailyReward
 		{

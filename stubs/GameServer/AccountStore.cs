@@ -21,6 +21,8 @@ namespace GameServerStandIn
 		public List<ChargeBox> shop = new List<ChargeBox>();
 		// The guilds, ranked by level, then exp.
 		public List<Guild> guilds = new List<Guild>();
+		// The card-list reward groups (CB_SynCardListRewardGrp), the same for every player.
+		public List<CardList> cardLists = new List<CardList>();
 
 		[JsonIgnore] public uint startTime;
 		uint m_NextUid;
@@ -74,6 +76,24 @@ namespace GameServerStandIn
 		{
 			public uint challengeId;
 			public List<Battle.Fighter> enemies = new List<Battle.Fighter>();
+		}
+
+		// A card-list reward group: the partner and item cards (table ids) to collect, and its reward as
+		// CB_GetCardListReward shows it (type 1 an item, 2 a partner, 4 money, 7 gems).
+		public class CardList
+		{
+			public uint groupId;
+			public List<uint> partners = new List<uint>();
+			public List<uint> items = new List<uint>();
+			public uint rewardType;
+			public uint rewardId;
+			public uint rewardCount;
+
+			// How many of the group's cards the account has collected.
+			public ushort Collected(Account a)
+			{
+				return (ushort)(partners.FindAll(id => a.collection.Contains((0, id))).Count + items.FindAll(id => a.collection.Contains((1, id))).Count);
+			}
 		}
 
 		public static uint Now()

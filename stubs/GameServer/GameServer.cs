@@ -77,6 +77,9 @@ namespace GameServerStandIn
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_UpgradeCard] = OnUpgradeCard;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_AwakeCard] = OnAwakeCard;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetShareReward] = OnGetShareReward;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_SellCard] = OnSellCard;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_SafeLockCard] = OnSafeLockCard;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetCardListReward] = OnGetCardListReward;
 		}
 
 		public void Start(int port, int httpPort)
@@ -253,6 +256,9 @@ namespace GameServerStandIn
 					}
 				}
 				handler(c, pb);
+				// However a card came, one the player never had joins the collection.
+				if (c.account != null)
+					Collect(c, false);
 			}
 		}
 
@@ -334,6 +340,7 @@ namespace GameServerStandIn
 			c.Send(PacketWriter.SynChapterGrp(a, a.chapters));
 			c.Send(PacketWriter.SynQuestHisGrp(a, a.questHistory));
 			c.Send(PacketWriter.SynEventTime(a, m_Store.events, m_Store.startTime));
+			Collect(c, true);
 			if (a.dailyReward.rewardId > 0)
 				c.Send(PacketWriter.DailyReward(a));
 			a.updateTime = now;

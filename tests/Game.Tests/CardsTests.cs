@@ -96,7 +96,7 @@ public class CardsTests : IClassFixture<ServerProcess>, IDisposable
 		Func<int, List<PartnerCardInfo>> cards = n => new uint[] { 603, 604, 111 }.Take(n).Select(uid => Main.gPlayer.sPartnerMap[uid]).Select(p => new PartnerCardInfo { info = p, csv_info = p.partnerCsvInfo }).ToList();
 		panel.ChangeSacrificeCard(cards(1), null);
 		panel.doEnhance();
-		Assert.Equal("Not enough awake stamps.", Main.instance.popUpBoxLabel.text);   // MSG_INTENSIFY_MESSAGE_6 as the table words it
+		Assert.Equal("A star up needs two cards.", Main.instance.popUpBoxLabel.text);
 		panel.ChangeSacrificeCard(cards(3), null);
 		Assert.Equal("0", panel.enhanceCostText.text);
 		Assert.False(panel.intensityButton.isEnabled);
@@ -198,5 +198,7 @@ public class CardsTests : IClassFixture<ServerProcess>, IDisposable
 		rarity.checkBoxOne.gameObject.SendMessage("OnClick");
 		Assert.Equal("201,202", order());
 		Assert.False(rarity.checkBoxTwo.isChecked);
+		// The pick closes the sort panel once it has slid out.
+		Client.RunUntil(() => !UI.panelSortCardGO.activeSelf);
 	}
 }

@@ -130,8 +130,9 @@ public class CompositeChallengeBattleTests : IClassFixture<ServerProcess>, IDisp
 		Assert.Equal("Gorran", composite.finalProductName.text);
 		Assert.Equal(new[] { "Sage Tome", "Swift Boots", "Iron Sword" }, Array.ConvertAll(composite.materialGroupGO.GetComponentsInChildren<clickmaterial>(), m => m.labelName.text));
 
-		// Twin Blade uses the player's Iron Sword and Oak Shield.
-		Main.gPlayer.MixProduct(2005);
+		// The compose button: Twin Blade uses the player's Iron Sword and Oak Shield.
+		Array.Find(composite.GetComponentsInChildren<checkProductSelect>(), c => c.fusionData.item_id == 2005).gameObject.SendMessage("OnClick");
+		composite.Composite();
 		Client.RunUntil(() => UI.panelCompositeAnimGO != null && UI.panelCompositeAnimGO.activeSelf);
 		Assert.Equal("Twin Blade", UI.panelCompositeAnim.labelName.text);
 		Assert.DoesNotContain(Main.gPlayer.sItemMap.Values, i => i.item_id == 2001 || i.item_id == 2002);
@@ -139,7 +140,7 @@ public class CompositeChallengeBattleTests : IClassFixture<ServerProcess>, IDisp
 		UI.panelCompositeAnimGO.SendMessage("OnClick");
 		Assert.True(UI.canShowPopup);
 
-		Main.gPlayer.MixProduct(2005);
+		composite.Composite();
 		Client.RunUntil(() => Main.instance.popUpBox.activeSelf);
 		Assert.Equal("The items could not be combined.", Main.instance.popUpBoxLabel.text);
 	}

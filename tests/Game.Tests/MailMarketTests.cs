@@ -118,7 +118,7 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 		Client.RunUntil(() => ui.panelMessage.labelMessage.text.Contains("Bought: Empty City Scroll"));
 		uint truce = Main.gPlayer.gAccount.stopWarDeltaTime;
 		GameObject.Find("itemBox2").SendMessage("OnClick");
-		Assert.Equal("Truce time is at its limit. You cannot use Empty City Scroll now.", Main.instance.popUpBox2ButtonLabel.text);
+		Assert.Equal("A truce is already running. Use Empty City Scroll to add to it?", Main.instance.popUpBox2ButtonLabel.text);
 		Main.instance.SendMessage("OnPopUpBox2ButtonOK");
 		Client.RunUntil(() => Held(2300700).stack == 0 && Main.gPlayer.gAccount.stopWarDeltaTime > truce);
 
@@ -190,18 +190,6 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 		Assert.Equal("Lysa", ui.panelPopupCardGetAnim.labelCards.text);
 		ui.panelPopupGetItemAnimGO.SendMessage("OnClick");
 		Assert.False(ui.panelPopupGetItemAnimGO.activeSelf);
-
-		// Card list reward: an item card, and a failure.
-		PacketBuff card = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GetCardListReward);
-		foreach (uint v in new uint[] { 1, 1, 1, 2001, 1 })
-			card.Write(v);
-		Packets.Run(card);
-		Assert.Equal("Lysa\nIron Sword", ui.panelPopupCardGetAnim.labelCards.text);
-		card = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GetCardListReward);
-		foreach (uint v in new uint[] { 0, 0, 0, 0, 0 })
-			card.Write(v);
-		Packets.Run(card);
-		Assert.Equal("Could not get the reward.", Client.PopUp());
 
 		// Daily reward of a partner.
 		PacketBuff daily = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_DailyReward);

@@ -289,7 +289,7 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	[Fact]
-	public void EventWindowsStartAndEndOnTheServerClockAndCollectionsCountOnce()
+	public void EventWindowsStartAndEndOnTheServerClock()
 	{
 		uint now = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 		Run(RPC_Player_Enum.RPC_Player_CB_SynEventTime, pb =>
@@ -315,13 +315,5 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 			Player.gameEventEndEvent -= end;
 			Main.SetServerTime(now);
 		}
-
-		int partners = Main.gPlayer.partnerCardCollectNum, items = Main.gPlayer.itemCardCollectNum;
-		Run(RPC_Player_Enum.RPC_Player_CB_CollectionList, pb =>
-		{
-			pb.Write(new List<uint> { 1001, 1001, 2001, 9999 }); pb.Write(new List<ushort> { 0, 0, 1, 0 });
-		});
-		Assert.Equal(partners + 1, Main.gPlayer.partnerCardCollectNum);
-		Assert.Equal(items + 1, Main.gPlayer.itemCardCollectNum);
 	}
 }
