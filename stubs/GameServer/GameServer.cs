@@ -82,6 +82,9 @@ namespace GameServerStandIn
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_DeleteFriend] = OnDeleteFriend;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetMailAttachment] = OnGetMailAttachment;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_SendMail] = OnSendMail;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_SellCard] = OnSellCard;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_SafeLockCard] = OnSafeLockCard;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetCardListReward] = OnGetCardListReward;
 		}
 
 		public void Start(int port, int httpPort)
@@ -258,6 +261,9 @@ namespace GameServerStandIn
 					}
 				}
 				handler(c, pb);
+				// However a card came, one the player never had joins the collection.
+				if (c.account != null)
+					Collect(c, false);
 			}
 		}
 
@@ -339,6 +345,7 @@ namespace GameServerStandIn
 			c.Send(PacketWriter.SynChapterGrp(a, a.chapters));
 			c.Send(PacketWriter.SynQuestHisGrp(a, a.questHistory));
 			c.Send(PacketWriter.SynEventTime(a, m_Store.events, m_Store.startTime));
+			Collect(c, true);
 			if (a.dailyReward.rewardId > 0)
 				c.Send(PacketWriter.DailyReward(a));
 			a.updateTime = now;
