@@ -60,10 +60,12 @@ public static class Program
 		return 0;
 	}
 
-	// The main menu is up, or a pop-up says why not.
+	// The main menu is up, or a pop-up says why not, or the login form waits for a player who has no
+	// remembered login (once the server is reached).
 	static bool Started()
 	{
-		return global::Main.gUIManager.InitFinish || global::Main.instance.popUpBox.activeSelf;
+		return global::Main.gUIManager.InitFinish || global::Main.instance.popUpBox.activeSelf
+			|| (string.IsNullOrEmpty(global::Main.gGlobal.m_LoginName) && global::Main.gGlobal.gSocketTCP.aesReady);
 	}
 
 	static void Command(string[] words)
@@ -118,7 +120,7 @@ public static class Program
 	static void PrintScreen()
 	{
 		Console.WriteLine("----");
-		foreach (string rootName in new string[] { "Main", "AllUIPanelGO" })
+		foreach (string rootName in new string[] { "Main", "LoginUIRoot", "AllUIPanelGO" })
 		{
 			GameObject root = GameObject.Find(rootName);
 			if (root == null)

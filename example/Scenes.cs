@@ -25,7 +25,26 @@ public static class Scenes
 		main.AddComponent<MusicControl>();
 		Engine.FillPlaceholders(main);
 		main.SetActive(true);
-		new GameObject("LoginUIRoot");
+
+		// The login form: the two inputs, the Login and Register buttons and the Weibo button, each
+		// with its caption.
+		GameObject root = new GameObject("LoginUIRoot");
+		root.SetActive(false);
+		PanelLogin form = root.AddComponent<PanelLogin>();
+		form.buttonLogin = Caption(Child(root, "buttonLogin"), "Log in").AddComponent<GOButton>();
+		form.buttonRegister = Caption(Child(root, "buttonRegister"), "Register").AddComponent<GOButton>();
+		Caption(Child(root, "ButtonWeiboLogin"), "Weibo").AddComponent<ButtonWeiboLogin>();
+		Engine.FillPlaceholders(root);
+		Caption(form.inputLoginName.gameObject, "Login name");
+		Caption(form.inputPassword.gameObject, "Password");
+		root.SetActive(true);
+	}
+
+	// A caption the scene gives an object: a child label "caption".
+	static GameObject Caption(GameObject go, string text)
+	{
+		Child(go, "caption").AddComponent<UILabel>().text = text;
+		return go;
 	}
 
 	// Each AllUIPanelGO field: the panel component UIManager.InitMenu asks of it and the wrapper it sits in.
@@ -122,6 +141,17 @@ public static class Scenes
 		WireCards(all);
 		WireBattle(all);
 		WireChallengesAndComposite(all);
+		WireNewPlayer(all);
+	}
+
+	// The name screen: its title, and the name input and confirm button in its pop-up.
+	static void WireNewPlayer(AllUIPanelGO all)
+	{
+		PanelChangeName changeName = all.PanelChangeNameGO.GetComponent<PanelChangeName>();
+		Caption(all.PanelChangeNameGO, "Choose your start partner");
+		Caption(changeName.panelChangeNamePopUp, "Your name");
+		changeName.inputName.transform.parent = changeName.panelChangeNamePopUp.transform;
+		changeName.buttonConfirm = Caption(Child(changeName.panelChangeNamePopUp, "buttonConfirm"), "OK").AddComponent<GOButton>();
 	}
 
 	// The battle: its starting panel beside it in the battle wrapper (that panel opens the battle), the

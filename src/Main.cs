@@ -62,7 +62,8 @@ public class Main : MonoBehaviour
 	System.Action m_PopUpCallback;
 	System.Action m_PopUpOkCallback;
 	System.Action m_PopUpCancelCallback;
-	bool m_LoginSent;
+	// Set at start when PlayerPrefs holds a remembered login; only then the client logs in by itself.
+	bool m_AutoLogin;
 
 	void Awake()
 	{
@@ -74,6 +75,7 @@ public class Main : MonoBehaviour
 		soundSource.mute = IsSoundMute();
 		gGlobal.m_LoginName = PlayerPrefs.GetString("rtpLogin");
 		gGlobal.m_Password = PlayerPrefs.GetString("rtpPwd");
+		m_AutoLogin = !string.IsNullOrEmpty(gGlobal.m_LoginName);
 
 		popUpBoxLabel.transform.parent = popUpBox.transform;
 		popUpBox2ButtonLabel.transform.parent = popUpBox2Button.transform;
@@ -148,7 +150,8 @@ public class Main : MonoBehaviour
 		gUIManager.Update();
 	}
 
-	// Logs in with the stored account once, after registering, and again after a reconnect.
+	// Logs in with the remembered account once, after registering or a tap on the login form, and
+	// again after a reconnect.
 	void TryLogin()
 	{
 		SocketTCP socket = gGlobal.gSocketTCP;
@@ -159,7 +162,7 @@ public class Main : MonoBehaviour
 			socket.NeedToLogin = false;
 			SendLogin(reconnect);
 		}
-		else if (!m_LoginSent && !string.IsNullOrEmpty(gGlobal.m_LoginName))
+		else if (m_AutoLogin)
 		{
 			SendLogin(false);
 		}
@@ -167,7 +170,7 @@ public class Main : MonoBehaviour
 
 	void SendLogin(bool reconnect)
 	{
-		m_LoginSent = true;
+		m_AutoLogin = false;
 		gPlayerStatus = PlayerStatusEnum.InLogin;
 		ShowWaitingPanel(5);
 		gGlobal.gMessageService.StartLogin(0, gGlobal.m_LoginName, gGlobal.m_Password, reconnect, (byte)weibologin);

@@ -6,23 +6,35 @@ public class PanelTutorial : MonoBehaviour
 	public UILabel labelStep;
 
 	/// <summary>
-	/// No tutorial step runs until the server starts or rolls back one.
+	/// No tutorial step runs until the server starts or rolls back one; a step the server sent at
+	/// login before the main menu was up is resumed here.
 	/// </summary>
 	public void InitPanel()
 	{
 		state = TutorialState.None;
 		gameObject.SetActive(false);
+		if (Main.gPlayer.ServerTutorialStep > 0)
+			RollBackTutorial(Main.gPlayer.ServerTutorialStep);
 	}
 
+	// A tap on the tutorial's prompt finishes the step it shows.
+	void OnClick()
+	{
+		NextTutorial();
+	}
+
+	/// <summary>
+	/// The shown step is finished: the step that follows (0 after the last one) goes to the server,
+	/// which keeps it and answers with it (Player.CB_PerformNewbieAction): that shows it or ends the
+	/// tutorial.
+	/// </summary>
 	public void NextTutorial()
 	{
 		// Steps run in order; nothing runs before the server starts or rolls back one.
 		if (state == TutorialState.None || state == TutorialState.All_Tutorial_Finished)
 			return;
-		if (state + 1 == TutorialState.All_Tutorial_Finished)
-			TutorialComplete();
-		else
-			ShowStep(state + 1);
+		TutorialState next = state + 1;
+		Main.gPlayer.PerformNewbieAction(next == TutorialState.All_Tutorial_Finished ? 0u : (uint)next);
 	}
 
 	public void TutorialPartnerGet()

@@ -61,6 +61,11 @@ namespace GameServerStandIn
 		public List<RandomEnemy> randomEnemies = new List<RandomEnemy>();
 		// Today's login reward (CB_DailyReward at login); rewardId 0 = none.
 		public DailyReward dailyReward = new DailyReward();
+		// A registered account (the newAccount template) has its nickname to choose on the name screen
+		// before its start partner is given; with no partner yet it is offered the start characters.
+		public bool nameToChoose;
+		// The tutorial step to resume at (TutorialState), 0 once the tutorial is over.
+		public int tutorialStep;
 
 		// Runtime state (Unix seconds), not in the seed.
 		// Net ids of the Player, of its RTPAccount and of the RTPFriend others see.

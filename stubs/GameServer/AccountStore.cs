@@ -21,6 +21,8 @@ namespace GameServerStandIn
 		public List<ChargeBox> shop = new List<ChargeBox>();
 		// The guilds, ranked by level, then exp.
 		public List<Guild> guilds = new List<Guild>();
+		// The partners (RTPPartner ids) a new player picks its start partner from.
+		public List<uint> startCharacters = new List<uint>();
 
 		[JsonIgnore] public uint startTime;
 		uint m_NextUid;

@@ -77,6 +77,9 @@ namespace GameServerStandIn
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_UpgradeCard] = OnUpgradeCard;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_AwakeCard] = OnAwakeCard;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetShareReward] = OnGetShareReward;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_ChangeName] = OnChangeName;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetStartCharacter] = OnGetStartCharacter;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_PerformNewbieAction] = OnPerformNewbieAction;
 		}
 
 		public void Start(int port, int httpPort)
@@ -336,6 +339,7 @@ namespace GameServerStandIn
 			c.Send(PacketWriter.SynEventTime(a, m_Store.events, m_Store.startTime));
 			if (a.dailyReward.rewardId > 0)
 				c.Send(PacketWriter.DailyReward(a));
+			SendNewPlayerState(c);
 			a.updateTime = now;
 		}
 

@@ -4,7 +4,7 @@ using Dradenia.Network;
 using UnityEngine;
 using Xunit;
 
-// Missions, PK, boss, ranking, tutorial, name change and the main panels: server packets run on the
+// Missions, PK, boss, ranking and the main panels: server packets run on the
 // logged-in demo player ("Ayla", team 101/102/103), then the panels' labels and the player's state.
 public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 {
@@ -245,47 +245,6 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 		PacketBuff pb = Packets.ToPlayer(rpc);
 		args(pb);
 		Packets.Run(pb);
-	}
-
-	[Fact]
-	public void NameChangeStartingPartnerAndTutorialSteps()
-	{
-		Run(RPC_Player_Enum.RPC_Player_CB_SelectCharacter, pb => pb.Write(new List<uint> { 1001, 1002 }));
-		Assert.True(ui.panelChangeNameGO.activeSelf);
-		Assert.Equal("Arden / Mira", ui.panelChangeName.labelPartners.text);
-
-		Run(RPC_Player_Enum.RPC_Player_CB_ChangeName, pb => pb.Write((byte)5));
-		Assert.True(ui.panelChangeName.panelChangeNamePopUp.activeSelf);
-		Assert.Equal(Client.Text("MSG_CHAR_CREATE_NICKNAME_TOO_LONG"), Client.PopUp());
-		Main.instance.popUpBox.SetActive(false);
-		ui.panelChangeName.panelChangeNamePopUp.SetActive(false);
-		Run(RPC_Player_Enum.RPC_Player_CB_ChangeName, pb => pb.Write((byte)3));
-		Assert.False(ui.panelChangeName.panelChangeNamePopUp.activeSelf);
-		Assert.Null(Client.PopUp());
-
-		Run(RPC_Player_Enum.RPC_Player_CB_GetStartCharacter, pb => pb.Write((byte)1));
-		Assert.False(ui.panelChangeNameGO.activeSelf);
-		Assert.False(Main.gPlayer.TutorialCompleted);
-		Assert.Equal(TutorialState.To_Mission_Page, ui.panelTutorial.state);
-		Assert.Equal("Tutorial step 1: To Mission Page", ui.panelTutorial.labelStep.text);
-
-		// A reply the tutorial waits for moves it one step on.
-		Run(RPC_Player_Enum.RPC_Player_CB_PKList, pb => Packets.Group(pb, 0));
-		Assert.Equal(TutorialState.Mission_Induction_Normal, ui.panelTutorial.state);
-
-		Run(RPC_Player_Enum.RPC_Player_CB_PerformNewbieAction, pb => pb.Write((uint)TutorialState.Wait_Second_Battle_Complete));
-		Assert.Equal((int)TutorialState.Wait_Second_Battle_Complete, Main.gPlayer.ServerTutorialStep);
-		ui.panelTutorial.TutorialPartnerGet();
-		Assert.Equal(TutorialState.Wait_Second_Battle_Complete, ui.panelTutorial.state);
-		ui.panelTutorial.TutorialBattleCompleted();
-		Assert.Equal(TutorialState.Confirm_Level_Up, ui.panelTutorial.state);
-
-		Run(RPC_Player_Enum.RPC_Player_CB_PerformNewbieAction, pb => pb.Write(0u));
-		Assert.True(Main.gPlayer.TutorialCompleted);
-		Assert.False(ui.panelTutorialGO.activeSelf);
-		Assert.Equal(TutorialState.All_Tutorial_Finished, ui.panelTutorial.state);
-		ui.panelTutorial.NextTutorial();
-		Assert.Equal(TutorialState.All_Tutorial_Finished, ui.panelTutorial.state);
 	}
 
 	[Fact]

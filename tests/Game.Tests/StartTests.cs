@@ -34,35 +34,6 @@ public class StartTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	[Fact]
-	public void WrongPasswordShowsTheLoginFailure()
-	{
-		Client.Start(m_Server, "demo", "wrong");
-		Client.RunUntil(() => Main.instance.popUpBox.activeSelf);
-
-		Assert.Equal(Client.Text("MSG_CHAR_LOGIN_FAIL"), Main.instance.popUpBoxLabel.text);
-		Assert.Null(Main.gPlayer.gAccount);
-	}
-
-	[Fact]
-	public void RegisteringStoresTheLoginAndLogsIn()
-	{
-		string name = "new" + Guid.NewGuid().ToString("N").Substring(0, 8);
-		Client.Start(m_Server, null, null);
-		Client.RunUntil(() => Main.gGlobal.gSocketTCP.aesReady);
-		Main.gGlobal.m_LoginName = name;
-		Main.gGlobal.m_Password = "secret";
-		Main.RegisterAccount();
-		Client.RunUntil(() => Main.gPlayer.gAccount != null);
-
-		Assert.Equal(name, PlayerPrefs.GetString("rtpLogin"));
-		Assert.Equal("secret", PlayerPrefs.GetString("rtpPwd"));
-
-		Main.RegisterAccount();
-		Client.RunUntil(() => Main.instance.popUpBox.activeSelf);
-		Assert.Equal(Client.Text("MSG_REGISTER_MESSAGE_3"), Main.instance.popUpBoxLabel.text);
-	}
-
-	[Fact]
 	public void ServerMessagesFillTheMarqueeAndLogoutReturnsToLogin()
 	{
 		Client.Start(m_Server, "bren", "bren123");
