@@ -23,6 +23,8 @@ namespace GameServerStandIn
 		public List<Guild> guilds = new List<Guild>();
 		// The card-list reward groups (CB_SynCardListRewardGrp), the same for every player.
 		public List<CardList> cardLists = new List<CardList>();
+		// The partners (RTPPartner ids) a new player picks its start partner from.
+		public List<uint> startCharacters = new List<uint>();
 
 		[JsonIgnore] public uint startTime;
 		uint m_NextUid;

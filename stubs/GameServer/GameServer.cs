@@ -85,6 +85,9 @@ namespace GameServerStandIn
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_SellCard] = OnSellCard;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_SafeLockCard] = OnSafeLockCard;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetCardListReward] = OnGetCardListReward;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_ChangeName] = OnChangeName;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetStartCharacter] = OnGetStartCharacter;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_PerformNewbieAction] = OnPerformNewbieAction;
 		}
 
 		public void Start(int port, int httpPort)
@@ -348,6 +351,7 @@ namespace GameServerStandIn
 			Collect(c, true);
 			if (a.dailyReward.rewardId > 0)
 				c.Send(PacketWriter.DailyReward(a));
+			SendNewPlayerState(c);
 			a.updateTime = now;
 		}
 
