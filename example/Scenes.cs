@@ -74,7 +74,8 @@ public static class Scenes
 		{ "panelStopWarGO", "PanelStopWar", "panelAllPopGO" },
 		{ "panelSpecResetGO", "PanelSpecReset", "panelAllPopGO" },
 		{ "panelPKPredictGO", "PanelPKpredict", "panelAllPopGO" },
-		{ "panelPKResultGO", "PanelPKResult", "panelAllPopGO" },
+		// With the main panels, which the battle view hides: a fight's result shows once its replay closes.
+		{ "panelPKResultGO", "PanelPKResult", "panelAllMainGO" },
 		{ "panelMailContentGO", "PanelMailContent", "panelAllPopGO" },
 		{ "panelNewMailGO", "PanelNewMail", "panelAllPopGO" },
 		{ "panelDayLoginRewardGO", "PanelDayLogin", "panelAllPopGO" },

@@ -2,7 +2,8 @@ using UnityEngine;
 using Dradenia.Network;
 
 /// <summary>
-/// One strong enemy: its line (name, level, HP, finder) and who hit it how hard.
+/// One strong enemy: its line (name, level, HP, finder) and who hit it how hard. Its attack button
+/// fights it; its help button opens the helpers to fight it with.
 /// </summary>
 public class PanelBossDetail : MonoBehaviour
 {
@@ -51,5 +52,19 @@ public class PanelBossDetail : MonoBehaviour
 	public void HidePanel()
 	{
 		gameObject.SetActive(false);
+	}
+
+	// The attack button's message.
+	public void Attack()
+	{
+		Main.ShowWaitingPanel(5);
+		Main.gPlayer.DoAttackRandomEnemy(data.UID);
+	}
+
+	// The help button's message.
+	public void Help()
+	{
+		Main.gUIManager.panelBossHelpGO.SetActive(true);
+		Main.gPlayer.GetHelper();
 	}
 }

@@ -2,14 +2,14 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The strong enemies: the ones being fought, then the defeated ones, one line each. The list is
-/// asked for when the panel first opens.
+/// The strong enemies: the ones being fought, then the defeated ones, one row each; a tap on a row
+/// opens its detail. The list is asked for each time the panel opens.
 /// </summary>
 public class PanelBossList : MonoBehaviour
 {
-	public UILabel labelList;
+	public UIGrid gridEnemies;
 
-	void Start()
+	void OnEnable()
 	{
 		Main.gPlayer.GetRandomEnemyList();
 	}
@@ -21,12 +21,12 @@ public class PanelBossList : MonoBehaviour
 
 	public void SetupList()
 	{
-		List<string> lines = new List<string>();
-		foreach (RTPRandomEnemy enemy in Main.gPlayer.sProcessingEnemyMap.Values)
-			lines.Add(EnemyLine(enemy));
-		foreach (RTPRandomEnemy enemy in Main.gPlayer.sCompletedEnemyMap.Values)
-			lines.Add(EnemyLine(enemy));
-		labelList.text = string.Join("\n", lines);
+		GOButton.ClearRows(gridEnemies);
+		List<RTPRandomEnemy> enemies = new List<RTPRandomEnemy>(Main.gPlayer.sProcessingEnemyMap.Values);
+		enemies.AddRange(Main.gPlayer.sCompletedEnemyMap.Values);
+		foreach (RTPRandomEnemy enemy in enemies)
+			GOButton.AddRow(gridEnemies, "boss" + enemy.UID, EnemyLine(enemy), () => Main.gUIManager.panelBossDetail.InitWithData(enemy, true));
+		gridEnemies.Reposition();
 	}
 
 	// "name Lv level  HP cur/max  (who found it)".

@@ -23,4 +23,9 @@ public class PanelPKResult : MonoBehaviour
 	{
 		gameObject.SetActive(true);
 	}
+
+	public void HidePanel()
+	{
+		gameObject.SetActive(false);
+	}
 }

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The forecast before a fight: the opponent, and what a win or a loss brings.
+/// The forecast before a fight: the opponent, and what a win or a loss brings. Its fight button
+/// sends the fight with the player and the item of the PK list.
 /// </summary>
 public class PanelPKpredict : MonoBehaviour
 {
@@ -20,5 +21,18 @@ public class PanelPKpredict : MonoBehaviour
 	public void ShowPanel()
 	{
 		gameObject.SetActive(true);
+	}
+
+	// The fight button's message.
+	public void Fight()
+	{
+		HidePanel();
+		Main.ShowWaitingPanel(5);
+		Main.gPlayer.DoFight(Main.gUIManager.panelPKList.targetUID, Main.gUIManager.panelPKList.itemID);
+	}
+
+	public void HidePanel()
+	{
+		gameObject.SetActive(false);
 	}
 }

@@ -3,11 +3,20 @@ using Dradenia.Network;
 
 /// <summary>
 /// A page of the ranking: the player's own place, then one line a player from rank iRanking on.
+/// Opening it asks for the level ranking from its first rank.
 /// </summary>
 public class PanelRankList : MonoBehaviour
 {
+	// The ranking table's first type (RTPRanking): by level.
+	const byte RANKING_TYPE_LEVEL = 0;
+
 	public UILabel labelMyRank;
 	public UILabel labelList;
+
+	void OnEnable()
+	{
+		Main.gPlayer.GetRankingList(RANKING_TYPE_LEVEL, 1);
+	}
 
 	public void SetupList(byte iType, uint iCurRanking, uint iLastUpdateTime, uint iRanking, uint iTotalSize, NetGroup rankGroup)
 	{

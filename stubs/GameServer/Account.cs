@@ -175,6 +175,18 @@ namespace GameServerStandIn
 			public uint curHp;
 			public uint maxHp;
 			public byte battleState;
+			// Its strength in a fight, and who hit it how hard.
+			public uint str;
+			public List<Hit> hits = new List<Hit>();
+		}
+
+		// One attacker's record against a strong enemy.
+		public class Hit
+		{
+			public uint acctId;
+			public string nickName = "";
+			public uint damage;
+			public ushort count;
 		}
 
 		public static uint NextLevelExp(ushort lv)

@@ -77,6 +77,17 @@ namespace GameServerStandIn
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_UpgradeCard] = OnUpgradeCard;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_AwakeCard] = OnAwakeCard;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetShareReward] = OnGetShareReward;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_PreFightGetResult] = OnPreFightGetResult;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_DoFight] = OnDoFight;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_DoFriendFight] = OnDoFriendFight;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_DoGuildMemberFight] = OnDoGuildMemberFight;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetStackItemPlayerList] = OnGetStackItemPlayerList;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_SetEnableDefendTeam] = OnSetEnableDefendTeam;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetRankingList] = OnGetRankingList;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetRandomEnemyDetail] = OnGetRandomEnemyDetail;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_DoAttackRandomEnemy] = OnDoAttackRandomEnemy;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetHelper] = OnGetHelper;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_DoAttackRandomEnemyWithHelp] = OnDoAttackRandomEnemyWithHelp;
 		}
 
 		public void Start(int port, int httpPort)
@@ -490,12 +501,7 @@ namespace GameServerStandIn
 				c.Send(PacketWriter.DoChallengeQuest(a, 1));
 				return;
 			}
-			Battle b = Battle.Fight(own, challenge.enemies, id =>
-			{
-				RTPPartnerCSV p = csv.m_rtpPartnerData.GetRTPPartnerData(id);
-				RTPSkillCSV skill = p == null ? null : csv.m_rtpSkillData.GetRTPSkillData(p.Char_skill1ID);
-				return skill == null ? (0u, 0u) : (skill.Skill_id, skill.Skill_Type);
-			});
+			Battle b = Battle.Fight(own, challenge.enemies, OpeningSkill);
 			c.Send(PacketWriter.DoChallengeQuest(a, 0));
 			c.Send(PacketWriter.BattleResult(a, b, (byte)CommonEnum.BattleType.BATTLE_TYPE_SNATCH, row.Challenge_Name, m_Store.NewNetId));
 			if (!b.win)
@@ -516,6 +522,15 @@ namespace GameServerStandIn
 			}
 			his.lastFinishTime = AccountStore.Now();
 			c.Send(PacketWriter.SynQuestHisGrp(a, new List<Account.QuestHis> { his }));
+		}
+
+		// A partner's opening skill (its first) and the skill's type, or 0.
+		static (uint, uint) OpeningSkill(uint partnerId)
+		{
+			CSVManager csv = Main.gGlobal.gCSVManager;
+			RTPPartnerCSV p = csv.m_rtpPartnerData.GetRTPPartnerData(partnerId);
+			RTPSkillCSV skill = p == null ? null : csv.m_rtpSkillData.GetRTPSkillData(p.Char_skill1ID);
+			return skill == null ? (0u, 0u) : (skill.Skill_id, skill.Skill_Type);
 		}
 
 		// Combines a fusion recipe: each material is one item card of the player's, used up; without all of

@@ -279,8 +279,8 @@ namespace GameServerStandIn
 		}
 
 		// CB_BattleResult: the units, the turns, the battle type, the foe's name, the result object, the map
-		// (0 = random), the foe's guild and the helper (none).
-		public static byte[] BattleResult(Account account, Battle b, byte battleType, string targetName, Func<uint> newNetId)
+		// (0 = random), the foe's guild and the helper (uid and leading partner; 0 = none).
+		public static byte[] BattleResult(Account account, Battle b, byte battleType, string targetName, Func<uint> newNetId, uint helperUID = 0, uint helperCharId = 0)
 		{
 			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_BattleResult, account);
 			Group(pb, b.units, u =>
@@ -320,8 +320,8 @@ namespace GameServerStandIn
 			pb.Write(b.rank);
 			pb.Write(0u);
 			pb.Write("");
-			pb.Write(0u);
-			pb.Write(0u);
+			pb.Write(helperUID);
+			pb.Write(helperCharId);
 			return Seal(pb);
 		}
 

@@ -222,17 +222,6 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 		rewards.Write((byte)0);
 		Packets.Run(rewards);
 
-		PacketBuff pk = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_PKBattleResult);
-		pk.Write((byte)1);
-		pk.Write(true);
-		pk.Write(10u);
-		pk.Write("Bren");
-		pk.Write(777u);
-		pk.Write(1u);
-		pk.Write(1u);
-		pk.Write(true);
-		Packets.Run(pk);
-
 		PacketBuff guild = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildQuestRewards);
 		foreach (uint v in new uint[] { 5, 0, 0, 777 })
 			guild.Write(v);

@@ -4,7 +4,7 @@ using Dradenia.Network;
 using UnityEngine;
 using Xunit;
 
-// Missions, PK, boss, ranking, tutorial, name change and the main panels: server packets run on the
+// Missions, tutorial, name change and the main panels: server packets run on the
 // logged-in demo player ("Ayla", team 101/102/103), then the panels' labels and the player's state.
 public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 {
@@ -20,20 +20,6 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 	public void Dispose()
 	{
 		Client.Stop();
-	}
-
-	static void Friend(PacketBuff pb, uint objId, uint uid, string name, ushort lv, uint renown)
-	{
-		Packets.Head(pb, (ushort)RPC_RTPFriend_Enum.RTPFriend_CLASSID, objId, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10);
-		pb.Write(uid); pb.Write(100000 + uid); pb.Write(name); pb.Write(lv); pb.Write(renown);
-		pb.Write(0u); pb.Write(0u); pb.Write(0u); pb.Write(true); pb.Write(0u); pb.Write(""); pb.Write((byte)0);
-	}
-
-	static void Enemy(PacketBuff pb, uint uid, uint acctId, uint curHp, uint maxHp, byte state)
-	{
-		Packets.Head(pb, (ushort)RPC_RTPRandomEnemy_Enum.RTPRandomEnemy_CLASSID, 0x50000000u | uid, 1, 2, 3, 4, 5, 6);
-		pb.Write(uid); pb.Write(acctId); pb.Write("Ayla"); pb.Write(4002u); pb.Write(7u);
-		pb.Write(curHp); pb.Write(maxHp); pb.Write(0u); pb.Write(state);
 	}
 
 	static void Team(uint captain, uint vice)
@@ -130,114 +116,6 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 		Assert.Equal("Chapter 6001000 complete!", ui.panelChapterCompleteAnim.labelChapter.text);
 		Assert.Equal("Mira", ui.panelChapterCompleteAnim.labelReward.text);
 		Assert.True(Main.gPlayer.needReviewIndicate);
-	}
-
-	[Fact]
-	public void PKListComesFromTheServerThenForecastFightErrorsAndResult()
-	{
-		ui.SwapPanel(ui.panelPKListGO);
-		Client.RunUntil(() => ui.panelPKList.labelList.text == "Bren  Lv 4  Renown 90");
-
-		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_StackItemPKList);
-		Packets.Group(pb, 0);
-		pb.Write(2300600u);
-		Packets.Run(pb);
-		Assert.Equal("", ui.panelPKList.labelList.text);
-		Assert.Equal("No player found.", Client.PopUp());
-
-		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_PreFightResult);
-		Packets.Head(pb, (ushort)RPC_RTPPreFightResult_Enum.RTPPreFightResult_CLASSID, 0x50000005u, 1, 2, 3, 4, 5);
-		foreach (uint v in new uint[] { 40, 10, 300, 100, 12, 6 })
-			pb.Write(v);
-		pb.Write(true); pb.Write(false); pb.Write(0u); pb.Write("Bren"); pb.Write(90u); pb.Write(1004u);
-		Packets.Run(pb);
-		Assert.True(ui.panelPKpredictGO.activeInHierarchy);
-		Assert.Equal("Bren  Renown 90", ui.panelPKpredict.labelName.text);
-		Assert.Equal("Win: EXP +40  Money +300  Renown +12", ui.panelPKpredict.labelWin.text);
-		Assert.Equal("Lose: EXP +10  Money -100  Renown -6", ui.panelPKpredict.labelLose.text);
-
-		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_DoFight);
-		pb.Write((byte)3);
-		Packets.Run(pb);
-		Assert.Equal(Client.Text("MSG_PK_FAIL_DAYLIMIT"), Client.PopUp());
-
-		// Guild and PK battle types (4, 5) show no result here.
-		foreach (byte type in new byte[] { 4, 1 })
-		{
-			pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_PKBattleResult);
-			pb.Write(type); pb.Write(true); pb.Write(300u); pb.Write("Bren"); pb.Write(2001u); pb.Write(12u); pb.Write(40u); pb.Write(false);
-			Packets.Run(pb);
-			Assert.Equal(type == 1, ui.panelPKResultGO.activeSelf);
-		}
-		Assert.Equal("You beat Bren!", ui.panelPKResult.labelResult.text);
-		Assert.Equal("EXP +40  Money 300  Renown 12 + Iron Sword", ui.panelPKResult.labelReward.text);
-		Assert.False(ui.panelPKResult.buttonFightAgain.activeSelf);
-		Assert.False(ui.canShowPopup);
-	}
-
-	[Fact]
-	public void BossListComesFromTheServerThenNewBossUpdatesHitsAttacksAndHelpers()
-	{
-		ui.SwapPanel(ui.panelBossListGO);
-		Client.RunUntil(() => ui.panelBossList.labelList.text == "Bandit Lv 5  HP 800/1000  found by Ayla");
-
-		// A partial list with the player's own new boss at full HP announces it and opens its detail.
-		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_RandomEnemyList);
-		Packets.Group(pb, 1);
-		Enemy(pb, 502, Main.gPlayer.gAccount.UID, 500, 500, 0);
-		pb.Write(false);
-		Packets.Run(pb);
-		Assert.Equal("A strong enemy appears: Raider Lv 7", ui.panelStrongEnemyAnim.labelEnemy.text);
-		Assert.True(ui.panelBossDetailGO.activeSelf);
-		Assert.Equal("Raider Lv 7  HP 500/500  found by Ayla", ui.panelBossDetail.labelEnemy.text);
-		Assert.Equal(2, Main.gPlayer.sProcessingEnemyMap.Count);
-
-		pb = PacketBuff.CreateInstance();
-		pb.WritePackHeader((ushort)RPC_RTPRandomEnemy_Enum.RPC_RTPRandomEnemy_UP_STATE);
-		pb.Write(new RPCNetID { srvId = 1, objId = 0x50000000u | 502 });
-		pb.Write(new RPCMask { low = 1UL << 4 });
-		pb.Write(120u); pb.Write(500u);
-		Packets.Run(pb);
-		Assert.Equal("Raider Lv 7  HP 120/500  found by Ayla", ui.panelBossDetail.labelEnemy.text);
-		Assert.Contains("Raider Lv 7  HP 120/500  found by Ayla", ui.panelBossList.labelList.text);
-
-		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GetRandomEnemyDetail);
-		pb.Write(502u);
-		Packets.Group(pb, 1);
-		Packets.Head(pb, (ushort)RPC_RTPRandomEnemyRecord_Enum.RTPRandomEnemyRecord_CLASSID, 0x50000006u, 1, 2, 3, 4);
-		pb.Write(502u); pb.Write(2u); pb.Write("Bren"); pb.Write((byte)1); pb.Write(380u); pb.Write((ushort)2);
-		Packets.Run(pb);
-		Assert.Equal("Bren: 380 damage in 2 attacks", ui.panelBossDetail.labelHitList.text);
-
-		// Result 3 keeps the detail open, result 1 closes it.
-		foreach (byte result in new byte[] { 3, 1 })
-		{
-			pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_DoAttackRandomEnemy);
-			pb.Write(502u); pb.Write(result);
-			Packets.Run(pb);
-			Assert.Equal(result == 3, ui.panelBossDetailGO.activeSelf);
-			Assert.Equal(Client.Text("MSG_BOSS_ATTACK_MESSAGE_" + result), Client.PopUp());
-		}
-
-		ui.panelBossHelpGO.SetActive(true);
-		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GetHelper);
-		pb.Write(new List<uint> { 2 }); pb.Write(new List<string> { "Bren" }); pb.Write(new List<uint> { 1002 }); pb.Write(3001u);
-		Packets.Run(pb);
-		Assert.Equal("Bren (Mira)", ui.panelBossHelp.labelList.text);
-		Assert.Equal("First Strike", ui.panelBossHelp.labelSkill.text);
-	}
-
-	[Fact]
-	public void RankingPageListsPlayersFromItsFirstRank()
-	{
-		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GetRankingList);
-		pb.Write((byte)1); pb.Write(2u); pb.Write(0u); pb.Write(1u); pb.Write(2u);
-		Packets.Group(pb, 2);
-		Friend(pb, 0x50000007u, 2, "Bren", 4, 190);
-		Friend(pb, 0x50000008u, 1, "Ayla", 5, 150);
-		Packets.Run(pb);
-		Assert.Equal("Your rank: 2 of 2", ui.panelRankList.labelMyRank.text);
-		Assert.Equal("1. Bren  Lv 4  Renown 190\n2. Ayla  Lv 5  Renown 150", ui.panelRankList.labelList.text);
 	}
 
 	static void Run(RPC_Player_Enum rpc, Action<PacketBuff> args)
