@@ -9,6 +9,8 @@ public class OneGuildRanking : MonoBehaviour
 	public UILabel labelName;
 	public UILabel labelLevel;
 	public UILabel labelMemberNum;
+	// The guild of a guild-list row (PanelGuildList sets it).
+	public RTPGuild guild;
 
 	public static OneGuildRanking Create(GameObject parent)
 	{
@@ -23,5 +25,12 @@ public class OneGuildRanking : MonoBehaviour
 		labelName.text = name;
 		labelLevel.text = level.ToString();
 		labelMemberNum.text = memberSize + "/" + memberMaxSize;
+	}
+
+	// A tap on a guild-list row opens the guild's intro.
+	void OnClick()
+	{
+		if (guild != null)
+			Main.gUIManager.panelGuildIntro.ShowGuild(guild);
 	}
 }

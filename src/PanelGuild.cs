@@ -5,10 +5,17 @@ using System.Collections.Generic;
 /// <summary>
 /// The guild screen: the guild's details, its member, history, board, applicant, store and
 /// battle-history lists (one label row a record, named after its id), and the mission and
-/// ranking pages.
+/// ranking pages. Without a guild it shows the no-guild part (create or find a guild) instead.
 /// </summary>
 public class PanelGuild : MonoBehaviour
 {
+	// GuildMemberFunction's actions.
+	public const byte MEMBER_REFUSE = 0, MEMBER_ACCEPT = 1, MEMBER_KICK = 2, MEMBER_LEAVE = 3;
+
+	public GameObject guildGO;
+	public GameObject noGuildGO;
+	public UILabel labelNoGuild;
+	public UIInput inputGuildChat;
 	public PageGuildMission pageMission;
 	public PageGuildRank pageRank;
 	public UILabel labelName;
@@ -25,9 +32,43 @@ public class PanelGuild : MonoBehaviour
 	public UIGrid storeGrid;
 	public UIGrid battleHistoryGrid;
 
+	// The member row tapped last, for PromoteMember and KickMember.
+	uint m_SelectedMember;
+
+	void OnEnable()
+	{
+		InitPanel();
+		if (Main.gPlayer.gGuild == null)
+			return;
+		SetupGuildMemberList();
+		GetApplyList();
+		GetHistory();
+	}
+
+	void Update()
+	{
+		// CB_SynNoGuild keeps the guild until this screen shows the player is out of it.
+		if (Main.isNoGuildPopupWait)
+		{
+			Main.isNoGuildPopupWait = false;
+			Main.gPlayer.gGuild = null;
+			Main.gPlayer.guildPost = 0;
+			Main.gPlayer.sGuildMemberMap.Clear();
+			foreach (UIGrid grid in new UIGrid[] { memberGrid, historyGrid, bbsGrid, applyGrid })
+				ClearRows(grid);
+			InitPanel();
+			Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_LEFT"));
+		}
+	}
+
 	public void InitPanel()
 	{
 		RTPGuild guild = Main.gPlayer.gGuild;
+		guildGO.SetActive(guild != null);
+		noGuildGO.SetActive(guild == null);
+		labelNoGuild.text = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_NO_GUILD");
+		if (guild == null)
+			return;
 		labelName.text = guild.name;
 		labelLevel.text = guild.level.ToString();
 		labelMemberNum.text = guild.memberSize + "/" + guild.memberMaxSize;
@@ -49,7 +90,7 @@ public class PanelGuild : MonoBehaviour
 
 	public void GuildAddMember(RTPGuildMember member)
 	{
-		SetRow(memberGrid, member.memberUID, MemberText(member));
+		AddMemberRow(member);
 		memberGrid.Reposition();
 	}
 
@@ -62,8 +103,73 @@ public class PanelGuild : MonoBehaviour
 	{
 		ClearRows(memberGrid);
 		foreach (RTPGuildMember member in Main.gPlayer.sGuildMemberMap.Values)
-			SetRow(memberGrid, member.memberUID, MemberText(member));
+			AddMemberRow(member);
 		memberGrid.Reposition();
+	}
+
+	// A tap on a member's row selects the member.
+	void AddMemberRow(RTPGuildMember member)
+	{
+		uint uid = member.memberUID;
+		SetRow(memberGrid, uid, MemberText(member)).onButtonClick = () => m_SelectedMember = uid;
+	}
+
+	// The buttons of the no-guild part and of the guild's notices.
+	public void OpenCreate()
+	{
+		Main.gUIManager.panelGuildCreateGO.SetActive(true);
+	}
+
+	public void OpenGuildList()
+	{
+		Main.gUIManager.panelGuildListGO.SetActive(true);
+	}
+
+	public void OpenModifyAnno()
+	{
+		Main.gUIManager.panelGuildModifyAnnoGO.SetActive(true);
+	}
+
+	public void OpenModifyDesc()
+	{
+		Main.gUIManager.panelGuildModifyDescGO.SetActive(true);
+	}
+
+	// The applicants' tab; CB_GuildGetApplyList fills it.
+	public void GetApplyList()
+	{
+		Main.gPlayer.GuildGetApplyList();
+	}
+
+	// The history tab: the entries after those shown.
+	public void GetHistory()
+	{
+		Main.gPlayer.GuildGetHistory((uint)historyGrid.transform.childCount);
+	}
+
+	// The board's send button; every online member gets the post (CB_GuildSendChatMsg).
+	public void SendChat()
+	{
+		Main.gPlayer.GuildSendChatMsg(inputGuildChat.text);
+		inputGuildChat.text = string.Empty;
+	}
+
+	// The selected member goes one post up: member to assistant, assistant to leader.
+	public void PromoteMember()
+	{
+		RTPGuildMember member;
+		if (Main.gPlayer.sGuildMemberMap.TryGetValue(m_SelectedMember, out member))
+			Main.gPlayer.GuildEditPost(member.memberUID, (byte)(member.post + 1));
+	}
+
+	public void KickMember()
+	{
+		Main.gPlayer.GuildMemberFunction(m_SelectedMember, MEMBER_KICK);
+	}
+
+	public void LeaveGuild()
+	{
+		Main.gPlayer.GuildMemberFunction(Main.gPlayer.gAccount.UID, MEMBER_LEAVE);
 	}
 
 	public void GuildMissionCancel()
@@ -123,7 +229,8 @@ public class PanelGuild : MonoBehaviour
 		for (int i = 0; i < applyGrp.GetCount(); i++)
 		{
 			RTPGuildInvite apply = (RTPGuildInvite)applyGrp.GetChild(i);
-			SetRow(applyGrid, apply.memberUID, apply.nickName + " " + apply.LV + " " + apply.msg);
+			// A tap on the row opens the leader's answer to it.
+			SetRow(applyGrid, apply.memberUID, apply.nickName + " " + apply.LV + " " + apply.msg).onButtonClick = () => Main.gUIManager.panelGuildJoinRequestPop.ShowApplicant(apply);
 		}
 		applyGrid.Reposition();
 	}
@@ -144,8 +251,9 @@ public class PanelGuild : MonoBehaviour
 		return member.nickName + " " + member.LV + " " + member.resource;
 	}
 
-	// The row named after id shows text; it is made when the grid has none.
-	public static void SetRow(UIGrid grid, uint id, string text)
+	// The row named after id shows text; it is made when the grid has none. A tap on the row
+	// calls the returned button's onButtonClick.
+	public static GOButton SetRow(UIGrid grid, uint id, string text)
 	{
 		Transform row = grid.transform.Find(id.ToString());
 		if (row == null)
@@ -153,8 +261,10 @@ public class PanelGuild : MonoBehaviour
 			row = new GameObject(id.ToString()).transform;
 			row.parent = grid.transform;
 			row.gameObject.AddComponent<UILabel>();
+			row.gameObject.AddComponent<GOButton>();
 		}
 		row.GetComponent<UILabel>().text = text;
+		return row.GetComponent<GOButton>();
 	}
 
 	public static void RemoveRow(UIGrid grid, uint id)

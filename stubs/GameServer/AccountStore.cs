@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 
@@ -56,6 +57,7 @@ namespace GameServerStandIn
 			[JsonIgnore] public uint netId;
 		}
 
+		// A guild; memberSize counts the seeded guilds' members too, members lists those with an account.
 		public class Guild
 		{
 			public uint uid;
@@ -66,8 +68,42 @@ namespace GameServerStandIn
 			public string announcement = "";
 			public uint memberSize;
 			public uint memberMaxSize = 20;
+			public List<Member> members = new List<Member>();
+			public List<Application> applications = new List<Application>();
+			// What happened in the guild (CB_GuildHistory) and its board (CB_GuildSendChatMsg), oldest first.
+			public List<Record> history = new List<Record>();
+			public List<Record> board = new List<Record>();
 			[JsonIgnore] public uint rank;
-			[JsonIgnore] public uint netId;
+
+			public Member Find(uint accountUid)
+			{
+				return members.Find(m => m.uid == accountUid);
+			}
+		}
+
+		// post: 2 leader, 1 assistant, 0 member.
+		public class Member
+		{
+			public uint uid;
+			public byte post;
+			public uint resource;
+			public uint accResource;
+			public byte defPost;
+		}
+
+		public class Application
+		{
+			public uint uid;
+			public string msg = "";
+			public uint createTime;
+		}
+
+		// A history entry (name empty) or a board post by name.
+		public class Record
+		{
+			public uint time;
+			public string name = "";
+			public string msg = "";
 		}
 
 		public class Challenge
@@ -101,17 +137,22 @@ namespace GameServerStandIn
 				foreach (Account.StackItem s in a.stackItems) store.m_NextUid = Math.Max(store.m_NextUid, s.uid);
 				foreach (Account.Mail m in a.mails) store.m_NextUid = Math.Max(store.m_NextUid, m.mailId);
 			}
+			foreach (Guild g in store.guilds)
+				store.m_NextUid = Math.Max(store.m_NextUid, g.uid);
 			foreach (Account account in store.accounts)
 				store.Prepare(account);
 			foreach (ChargeBox box in store.shop)
 				box.netId = store.NewNetId();
-			store.guilds.Sort((x, y) => x.level != y.level ? y.level.CompareTo(x.level) : y.exp.CompareTo(x.exp));
-			for (int i = 0; i < store.guilds.Count; i++)
-			{
-				store.guilds[i].rank = (uint)i + 1;
-				store.guilds[i].netId = ++store.m_NextNetId;
-			}
+			store.RankGuilds();
 			return store;
+		}
+
+		// Orders the guilds by level, then exp (ties keep their order), and numbers their ranks.
+		public void RankGuilds()
+		{
+			guilds = guilds.OrderByDescending(g => g.level).ThenByDescending(g => g.exp).ToList();
+			for (int i = 0; i < guilds.Count; i++)
+				guilds[i].rank = (uint)i + 1;
 		}
 
 		public Account Find(string loginName)
@@ -122,6 +163,11 @@ namespace GameServerStandIn
 		public Account FindByNickName(string nickName)
 		{
 			return accounts.Find(a => a.nickName == nickName);
+		}
+
+		public Account FindByUid(uint uid)
+		{
+			return accounts.Find(a => a.uid == uid);
 		}
 
 		public Account Create(string loginName, string password, string nickName, byte acctType)

@@ -77,6 +77,14 @@ namespace GameServerStandIn
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_UpgradeCard] = OnUpgradeCard;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_AwakeCard] = OnAwakeCard;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetShareReward] = OnGetShareReward;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildCreate] = OnGuildCreate;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildApply] = OnGuildApply;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildGetApplyList] = OnGuildGetApplyList;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildMemberFunction] = OnGuildMemberFunction;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildEditPost] = OnGuildEditPost;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildEditInfoMsg] = OnGuildEditInfoMsg;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildSendChatMsg] = OnGuildSendChatMsg;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildGetHistory] = OnGuildGetHistory;
 		}
 
 		public void Start(int port, int httpPort)
@@ -330,6 +338,9 @@ namespace GameServerStandIn
 			c.Send(PacketWriter.SynStackItemGrp(a, a.stackItems, false));
 			c.Send(PacketWriter.SynTeamFormationGrp(a, a.teams));
 			c.Send(PacketWriter.SynFriendGrp(a, friends));
+			AccountStore.Guild guild = GuildOf(a);
+			if (guild != null)
+				SendGuild(c, guild);
 			c.Send(PacketWriter.SynMailGrp(a, a.mails, true));
 			c.Send(PacketWriter.SynChapterGrp(a, a.chapters));
 			c.Send(PacketWriter.SynQuestHisGrp(a, a.questHistory));
@@ -453,7 +464,7 @@ namespace GameServerStandIn
 			pb.Read(ref guildName);
 			List<AccountStore.Guild> found = m_Store.guilds.FindAll(g => g.name.Contains(guildName));
 			int first = found.Count == 0 ? 0 : (Math.Clamp((int)rank, 1, found.Count) - 1) / 10 * 10;
-			c.Send(PacketWriter.GuildSearch(c.account, (uint)first + 1, (uint)found.Count, found.GetRange(first, Math.Min(10, found.Count - first)), 0));
+			c.Send(PacketWriter.GuildSearch(c.account, (uint)first + 1, (uint)found.Count, found.GetRange(first, Math.Min(10, found.Count - first)), 0, m_Store.NewNetId));
 		}
 
 		// Every other player may be fought.

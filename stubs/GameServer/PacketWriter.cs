@@ -252,13 +252,14 @@ namespace GameServerStandIn
 			return Seal(pb);
 		}
 
-		// One page of the guild ranking: its first rank, the number of guilds, the page's guilds.
-		public static byte[] GuildSearch(Account account, uint rank, uint total, List<AccountStore.Guild> guilds, uint applyUID)
+		// One page of the guild ranking: its first rank, the number of guilds, the page's guilds (each a
+		// new object to the client, so with a fresh net id).
+		public static byte[] GuildSearch(Account account, uint rank, uint total, List<AccountStore.Guild> guilds, uint applyUID, Func<uint> newNetId)
 		{
 			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_GuildSearch, account);
 			pb.Write(rank);
 			pb.Write(total);
-			Group(pb, guilds, g => WriteGuild(pb, g));
+			Group(pb, guilds, g => WriteGuild(pb, g, newNetId()));
 			pb.Write(applyUID);
 			return Seal(pb);
 		}
@@ -495,9 +496,9 @@ namespace GameServerStandIn
 		}
 
 		// RTPGuild_Client, bits 1..12 (no elements, buff or battle points).
-		static void WriteGuild(PacketBuff pb, AccountStore.Guild g)
+		static void WriteGuild(PacketBuff pb, AccountStore.Guild g, uint netId)
 		{
-			Head(pb, (ushort)RPC_RTPGuild_Enum.RTPGuild_CLASSID, g.netId, 12);
+			Head(pb, (ushort)RPC_RTPGuild_Enum.RTPGuild_CLASSID, netId, 12);
 			pb.Write(g.uid);
 			pb.Write(g.name);
 			pb.Write(g.level);

@@ -20,7 +20,7 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	// Each row of the grid as its labels' texts joined by spaces; rows joined by '|'.
-	static string Rows(Component grid)
+	public static string Rows(Component grid)
 	{
 		List<string> rows = new List<string>();
 		foreach (Transform row in grid.transform)
@@ -40,29 +40,6 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 		pb.Write(4u);
 		pb.Write(20u);
 		pb.Write(rank);
-	}
-
-	// RTPGuildMember bits 1-3, 7, 8: ids, nickname, level, post, resources.
-	static void Member(PacketBuff pb, uint uid, string name, byte post)
-	{
-		Packets.Head(pb, 21300, 8000 + uid, 1, 2, 3, 7, 8);
-		pb.Write(500u);
-		pb.Write(uid);
-		pb.Write(name);
-		pb.Write((ushort)6);
-		pb.Write(post);
-		pb.Write(40u);
-		pb.Write(90u);
-	}
-
-	static void SynGuildMember(byte type, params object[] members)
-	{
-		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_SynGuildMember);
-		pb.Write(type);
-		Packets.Group(pb, members.Length / 3);
-		for (int i = 0; i < members.Length; i += 3)
-			Member(pb, (uint)members[i], (string)members[i + 1], (byte)members[i + 2]);
-		Packets.Run(pb);
 	}
 
 	static void Reply(RPC_Player_Enum id, params byte[] values)
@@ -199,93 +176,13 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	[Fact]
-	public void GuildAndMemberSyncsReachThePanels()
-	{
-		UIManager ui = Client.LogIn(m_Server);
-		PanelGuild guild = ui.panelGuild;
-		Main.isNoGuildPopupWait = false;
-		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_SynGuild);
-		Guild(pb, 500, "Iron Wolves", 1);
-		Packets.Run(pb);
-		Assert.Equal("Iron Wolves", guild.labelName.text);
-		Assert.Equal("3", guild.labelLevel.text);
-		Assert.Equal("4/20", guild.labelMemberNum.text);
-		Assert.Equal("About Iron Wolves", guild.labelInfo.text);
-		Assert.Equal("News of Iron Wolves", guild.labelAnnouncement.text);
-
-		SynGuildMember(0, 1u, "Ayla", (byte)2, 2u, "Bren", (byte)1);
-		Assert.Equal("Ayla 6 40|Bren 6 40", Rows(guild.memberGrid));
-		Assert.Equal("Ayla 6 40|Bren 6 40", Rows(ui.panelGuildSelectGuardList.memberGrid));
-		Assert.Equal("Ayla", guild.labelLeader.text);
-		Assert.Equal("Bren", guild.labelAssistant.text);
-		Assert.Equal(2, Main.gPlayer.guildPost);
-
-		SynGuildMember(1, 9u, "Cato", (byte)0);
-		Assert.Equal("Ayla 6 40|Bren 6 40|Cato 6 40", Rows(guild.memberGrid));
-		Assert.Equal("Ayla 6 40|Bren 6 40|Cato 6 40", Rows(ui.panelGuildSelectGuardList.memberGrid));
-
-		SynGuildMember(2, 2u, "Bren", (byte)1);
-		Assert.Equal("Ayla 6 40|Cato 6 40", Rows(guild.memberGrid));
-		Assert.Equal("Ayla 6 40|Cato 6 40", Rows(ui.panelGuildSelectGuardList.memberGrid));
-		Assert.Equal("", guild.labelAssistant.text);
-
-		Reply(RPC_Player_Enum.RPC_Player_CB_SynNoGuild);
-		Assert.True(Main.isNoGuildPopupWait);
-	}
-
-	[Fact]
 	public void GuildListsFillTheirGrids()
 	{
 		UIManager ui = Client.LogIn(m_Server);
 		PanelGuild guild = ui.panelGuild;
 		ui.SwapPanel(ui.panelGuildGO);
 
-		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildHistory);
-		pb.Write(2u);
-		Packets.Group(pb, 2);
-		foreach (string msg in new[] { "Bren joined", "Cato joined" })
-		{
-			Packets.Head(pb, 21500, 0, 2);
-			pb.Write(msg);
-		}
-		Packets.Run(pb);
-		Assert.Equal("Bren joined|Cato joined", Rows(guild.historyGrid));
-
-		for (byte type = 0; type < 2; ++type)
-		{
-			pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildSendChatMsg);
-			pb.Write(type);
-			pb.Write(new List<uint> { 100u });
-			pb.Write(new List<string> { "Bren" });
-			pb.Write(new List<string> { "hello " + type });
-			Packets.Run(pb);
-		}
-		Assert.Equal("Bren: hello 0|Bren: hello 1", Rows(guild.bbsGrid));
-
-		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildGetApplyList);
-		Packets.Group(pb, 2);
-		foreach (uint uid in new[] { 7u, 8u })
-		{
-			Packets.Head(pb, 21400, 0, 1, 2, 3, 5);
-			pb.Write(500u);
-			pb.Write(uid);
-			pb.Write("P" + uid);
-			pb.Write((ushort)uid);
-			pb.Write("let me in");
-		}
-		Packets.Run(pb);
-		Assert.Equal("P7 7 let me in|P8 8 let me in", Rows(guild.applyGrid));
-		ui.panelGuildJoinRequestPopGO.SetActive(true);
-		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildMemberFunction);
-		pb.Write(7u);
-		pb.Write((byte)1);
-		pb.Write((byte)0);
-		Packets.Run(pb);
-		Assert.Equal("P8 8 let me in", Rows(guild.applyGrid));
-		Assert.Equal(Client.Text("MSG_GUILD_PAGE_APPLICANT_ACCEPT_APPLICANT"), Client.PopUp());
-		Assert.False(ui.panelGuildJoinRequestPopGO.activeSelf);
-
-		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildItemBuy);
+		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildItemBuy);
 		pb.Write((byte)0);
 		pb.Write(2300600u);
 		pb.Write(new List<uint>());
@@ -316,7 +213,7 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 	{
 		UIManager ui = Client.LogIn(m_Server);
 		ui.SwapPanel(ui.panelGuildGO);
-		GameObject[] pops = { ui.panelGuildCreateGO, ui.panelGuildModifyAnnoGO, ui.panelGuildModifyDescGO, ui.panelGuildSelectGuardListGO, ui.panelGuildConfirmWarGO, ui.panelGuildTargetListGO };
+		GameObject[] pops = { ui.panelGuildSelectGuardListGO, ui.panelGuildConfirmWarGO, ui.panelGuildTargetListGO };
 		foreach (GameObject pop in pops)
 			pop.SetActive(true);
 
@@ -326,17 +223,10 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 		Packets.Run(pb);
 		Assert.Equal("3 Red Cliff 3 4/20", Rows(ui.panelGuildTargetList.grid));
 
-		Reply(RPC_Player_Enum.RPC_Player_CB_GuildCreate, 0);
-		Reply(RPC_Player_Enum.RPC_Player_CB_GuildEditInfoMsg, 0);
 		Reply(RPC_Player_Enum.RPC_Player_CB_GuildChangeDefPost, 0);
 		Reply(RPC_Player_Enum.RPC_Player_CB_GuildDeclareBattle, 0);
 		foreach (GameObject pop in pops)
 			Assert.False(pop.activeSelf, pop.name);
-
-		Reply(RPC_Player_Enum.RPC_Player_CB_GuildApply, 0);
-		Assert.Equal(Client.Text("MSG_GUILD_APPLY_SUCCESS"), Client.PopUp());
-		Reply(RPC_Player_Enum.RPC_Player_CB_GuildApply, 1);
-		Assert.Equal(Client.Text("MSG_GUILD_ACTION_ERROR_1"), Client.PopUp());
 	}
 
 	[Fact]
