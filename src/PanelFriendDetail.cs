@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// One friend opened from the friend list: name, level, renown and guild, with a delete button.
+/// One friend opened from the friend list: name, level, renown and guild, with fight and delete buttons.
 /// </summary>
 public class PanelFriendDetail : MonoBehaviour
 {
@@ -19,6 +19,14 @@ public class PanelFriendDetail : MonoBehaviour
 		labelRenown.text = friend.renown.ToString();
 		labelGuild.text = friend.guildName;
 		gameObject.SetActive(true);
+	}
+
+	// The fight button: a duel with the friend; the battle's replay and CB_PKBattleResult follow.
+	void FriendFight()
+	{
+		Main.gPlayer.DoFriendFight(data.UID);
+		Main.ShowWaitingPanel(5, string.Empty);
+		gameObject.SetActive(false);
 	}
 
 	// The delete button; CB_DeleteFriend drops the friend from the list.

@@ -94,7 +94,9 @@ public class PKBossRankingTests : IClassFixture<ServerProcess>, IDisposable
 	{
 		UIManager ui = Client.LogIn(m_Server);
 		int contests = Main.gPlayer.gAccount.contestNum;
-		Main.gPlayer.DoFriendFight(2);
+		ui.SwapPanel(ui.panelFriendListGO);
+		Tap("friend2");
+		ui.panelFriendDetailGO.SendMessage("FriendFight");
 		EndBattle(ui);
 		Client.RunUntil(() => ui.panelPKResultGO.activeInHierarchy && Main.gPlayer.gAccount.contestNum == contests - 1);
 		Assert.Equal("You beat Bren!", ui.panelPKResult.labelResult.text);
