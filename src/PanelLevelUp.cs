@@ -17,6 +17,12 @@ public class PanelLevelUp : MonoBehaviour {
 	void Update () {
 	}
 
+	// A tap closes the box.
+	void OnClick()
+	{
+		gameObject.SetActive(false);
+	}
+
     public void RefreshMenu()
     {
 		// [00DD00] and [-] are NGUI color tags that open and close green text.

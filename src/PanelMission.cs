@@ -61,9 +61,12 @@ public class PanelMission : MonoBehaviour
 		curMissionID = 0;
 	}
 
+	// The quest history sync came first, so a done quest loses its do button and the next ones get theirs.
 	public void MissionRewardReceived(uint exp, uint bonusExp, uint money, uint bonusMoney, uint partnerID, uint itemID, byte rewardType)
 	{
 		curMissionID = 0;
+		Main.HideWaitingPanel();
+		RefreshCanDoButton();
 		string prize = string.Empty;
 		RTPPartnerCSV partner = Main.gGlobal.gCSVManager.m_rtpPartnerData.GetRTPPartnerData(partnerID);
 		RTPItemCSV item = Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData(itemID);

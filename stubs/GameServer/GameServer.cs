@@ -77,6 +77,8 @@ namespace GameServerStandIn
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_UpgradeCard] = OnUpgradeCard;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_AwakeCard] = OnAwakeCard;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetShareReward] = OnGetShareReward;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_DoQuest] = OnDoQuest;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_ResetStoryChapter] = OnResetStoryChapter;
 		}
 
 		public void Start(int port, int httpPort)

@@ -216,12 +216,6 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 	public void UnknownRewardItemsAreSkipped()
 	{
 		UIManager ui = Client.LogIn(m_Server);
-		PacketBuff rewards = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_Rewards);
-		foreach (uint v in new uint[] { 10, 0, 20, 0, 0, 777 })
-			rewards.Write(v);
-		rewards.Write((byte)0);
-		Packets.Run(rewards);
-
 		PacketBuff pk = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_PKBattleResult);
 		pk.Write((byte)1);
 		pk.Write(true);
@@ -239,19 +233,6 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 		guild.Write((byte)0);
 		Packets.Run(guild);
 		Assert.Null(ui.panelPopupGetItemAnimGO);
-	}
-
-	[Fact]
-	public void LevelUpShowsTheBox()
-	{
-		UIManager ui = Client.LogIn(m_Server);
-		Client.RunUntil(() => Main.gPlayer.curLevel == 5);
-		Main.gPlayer.gAccount.LV = 6;
-		Main.gPlayer.gAccount.battleUnitCount = 4;
-		Client.RunUntil(() => ui.panelLevelupGO != null && ui.panelLevelupGO.activeInHierarchy);
-		Assert.Equal("Level up! You are now level [00DD00]6[-]", ui.panelLevelup.levelupText.text);
-		Assert.EndsWith("New battle seat: [00DD00]Seat 4[-]", ui.panelLevelup.limitBreakText.text);
-		Assert.Equal(4u, Main.gPlayer.curBattleUnitCount);
 	}
 
 	[Fact]

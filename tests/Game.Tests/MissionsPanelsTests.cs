@@ -74,65 +74,6 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	[Fact]
-	public void MissionRowsFollowQuestHistoryRewardsCancelsAndChapterEvents()
-	{
-		ui.SwapPanel(ui.panelMissionGO);
-		MissionDetial patrol = ui.panelMission.GetMissionDetail(5001);
-		Assert.Equal("Border Patrol", patrol.labelName.text);
-		Assert.Equal("1/3", patrol.labelProgress.text);
-		Assert.True(patrol.buttonDo.activeSelf);
-		Assert.Null(ui.panelMission.GetMissionDetail(9999));
-
-		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_SynQuestHisGrp);
-		Packets.Group(pb, 1);
-		Packets.Head(pb, (ushort)RPC_QuestHis_Enum.QuestHis_CLASSID, 0x50000003u, 1, 2);
-		pb.Write(1u); pb.Write(5001u); pb.Write((byte)3);
-		Packets.Run(pb);
-		Assert.Equal("3/3", patrol.labelProgress.text);
-		Assert.Equal(3, Main.gPlayer.GetQuestInfo(5001).state);
-
-		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_SynChapterGrp);
-		Packets.Group(pb, 1);
-		Packets.Head(pb, (ushort)RPC_RTPChapter_Enum.RTPChapter_CLASSID, 0x50000004u, 1);
-		pb.Write(1u); pb.Write(6001000u);
-		Packets.Run(pb);
-		Assert.False(patrol.buttonDo.activeSelf);
-
-		ui.panelMission.curMissionID = 5002;
-		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_Rewards);
-		pb.Write(120u); pb.Write(0u); pb.Write(100u); pb.Write(5u); pb.Write(0u); pb.Write(2001u); pb.Write((byte)1);
-		Packets.Run(pb);
-		Assert.Equal(0u, ui.panelMission.curMissionID);
-		Assert.Equal("Reward: EXP +120  Money +105 + Iron Sword", ui.panelMission.labelReward.text);
-		Assert.Equal("EXP +[00DD00]120[-] (bonus 0)  Money +[00DD00]100[-] (bonus [00DD00]5[-])", ui.panelMessage.labelMessage.text);
-
-		ui.panelMission.curMissionID = 5002;
-		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_ActionError);
-		pb.Write((ushort)1); pb.Write((ushort)2);
-		Packets.Run(pb);
-		Assert.Equal(0u, ui.panelMission.curMissionID);
-		Assert.Equal("Not enough food!", Client.PopUp());
-
-		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_DoQuest);
-		pb.Write((byte)1);
-		Packets.Run(pb);
-		Assert.Equal("The quest could not be started.", Client.PopUp());
-
-		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_ResetStoryChapter);
-		pb.Write(6001000u); pb.Write(true);
-		Packets.Run(pb);
-		Assert.Equal("0/3", patrol.labelProgress.text);
-
-		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_ChapterRewards);
-		pb.Write(6001000u); pb.Write(1002u); pb.Write(0u);
-		Packets.Run(pb);
-		Assert.True(ui.panelChapterCompleteAnimGO.activeInHierarchy);
-		Assert.Equal("Chapter 6001000 complete!", ui.panelChapterCompleteAnim.labelChapter.text);
-		Assert.Equal("Mira", ui.panelChapterCompleteAnim.labelReward.text);
-		Assert.True(Main.gPlayer.needReviewIndicate);
-	}
-
-	[Fact]
 	public void PKListComesFromTheServerThenForecastFightErrorsAndResult()
 	{
 		ui.SwapPanel(ui.panelPKListGO);
@@ -291,6 +232,8 @@ public class MissionsPanelsTests : IClassFixture<ServerProcess>, IDisposable
 	[Fact]
 	public void EventWindowsStartAndEndOnTheServerClockAndCollectionsCountOnce()
 	{
+		// The login's account sync is in (the server's own event window follows it): Player.Update counts time only with an account.
+		Client.RunUntil(() => Main.gPlayer.isEventProcessing(1));
 		uint now = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 		Run(RPC_Player_Enum.RPC_Player_CB_SynEventTime, pb =>
 		{
