@@ -107,6 +107,8 @@ namespace GameServerStandIn
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildEditInfoMsg] = OnGuildEditInfoMsg;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildSendChatMsg] = OnGuildSendChatMsg;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildGetHistory] = OnGuildGetHistory;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_DoQuest] = OnDoQuest;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_ResetStoryChapter] = OnResetStoryChapter;
 		}
 
 		public void Start(int port, int httpPort)
