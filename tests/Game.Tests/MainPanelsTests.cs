@@ -38,6 +38,8 @@ public class MainPanelsTests : IClassFixture<ServerProcess>, IDisposable
 	[Fact]
 	public void MainPanelsShowTheAccountAndTheAttackTeamAndFollowTheirSyncs()
 	{
+		// The main menu can come up before the account and team syncs of the login.
+		Client.RunUntil(() => ui.panelUpperInfo.labelName.text != "" && ui.panelMainPartner.labelTeam.text != "");
 		Assert.Equal("Ayla", ui.panelUpperInfo.labelName.text);
 		Assert.Equal("Lv 5", ui.panelUpperInfo.labelLevel.text);
 		Assert.Equal("Food 22/30", ui.panelUpperInfo.labelFood.text);
