@@ -19,7 +19,12 @@ public static class Program
 		string login = null, password = null;
 		for (int i = 0; i + 1 < args.Length; i += 2)
 		{
-			if (args[i] == "--list") Common.serverListURL = args[i + 1];
+			if (args[i] == "--list")
+			{
+				Common.serverListURL = args[i + 1];
+				// The server stand-in's HTTP serves the event banner beside the list.
+				Common.eventBannerURL = new Uri(new Uri(args[i + 1]), "banner.png").ToString();
+			}
 			else if (args[i] == "--login") login = args[i + 1];
 			else if (args[i] == "--password") password = args[i + 1];
 			// A second client on the same machine keeps its own PlayerPrefs.
@@ -103,10 +108,12 @@ public static class Program
 		return go;
 	}
 
+	// A frame's 1/30 s of game time takes as long on the real clock, so the game's timers keep step with
+	// the server's.
 	static void Frame()
 	{
 		Engine.Frame();
-		Thread.Sleep(10);
+		Thread.Sleep(33);
 	}
 
 	static void Run(int frames)

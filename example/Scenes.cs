@@ -122,6 +122,17 @@ public static class Scenes
 		WireCards(all);
 		WireBattle(all);
 		WireChallengesAndComposite(all);
+		WireMainMenu(all);
+	}
+
+	// The main menu: a collider makes the day-login panel a button; the event banner, texture1 with its two
+	// UITextures, sits in panelMainGO.
+	static void WireMainMenu(AllUIPanelGO all)
+	{
+		all.panelDayLoginRewardGO.AddComponent<BoxCollider>();
+		GameObject banner = Child(all.panelMainGO, "texture1");
+		banner.AddComponent<texture1>();
+		Engine.FillPlaceholders(banner);
 	}
 
 	// The battle: its starting panel beside it in the battle wrapper (that panel opens the battle), the

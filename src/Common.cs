@@ -17,6 +17,7 @@ public class Common
 
     public static string serverListURL = "http://patch.game.example/RTPServerList.php";
     public static string gatewayURL = "http://patch.game.example/RTPGateway.php";
+    public static string eventBannerURL = "http://images.example/photo/EventGift_001.jpg";
     
 	public static int TEAM_ATTACK = 0;
 	public static int TEAM_DEFEND = 1;

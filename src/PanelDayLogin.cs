@@ -20,4 +20,10 @@ public class PanelDayLogin : MonoBehaviour
 			labelReward.text = item != null ? item.Name : rewardItemID.ToString();
 		}
 	}
+
+	// A tap anywhere on the panel closes it.
+	void OnClick()
+	{
+		gameObject.SetActive(false);
+	}
 }

@@ -14,7 +14,7 @@ public class texture1 : MonoBehaviour {
 	}
 	
 	private void setIcon(){
-			StartCoroutine (DLImage("http://images.example/photo/EventGift_001.jpg"));
+			StartCoroutine (DLImage(Common.eventBannerURL));
 	}
 	
 	private IEnumerator DLImage(string url){

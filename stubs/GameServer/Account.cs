@@ -59,7 +59,7 @@ namespace GameServerStandIn
 		public List<QuestHis> questHistory = new List<QuestHis>();
 		// The strong enemies this account found (CB_RandomEnemyList).
 		public List<RandomEnemy> randomEnemies = new List<RandomEnemy>();
-		// Today's login reward (CB_DailyReward at login); rewardId 0 = none.
+		// The login reward given at the first login of each day (CB_DailyReward); rewardId 0 = none.
 		public DailyReward dailyReward = new DailyReward();
 
 		// Runtime state (Unix seconds), not in the seed.

@@ -162,7 +162,6 @@ namespace GameServerStandIn
 			account.stopWarUntil = account.stopWarSeconds > 0 ? Now() + account.stopWarSeconds : 0;
 			account.foodTime = now;
 			account.commandTime = now;
-			account.lastLoginBonusTime = now;
 			account.updateTime = now;
 			foreach (Account.Partner p in account.partners)
 			{

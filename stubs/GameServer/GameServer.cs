@@ -87,6 +87,7 @@ namespace GameServerStandIn
 			StartHttp(httpPort);
 			new Thread(AcceptLoop) { IsBackground = true }.Start();
 			new Thread(HttpLoop) { IsBackground = true }.Start();
+			new Thread(RecoveryLoop) { IsBackground = true }.Start();
 		}
 
 		void StartHttp(int httpPort)
@@ -121,7 +122,7 @@ namespace GameServerStandIn
 			return port;
 		}
 
-		// The server list the client's Main reads: ID,HostName,Host,Port,state a line.
+		// The server list the client's Main reads: ID,HostName,Host,Port,state a line; the event banner at BANNER_PATH.
 		void HttpLoop()
 		{
 			while (true)
@@ -137,9 +138,10 @@ namespace GameServerStandIn
 				}
 				try
 				{
+					bool banner = context.Request.Url.AbsolutePath == BANNER_PATH;
 					string list = m_Store.server.id + "," + m_Store.server.name + ",127.0.0.1," + Port + "," + m_Store.server.state + "\n";
-					byte[] body = Encoding.UTF8.GetBytes(list);
-					context.Response.ContentType = "text/plain; charset=utf-8";
+					byte[] body = banner ? s_BlankImage : Encoding.UTF8.GetBytes(list);
+					context.Response.ContentType = banner ? "image/png" : "text/plain; charset=utf-8";
 					context.Response.ContentLength64 = body.Length;
 					context.Response.OutputStream.Write(body, 0, body.Length);
 					context.Response.Close();
@@ -334,8 +336,7 @@ namespace GameServerStandIn
 			c.Send(PacketWriter.SynChapterGrp(a, a.chapters));
 			c.Send(PacketWriter.SynQuestHisGrp(a, a.questHistory));
 			c.Send(PacketWriter.SynEventTime(a, m_Store.events, m_Store.startTime));
-			if (a.dailyReward.rewardId > 0)
-				c.Send(PacketWriter.DailyReward(a));
+			GiveDailyReward(c, now);
 			a.updateTime = now;
 		}
 

@@ -20,6 +20,7 @@ public static class Client
 			PlayerPrefs.SetString("rtpPwd", password);
 		}
 		Common.serverListURL = server.ListUrl;
+		Common.eventBannerURL = server.ListUrl + "banner.png";
 		Scenes.Register();
 		Application.LoadLevel(Main.LOGIN_SCENE);
 	}

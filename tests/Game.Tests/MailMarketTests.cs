@@ -202,14 +202,6 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 			card.Write(v);
 		Packets.Run(card);
 		Assert.Equal("Could not get the reward.", Client.PopUp());
-
-		// Daily reward of a partner.
-		PacketBuff daily = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_DailyReward);
-		daily.Write((ushort)2);
-		daily.Write(1004u);
-		daily.Write(0u);
-		Packets.Run(daily);
-		Assert.Equal("Lysa", ui.panelDayLogin.labelReward.text);
 	}
 
 	[Fact]

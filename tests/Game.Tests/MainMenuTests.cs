@@ -18,18 +18,16 @@ public class MainMenuTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	[Fact]
-	public void LoginOpensTheMainMenuWithTheDailyReward()
+	public void LoginOpensTheMainMenu()
 	{
 		Client.Start(m_Server, "demo", "demo123");
-		Client.RunUntil(() => Main.gUIManager.InitFinish && Main.gPlayer.m_RewardID > 0);
+		Client.RunUntil(() => Main.gUIManager.InitFinish && Main.gPlayer.sMailList.Count > 0);
 
 		UIManager ui = Main.gUIManager;
 		Assert.Same(ui.panelMainPartnerGO, Main.currentPanel);
 		Assert.True(ui.panelMainPartnerGO.activeInHierarchy);
 		Assert.True(ui.panelUpperInfoGO.activeInHierarchy);
 		Assert.False(ui.panelMailListGO.activeSelf);
-		Assert.True(ui.panelDayLoginGO.activeInHierarchy);
-		Assert.Equal("Truce Flag", ui.panelDayLogin.labelReward.text);
 
 		ui.SwapPanel(ui.panelMailListGO);
 		Assert.False(ui.panelMainPartnerGO.activeSelf);

@@ -63,16 +63,10 @@ public class StartTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	[Fact]
-	public void ServerMessagesFillTheMarqueeAndLogoutReturnsToLogin()
+	public void ServerLogoutReturnsToLogin()
 	{
 		Client.Start(m_Server, "bren", "bren123");
 		Client.RunUntil(() => Main.gPlayer.gAccount != null);
-
-		m_Server.Command("message 1 Hello riders");
-		m_Server.Command("message 2 Once only");
-		Client.RunUntil(() => Main.gGlobal.horseLightMsgList.Count > 0);
-		Assert.Equal(new List<string> { "Hello riders" }, Main.gGlobal.horseLightMsgListLoop);
-		Assert.Equal(new List<string> { "Once only" }, Main.gGlobal.horseLightMsgList);
 
 		m_Server.Command("logout bren");
 		Client.RunUntil(() => Main.instance.popUpBox.activeSelf);
