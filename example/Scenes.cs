@@ -149,6 +149,7 @@ public static class Scenes
 		WireChallengesAndComposite(all);
 		WireMail(all);
 		WireNewPlayer(all);
+		WireMainMenu(all);
 	}
 
 	// The name screen: its title, and the name input and confirm button in its pop-up.
@@ -167,6 +168,16 @@ public static class Scenes
 		PanelMailContent mail = all.panelMailContentGO.GetComponent<PanelMailContent>();
 		Child(mail.buttonTake, "labelTake").AddComponent<UILabel>().text = "Take";
 		Child(mail.buttonAccept, "labelAccept").AddComponent<UILabel>().text = "Accept";
+	}
+
+	// The main menu: a collider makes the day-login panel a button; the event banner, texture1 with its two
+	// UITextures, sits in panelMainGO.
+	static void WireMainMenu(AllUIPanelGO all)
+	{
+		all.panelDayLoginRewardGO.AddComponent<BoxCollider>();
+		GameObject banner = Child(all.panelMainGO, "texture1");
+		banner.AddComponent<texture1>();
+		Engine.FillPlaceholders(banner);
 	}
 
 	// The battle: its starting panel beside it in the battle wrapper (that panel opens the battle), the

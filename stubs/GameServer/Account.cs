@@ -59,7 +59,7 @@ namespace GameServerStandIn
 		public List<QuestHis> questHistory = new List<QuestHis>();
 		// The strong enemies this account found (CB_RandomEnemyList).
 		public List<RandomEnemy> randomEnemies = new List<RandomEnemy>();
-		// Today's login reward (CB_DailyReward at login); rewardId 0 = none.
+		// The login reward given at the first login of each day (CB_DailyReward); rewardId 0 = none.
 		public DailyReward dailyReward = new DailyReward();
 		// A registered account (the newAccount template) has its nickname to choose on the name screen
 		// before its start partner is given; with no partner yet it is offered the start characters.

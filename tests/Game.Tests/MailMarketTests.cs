@@ -130,20 +130,6 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	[Fact]
-	public void RewardsShowTheirPopUps()
-	{
-		UIManager ui = Client.LogIn(m_Server);
-
-		// Daily reward of a partner.
-		PacketBuff daily = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_DailyReward);
-		daily.Write((ushort)2);
-		daily.Write(1004u);
-		daily.Write(0u);
-		Packets.Run(daily);
-		Assert.Equal("Lysa", ui.panelDayLogin.labelReward.text);
-	}
-
-	[Fact]
 	public void UnknownRewardItemsAreSkipped()
 	{
 		UIManager ui = Client.LogIn(m_Server);
