@@ -294,12 +294,13 @@ public static class Scenes
 			c.transform.parent = friends.objectSearchPanel.transform;
 		friends.labelBackButton.transform.parent = friends.objectSearchBack.transform;
 
-		// PanelGuild: the guild's widgets in its guild part, the no-guild label in the other; its
-		// mission and ranking pages; the ranking's GOButtons sit on its UIButtons.
+		// PanelGuild: the guild's widgets and its mission page in its guild part, the no-guild label in
+		// the other; its ranking page, whose GOButtons sit on its UIButtons.
 		PanelGuild guild = all.panelGuildGO.GetComponent<PanelGuild>();
-		MoveFields(guild, guild.guildGO, "label", "memberGrid", "historyGrid", "bbsGrid", "applyGrid", "storeGrid", "battleHistoryGrid", "inputGuildChat");
+		MoveFields(guild, guild.guildGO, "label", "memberGrid", "historyGrid", "bbsGrid", "applyGrid", "storeGrid", "battleHistoryGrid", "buffGrid", "guardGrid", "warGrid", "inputGuildChat");
 		MoveFields(guild, guild.noGuildGO, "labelNoGuild");
-		guild.pageMission = Child(all.panelGuildGO, "pageMission").AddComponent<PageGuildMission>();
+		guild.pageMission = Child(guild.guildGO, "pageMission").AddComponent<PageGuildMission>();
+		Engine.FillPlaceholders(guild.pageMission.gameObject);
 		PageGuildRank rank = guild.pageRank = Child(all.panelGuildGO, "pageRank").AddComponent<PageGuildRank>();
 		Engine.FillPlaceholders(rank.gameObject);
 		rank.grid.transform.parent = rank.dragPanel.transform;

@@ -13,6 +13,7 @@ public class CSVManager
 	public RTPBuffData m_rtpBuffData;
 	public RTPChallengeChapterData m_rtpChallengeChapterData;
 	public RTPChallengeData m_rtpChallengeData;
+	public RTPGuildShopData m_rtpGuildShopData;
 
 	public CSVManager()
 	{
@@ -27,5 +28,6 @@ public class CSVManager
 		m_rtpBuffData = new RTPBuffData("RTPBuff");
 		m_rtpChallengeChapterData = new RTPChallengeChapterData("RTPChallengeChapter");
 		m_rtpChallengeData = new RTPChallengeData("RTPChallenge");
+		m_rtpGuildShopData = new RTPGuildShopData("RTPGuildShop");
 	}
 }

@@ -4,13 +4,16 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The guild screen: the guild's details, its member, history, board, applicant, store and
-/// battle-history lists (one label row a record, named after its id), and the mission and
-/// ranking pages. Without a guild it shows the no-guild part (create or find a guild) instead.
+/// battle-history lists (one label row a record, named after its id), its buffs, guard posts and
+/// the posts of the guild it attacks, and the mission and ranking pages. Without a guild it shows
+/// the no-guild part (create or find a guild) instead.
 /// </summary>
 public class PanelGuild : MonoBehaviour
 {
 	// GuildMemberFunction's actions.
 	public const byte MEMBER_REFUSE = 0, MEMBER_ACCEPT = 1, MEMBER_KICK = 2, MEMBER_LEAVE = 3;
+	// The guard posts (RTPGuild's defPost1 to defPost10).
+	public const byte GUARD_POSTS = 10;
 
 	public GameObject guildGO;
 	public GameObject noGuildGO;
@@ -31,8 +34,14 @@ public class PanelGuild : MonoBehaviour
 	public UIGrid applyGrid;
 	public UIGrid storeGrid;
 	public UIGrid battleHistoryGrid;
+	public UILabel labelExp;
+	public UILabel labelBuff;
+	public UILabel labelWar;
+	public UIGrid buffGrid;
+	public UIGrid guardGrid;
+	public UIGrid warGrid;
 
-	// The member row tapped last, for PromoteMember and KickMember.
+	// The member row tapped last, for PromoteMember, KickMember and FightMember.
 	uint m_SelectedMember;
 
 	void OnEnable()
@@ -76,6 +85,13 @@ public class PanelGuild : MonoBehaviour
 		labelAnnouncement.text = guild.announcement;
 		labelLeader.text = guild.leaderName;
 		labelAssistant.text = guild.assistantName;
+		labelExp.text = guild.exp + "/" + guild.nextLVexp;
+		RTPBuffCSV buff = Main.gGlobal.gCSVManager.m_rtpBuffData.GetRTPBuffData((int)guild.buffID);
+		labelBuff.text = buff == null || guild.effectEndDeltaTime == 0 ? string.Empty : buff.buff_Effect_H + " " + Main.SecondToTimeString(guild.effectEndDeltaTime);
+		labelWar.text = guild.defendGuildName;
+		SetupStore();
+		SetupBuffs();
+		SetupWar(guild);
 	}
 
 	public void GuildLeaderUpdate(string leaderName)
@@ -105,6 +121,7 @@ public class PanelGuild : MonoBehaviour
 		foreach (RTPGuildMember member in Main.gPlayer.sGuildMemberMap.Values)
 			AddMemberRow(member);
 		memberGrid.Reposition();
+		SetupGuards();
 	}
 
 	// A tap on a member's row selects the member.
@@ -172,6 +189,107 @@ public class PanelGuild : MonoBehaviour
 		Main.gPlayer.GuildMemberFunction(Main.gPlayer.gAccount.UID, MEMBER_LEAVE);
 	}
 
+	// A duel with the selected member (CB_BattleResult, then CB_PKBattleResult).
+	public void FightMember()
+	{
+		Main.ShowWaitingPanel(5);
+		Main.gPlayer.DoGuildMemberFight(m_SelectedMember);
+	}
+
+	// A row a shop item: its price in contribution and the time before it can be bought again; a tap
+	// buys it (CB_GuildItemBuy).
+	void SetupStore()
+	{
+		foreach (RTPGuildShopCSV item in Main.gGlobal.gCSVManager.m_rtpGuildShopData.m_RTPGuildShopDataMap.Values)
+		{
+			uint coolDown;
+			Main.gPlayer.sGuildItemHisMap.TryGetValue(item.item_id, out coolDown);
+			GuildUpdateStoreItem(item.item_id, coolDown);
+		}
+	}
+
+	void BuyItem(uint itemID)
+	{
+		Main.ShowWaitingPanel(5);
+		Main.gPlayer.GuildItemBuy(itemID);
+	}
+
+	// A row a buff; a tap puts it on the guild.
+	void SetupBuffs()
+	{
+		foreach (RTPBuffCSV buff in Main.gGlobal.gCSVManager.m_rtpBuffData.m_RTPBuffDataMap.Values)
+		{
+			byte buffType = (byte)buff.buff_id;
+			SetRow(buffGrid, buffType, buff.buff_Effect_H).onButtonClick = () => ActivateBuff(buffType);
+		}
+		buffGrid.Reposition();
+	}
+
+	void ActivateBuff(byte buffType)
+	{
+		Main.ShowWaitingPanel(5);
+		Main.gPlayer.GuildActivateBuff(buffType);
+	}
+
+	// The reroll button: another buff in place of the one on.
+	public void RerollBuff()
+	{
+		Main.ShowWaitingPanel(5);
+		Main.gPlayer.GuildRerollBuff();
+	}
+
+	// A row a guard post with its guard; a tap opens the members to pick its guard from.
+	void SetupGuards()
+	{
+		for (byte post = 1; post <= GUARD_POSTS; post++)
+		{
+			string text = post.ToString();
+			foreach (RTPGuildMember member in Main.gPlayer.sGuildMemberMap.Values)
+			{
+				if (member.defPost == post)
+					text += " " + member.nickName;
+			}
+			byte chosen = post;
+			SetRow(guardGrid, post, text).onButtonClick = () => Main.gUIManager.panelGuildSelectGuardList.ShowPost(chosen);
+		}
+		guardGrid.Reposition();
+	}
+
+	// A row a post of the guild attacked whose guard has not fallen; a tap attacks it.
+	void SetupWar(RTPGuild guild)
+	{
+		uint[] ids = { guild.defPostID1, guild.defPostID2, guild.defPostID3, guild.defPostID4, guild.defPostID5, guild.defPostID6, guild.defPostID7, guild.defPostID8, guild.defPostID9, guild.defPostID10 };
+		byte[] sides = { guild.defPostSide1, guild.defPostSide2, guild.defPostSide3, guild.defPostSide4, guild.defPostSide5, guild.defPostSide6, guild.defPostSide7, guild.defPostSide8, guild.defPostSide9, guild.defPostSide10 };
+		string[] names = { guild.defName1, guild.defName2, guild.defName3, guild.defName4, guild.defName5, guild.defName6, guild.defName7, guild.defName8, guild.defName9, guild.defName10 };
+		uint[] levels = { guild.defLevel1, guild.defLevel2, guild.defLevel3, guild.defLevel4, guild.defLevel5, guild.defLevel6, guild.defLevel7, guild.defLevel8, guild.defLevel9, guild.defLevel10 };
+		ClearRows(warGrid);
+		for (int i = 0; i < ids.Length; i++)
+		{
+			byte post = (byte)(i + 1);
+			if (ids[i] != 0 && sides[i] == 0)
+				SetRow(warGrid, post, post + " " + names[i] + " " + levels[i]).onButtonClick = () => Attack(post);
+		}
+		warGrid.Reposition();
+	}
+
+	void Attack(byte post)
+	{
+		Main.ShowWaitingPanel(5);
+		Main.gPlayer.GuildBattleAttack(post);
+	}
+
+	// The war button: the guilds war can be declared on.
+	public void OpenTargetList()
+	{
+		Main.gUIManager.panelGuildTargetListGO.SetActive(true);
+	}
+
+	// The battle-history tab (CB_GuildGetBattleHistory).
+	public void GetBattleHistory()
+	{
+		Main.gPlayer.GuildGetBattleHistory();
+	}
+
 	public void GuildMissionCancel()
 	{
 		pageMission.curMissionID = 0;
@@ -219,7 +337,8 @@ public class PanelGuild : MonoBehaviour
 
 	public void GuildUpdateStoreItem(uint itemID, uint coolDown)
 	{
-		SetRow(storeGrid, itemID, coolDown.ToString());
+		RTPGuildShopCSV item = Main.gGlobal.gCSVManager.m_rtpGuildShopData.GetRTPGuildShopData(itemID);
+		SetRow(storeGrid, itemID, item.item_name + " " + item.item_price + (coolDown > 0 ? " " + Main.SecondToTimeString(coolDown) : string.Empty)).onButtonClick = () => BuyItem(itemID);
 		storeGrid.Reposition();
 	}
 
@@ -241,7 +360,8 @@ public class PanelGuild : MonoBehaviour
 		for (int i = 0; i < battleHistoryGrp.GetCount(); i++)
 		{
 			RTPGuildBattleRecord record = (RTPGuildBattleRecord)battleHistoryGrp.GetChild(i);
-			SetRow(battleHistoryGrid, record.UID, record.otherGuildName + " " + record.attackerMark + ":" + record.defenderMark);
+			// A tap on the row opens its report.
+			SetRow(battleHistoryGrid, record.UID, record.otherGuildName + " " + record.attackerMark + ":" + record.defenderMark).onButtonClick = () => Main.gUIManager.panelGuildBattleReport.ShowRecord(record);
 		}
 		battleHistoryGrid.Reposition();
 	}

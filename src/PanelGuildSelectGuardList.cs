@@ -1,15 +1,29 @@
 using UnityEngine;
 
 /// <summary>
-/// The pop-up that picks a guard among the guild's members: one row a member.
+/// The pop-up that picks a guard among the guild's members: one row a member; a tap makes the
+/// member the guard of the post it was opened for.
 /// </summary>
 public class PanelGuildSelectGuardList : MonoBehaviour
 {
 	public UIGrid memberGrid;
+	byte m_Post;
+
+	// The member list may have come before the panels were made.
+	void OnEnable()
+	{
+		SetupList();
+	}
+
+	public void ShowPost(byte post)
+	{
+		m_Post = post;
+		gameObject.SetActive(true);
+	}
 
 	public void AddMember(RTPGuildMember member)
 	{
-		PanelGuild.SetRow(memberGrid, member.memberUID, PanelGuild.MemberText(member));
+		AddRow(member);
 		memberGrid.Reposition();
 	}
 
@@ -22,8 +36,15 @@ public class PanelGuildSelectGuardList : MonoBehaviour
 	{
 		PanelGuild.ClearRows(memberGrid);
 		foreach (RTPGuildMember member in Main.gPlayer.sGuildMemberMap.Values)
-			PanelGuild.SetRow(memberGrid, member.memberUID, PanelGuild.MemberText(member));
+			AddRow(member);
 		memberGrid.Reposition();
+	}
+
+	// CB_GuildChangeDefPost closes the pop-up.
+	void AddRow(RTPGuildMember member)
+	{
+		uint uid = member.memberUID;
+		PanelGuild.SetRow(memberGrid, uid, PanelGuild.MemberText(member)).onButtonClick = () => Main.gPlayer.GuildChangeDefPost(uid, m_Post);
 	}
 
 	public void hidePanel()

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 public class RTPBuffData
 {
-	private Dictionary<int, RTPBuffCSV> m_RTPBuffDataMap = new Dictionary<int, RTPBuffCSV>();
+	public Dictionary<int, RTPBuffCSV> m_RTPBuffDataMap = new Dictionary<int, RTPBuffCSV>();
 
 	public RTPBuffData(string fileName)
 	{

@@ -26,6 +26,8 @@ namespace GameServerStandIn
 		public List<CardList> cardLists = new List<CardList>();
 		// The partners (RTPPartner ids) a new player picks its start partner from.
 		public List<uint> startCharacters = new List<uint>();
+		// The guild wars, oldest first.
+		public List<War> wars = new List<War>();
 
 		[JsonIgnore] public uint startTime;
 		uint m_NextUid;
@@ -78,6 +80,11 @@ namespace GameServerStandIn
 			public List<Record> history = new List<Record>();
 			public List<Record> board = new List<Record>();
 			[JsonIgnore] public uint rank;
+			// The guild's buff (an RTPBuff id) and when it ends; when each shop row (RTPGuildShop list id) can
+			// be bought again.
+			public uint buffId;
+			public uint buffEnd;
+			public Dictionary<uint, uint> shopCoolDowns = new Dictionary<uint, uint>();
 
 			public Member Find(uint accountUid)
 			{
@@ -108,6 +115,25 @@ namespace GameServerStandIn
 			public uint time;
 			public string name = "";
 			public string msg = "";
+		}
+
+		// A war a guild declared on another: its members attack the guard posts (Member.defPost) of the
+		// defender. A won attack takes the post and is a mark for the attacker, a lost one a mark for the
+		// defender; the war is over once no guard stands on a post not taken.
+		public class War
+		{
+			public uint uid;
+			public uint attacker;
+			public uint defender;
+			public ushort attackerMark;
+			public ushort defenderMark;
+			public uint startTime;
+			public List<byte> taken = new List<byte>();
+
+			public bool Over(Guild defender)
+			{
+				return !defender.members.Exists(m => m.defPost > 0 && !taken.Contains(m.defPost));
+			}
 		}
 
 		public class Challenge
@@ -190,6 +216,11 @@ namespace GameServerStandIn
 		public Account FindByUid(uint uid)
 		{
 			return accounts.Find(a => a.uid == uid);
+		}
+
+		public Guild FindGuild(uint uid)
+		{
+			return guilds.Find(g => g.uid == uid);
 		}
 
 		public Account Create(string loginName, string password, string nickName, byte acctType)

@@ -107,6 +107,15 @@ namespace GameServerStandIn
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildEditInfoMsg] = OnGuildEditInfoMsg;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildSendChatMsg] = OnGuildSendChatMsg;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildGetHistory] = OnGuildGetHistory;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildItemBuy] = OnGuildItemBuy;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildActivateBuff] = OnGuildActivateBuff;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildRerollBuff] = OnGuildRerollBuff;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildDoQuest] = OnGuildDoQuest;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildChangeDefPost] = OnGuildChangeDefPost;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildGetBattleTargetList] = OnGuildGetBattleTargetList;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildDeclareBattle] = OnGuildDeclareBattle;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildBattleAttack] = OnGuildBattleAttack;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GuildGetBattleHistory] = OnGuildGetBattleHistory;
 		}
 
 		public void Start(int port, int httpPort)

@@ -22,10 +22,13 @@ namespace GameServerStandIn
 			return Connections().Find(c => c.account == a);
 		}
 
-		// What a member's login gets: the guild and its member list.
+		// What a member's login gets: the shop's cool-downs, the guild (with the war it fights) and its member
+		// list.
 		void SendGuild(Connection c, Guild g)
 		{
-			c.Send(PacketWriter.SynGuild(c.account, g, m_Store.NewNetId()));
+			AccountStore.War war = LastWar(g);
+			c.Send(SynGuildItemList(c.account, g));
+			c.Send(PacketWriter.SynGuild(c.account, g, m_Store.NewNetId(), Fought(war) ? war : null, m_Store));
 			c.Send(PacketWriter.SynGuildMember(c.account, 0, g, g.members, m_Store));
 		}
 

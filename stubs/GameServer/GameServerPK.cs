@@ -46,13 +46,13 @@ namespace GameServerStandIn
 			Duel(c, target, target == null || !c.account.friends.Contains(target.loginName) ? FIGHT_NOT_FRIEND : (byte)0);
 		}
 
-		// Guild membership is not kept here yet: any other player is fought as a friend is.
+		// Only another member of the player's guild is fought.
 		void OnDoGuildMemberFight(Connection c, PacketBuff pb)
 		{
 			uint uid = 0;
 			pb.Read(ref uid);
 			Account target = Other(c, uid);
-			Duel(c, target, target == null ? FIGHT_NOT_GUILD : (byte)0);
+			Duel(c, target, target == null || target.guildUID == 0 || target.guildUID != c.account.guildUID ? FIGHT_NOT_GUILD : (byte)0);
 		}
 
 		// A duel uses one of the player's contests (contestNum).
@@ -97,7 +97,7 @@ namespace GameServerStandIn
 		{
 			Account a = c.account;
 			var s = Stakes(a, target);
-			Battle b = Battle.Fight(Battle.TeamFighters(a), Battle.TeamFighters(target, true), OpeningSkill);
+			Battle b = FightTeams(c, target, type);
 			Account loser = b.win ? target : a;
 			uint money = Math.Min(b.win ? s.winMoney : s.loseMoney, loser.money);
 			uint renown = b.win ? s.winRenown : Math.Min(s.loseRenown, a.renown);
@@ -107,7 +107,6 @@ namespace GameServerStandIn
 			a.renown = b.win ? a.renown + renown : a.renown - renown;
 			a.exp += exp;
 			uint now = AccountStore.Now();
-			c.Send(PacketWriter.BattleResult(a, b, (byte)type, target.nickName, m_Store.NewNetId));
 			c.Send(PacketWriter.SynAccount(a, now));
 			foreach (Connection other in Connections())
 			{
@@ -118,6 +117,14 @@ namespace GameServerStandIn
 			if (reward != 0)
 				GiveCards(c, false, reward, 1);
 			c.Send(PacketWriter.PKBattleResult(a, (byte)type, b.win, money, target.nickName, reward, renown, exp));
+		}
+
+		// The player's team against the target's defenders; the replay goes to the player.
+		Battle FightTeams(Connection c, Account target, CommonEnum.BattleType type)
+		{
+			Battle b = Battle.Fight(Battle.TeamFighters(c.account), Battle.TeamFighters(target, true), OpeningSkill);
+			c.Send(PacketWriter.BattleResult(c.account, b, (byte)type, target.nickName, m_Store.NewNetId));
+			return b;
 		}
 
 		static bool Holds(Account a, uint itemId)

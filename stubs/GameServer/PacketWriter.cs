@@ -495,10 +495,11 @@ namespace GameServerStandIn
 			pb.Write(a.LV);
 		}
 
-		// RTPGuild_Client, bits 1..12 (no elements, buff or battle points).
-		static void WriteGuild(PacketBuff pb, AccountStore.Guild g, uint netId)
+		// RTPGuild_Client, bits 1..12 (no elements or battle points; the buff's time as seconds left); a guild's
+		// own sync writes the war's bits after them.
+		static void WriteGuild(PacketBuff pb, AccountStore.Guild g, uint netId, int bits = 12)
 		{
-			Head(pb, (ushort)RPC_RTPGuild_Enum.RTPGuild_CLASSID, netId, 12);
+			Head(pb, (ushort)RPC_RTPGuild_Enum.RTPGuild_CLASSID, netId, bits);
 			pb.Write(g.uid);
 			pb.Write(g.name);
 			pb.Write(g.level);
@@ -508,8 +509,9 @@ namespace GameServerStandIn
 			pb.Write(g.announcement);
 			for (int i = 0; i < 6; ++i)
 				pb.Write((byte)0);
-			pb.Write(0u);
-			pb.Write(0u);
+			uint now = AccountStore.Now();
+			pb.Write(g.buffId);
+			pb.Write(g.buffEnd > now ? g.buffEnd - now : 0);
 			pb.Write(g.memberSize);
 			pb.Write(g.memberMaxSize);
 			pb.Write(0u);

@@ -13,10 +13,27 @@ namespace GameServerStandIn
 			return Seal(Begin(RPC_Player_Enum.RPC_Player_CB_SynNoGuild, account));
 		}
 
-		public static byte[] SynGuild(Account account, AccountStore.Guild g, uint netId)
+		// With the war the guild fights (null: none): bit 13 the guild attacked, 14-23 its guard posts (the
+		// guard, 1 once taken, name, level, renown), 24 the war's start (at once).
+		public static byte[] SynGuild(Account account, AccountStore.Guild g, uint netId, AccountStore.War war, AccountStore store)
 		{
 			PacketBuff pb = Begin(RPC_Player_Enum.RPC_Player_CB_SynGuild, account);
-			WriteGuild(pb, g, netId);
+			WriteGuild(pb, g, netId, 24);
+			AccountStore.Guild enemy = war == null ? null : store.FindGuild(war.defender);
+			pb.Write(enemy == null ? 0u : enemy.uid);
+			pb.Write(enemy == null ? "" : enemy.name);
+			pb.Write(enemy == null ? (ushort)0 : enemy.level);
+			for (byte post = 1; post <= PanelGuild.GUARD_POSTS; ++post)
+			{
+				AccountStore.Member m = enemy == null ? null : enemy.members.Find(x => x.defPost == post);
+				Account guard = m == null ? null : store.FindByUid(m.uid);
+				pb.Write(guard == null ? 0u : guard.uid);
+				pb.Write((byte)(guard != null && war.taken.Contains(post) ? 1 : 0));
+				pb.Write(guard == null ? "" : guard.nickName);
+				pb.Write(guard == null ? 0u : guard.LV);
+				pb.Write(guard == null ? 0u : guard.renown);
+			}
+			pb.Write(0u);
 			return Seal(pb);
 		}
 

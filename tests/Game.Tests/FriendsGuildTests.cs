@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Dradenia.Network;
 using UnityEngine;
 using Xunit;
 
@@ -26,28 +25,6 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 		foreach (Transform row in grid.transform)
 			rows.Add(string.Join(" ", Array.ConvertAll(row.GetComponentsInChildren<UILabel>(true), l => l.text)));
 		return string.Join("|", rows);
-	}
-
-	// RTPGuild bits 1-3, 6, 7, 10, 12: id, name, level, info, announcement, members, rank.
-	static void Guild(PacketBuff pb, uint uid, string name, uint rank)
-	{
-		Packets.Head(pb, 21200, 9000 + uid, 1, 2, 3, 6, 7, 10, 12);
-		pb.Write(uid);
-		pb.Write(name);
-		pb.Write((ushort)3);
-		pb.Write("About " + name);
-		pb.Write("News of " + name);
-		pb.Write(4u);
-		pb.Write(20u);
-		pb.Write(rank);
-	}
-
-	static void Reply(RPC_Player_Enum id, params byte[] values)
-	{
-		PacketBuff pb = Packets.ToPlayer(id);
-		foreach (byte v in values)
-			pb.Write(v);
-		Packets.Run(pb);
 	}
 
 	[Fact]
@@ -129,81 +106,6 @@ public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 		Main.gPlayer.GuildSearch(1, "Dragon");
 		Client.RunUntil(() => ui.panelGuildList.labelPageNum.text == "1/1");
 		Assert.Equal("9 Azure Dragon 4 12/20|11 Hidden Dragon 2 10/20", Rows(ui.panelGuildList.grid));
-	}
-
-	[Fact]
-	public void GuildListsFillTheirGrids()
-	{
-		UIManager ui = Client.LogIn(m_Server);
-		PanelGuild guild = ui.panelGuild;
-		ui.SwapPanel(ui.panelGuildGO);
-
-		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildItemBuy);
-		pb.Write((byte)0);
-		pb.Write(2300600u);
-		pb.Write(new List<uint>());
-		pb.Write(new List<uint>());
-		pb.Write(3600u);
-		Packets.Run(pb);
-		Assert.Equal("3600", Rows(guild.storeGrid));
-		Assert.Equal(3600u, Main.gPlayer.sGuildItemHisMap[2300600]);
-
-		pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildGetBattleHistory);
-		Packets.Group(pb, 1);
-		Packets.Head(pb, 21700, 0, 1, 3, 4);
-		pb.Write(1u);
-		pb.Write(502u);
-		pb.Write("Jade Lotus");
-		pb.Write((ushort)11);
-		pb.Write((ushort)3);
-		pb.Write((ushort)1);
-		pb.Write((byte)0);
-		pb.Write(0u);
-		pb.Write(0u);
-		Packets.Run(pb);
-		Assert.Equal("Jade Lotus 3:1", Rows(guild.battleHistoryGrid));
-	}
-
-	[Fact]
-	public void GuildRepliesCloseTheirPopUps()
-	{
-		UIManager ui = Client.LogIn(m_Server);
-		ui.SwapPanel(ui.panelGuildGO);
-		GameObject[] pops = { ui.panelGuildSelectGuardListGO, ui.panelGuildConfirmWarGO, ui.panelGuildTargetListGO };
-		foreach (GameObject pop in pops)
-			pop.SetActive(true);
-
-		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildGetBattleTargetList);
-		Packets.Group(pb, 1);
-		Guild(pb, 503, "Red Cliff", 3);
-		Packets.Run(pb);
-		Assert.Equal("3 Red Cliff 3 4/20", Rows(ui.panelGuildTargetList.grid));
-
-		Reply(RPC_Player_Enum.RPC_Player_CB_GuildChangeDefPost, 0);
-		Reply(RPC_Player_Enum.RPC_Player_CB_GuildDeclareBattle, 0);
-		foreach (GameObject pop in pops)
-			Assert.False(pop.activeSelf, pop.name);
-	}
-
-	[Fact]
-	public void GuildMissionEndsOnFailureAndOnReward()
-	{
-		UIManager ui = Client.LogIn(m_Server);
-		PageGuildMission mission = ui.panelGuild.pageMission;
-		mission.curMissionID = 5;
-		Reply(RPC_Player_Enum.RPC_Player_CB_GuildDoQuest, 1);
-		Assert.Equal(0u, mission.curMissionID);
-		Assert.Equal(Client.Text("MSG_DO_QUEST_FAIL"), Client.PopUp());
-
-		mission.curMissionID = 6;
-		PacketBuff pb = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildQuestRewards);
-		pb.Write(30u);
-		pb.Write(5u);
-		pb.Write(0u);
-		pb.Write(0u);
-		pb.Write((byte)0);
-		Packets.Run(pb);
-		Assert.Equal(0u, mission.curMissionID);
 	}
 
 	[Fact]

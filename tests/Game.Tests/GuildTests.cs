@@ -28,7 +28,7 @@ public class GuildTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	// Registers a new account, logs it in and opens the guild screen.
-	string Register()
+	internal string Register()
 	{
 		string name = "g" + Guid.NewGuid().ToString("N").Substring(0, 8);
 		Client.Stop();
@@ -54,12 +54,12 @@ public class GuildTests : IClassFixture<ServerProcess>, IDisposable
 		UI.SwapPanel(UI.panelGuildGO);
 	}
 
-	static void OK()
+	internal static void OK()
 	{
 		Main.instance.SendMessage("OnPopUpBoxOK");
 	}
 
-	static void Create(string guild)
+	internal static void Create(string guild)
 	{
 		Guild.OpenCreate();
 		UI.panelGuildCreate.inputGuildName.text = guild;
@@ -78,7 +78,7 @@ public class GuildTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	// From the guild list through the intro to the application form; returns the reply's pop-up text.
-	static string Apply(string guild, string msg)
+	internal static string Apply(string guild, string msg)
 	{
 		Find(guild).SendMessage("OnClick");
 		UI.panelGuildIntro.Apply();
@@ -91,14 +91,14 @@ public class GuildTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	// A tap on the grid's row that starts with the text.
-	static void Tap(UIGrid grid, string text)
+	internal static void Tap(UIGrid grid, string text)
 	{
 		Transform row = null;
 		Client.RunUntil(() => (row = grid.transform.Cast<Transform>().FirstOrDefault(r => r.GetComponent<UILabel>().text.StartsWith(text))) != null);
 		row.SendMessage("OnClick");
 	}
 
-	static void Answer(string applicant, bool accept)
+	internal static void Answer(string applicant, bool accept)
 	{
 		Tap(Guild.applyGrid, applicant + " ");
 		if (accept)

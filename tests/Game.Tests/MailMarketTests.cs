@@ -152,12 +152,6 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 			rewards.Write(v);
 		rewards.Write((byte)0);
 		Packets.Run(rewards);
-
-		PacketBuff guild = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildQuestRewards);
-		foreach (uint v in new uint[] { 5, 0, 0, 777 })
-			guild.Write(v);
-		guild.Write((byte)0);
-		Packets.Run(guild);
 		Assert.Null(ui.panelPopupGetItemAnimGO);
 	}
 

@@ -27,7 +27,7 @@ public class PKBossRankingTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	// Waits for the replay, skips to its end and taps the result away.
-	static void EndBattle(UIManager ui)
+	internal static void EndBattle(UIManager ui)
 	{
 		Client.RunUntil(() => ui.battleSceneGO.activeInHierarchy);
 		ui.battleScene.ShowResult();
@@ -90,7 +90,7 @@ public class PKBossRankingTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	[Fact]
-	public void FriendAndGuildMemberDuelsFightAndUseTheDaysContests()
+	public void FriendDuelsFightAndUseTheDaysContests()
 	{
 		UIManager ui = Client.LogIn(m_Server);
 		int contests = Main.gPlayer.gAccount.contestNum;
@@ -98,11 +98,6 @@ public class PKBossRankingTests : IClassFixture<ServerProcess>, IDisposable
 		EndBattle(ui);
 		Client.RunUntil(() => ui.panelPKResultGO.activeInHierarchy && Main.gPlayer.gAccount.contestNum == contests - 1);
 		Assert.Equal("You beat Bren!", ui.panelPKResult.labelResult.text);
-
-		ui.panelPKResultGO.SendMessage("HidePanel");
-		Main.gPlayer.DoGuildMemberFight(2);
-		EndBattle(ui);
-		Client.RunUntil(() => ui.panelPKResultGO.activeInHierarchy && Main.gPlayer.gAccount.contestNum == contests - 2);
 	}
 
 	[Fact]
