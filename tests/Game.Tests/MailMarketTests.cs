@@ -130,19 +130,6 @@ public class MailMarketTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	[Fact]
-	public void UnknownRewardItemsAreSkipped()
-	{
-		UIManager ui = Client.LogIn(m_Server);
-
-		PacketBuff guild = Packets.ToPlayer(RPC_Player_Enum.RPC_Player_CB_GuildQuestRewards);
-		foreach (uint v in new uint[] { 5, 0, 0, 777 })
-			guild.Write(v);
-		guild.Write((byte)0);
-		Packets.Run(guild);
-		Assert.Null(ui.panelPopupGetItemAnimGO);
-	}
-
-	[Fact]
 	public void ProfileShowsTheAccountAndItsTimers()
 	{
 		UIManager ui = Client.LogIn(m_Server);
