@@ -820,6 +820,16 @@ namespace GameServerStandIn
 				return new List<Connection>(m_Connections);
 		}
 
+		// A frame to the player, when online.
+		void SendTo(Account account, byte[] frame)
+		{
+			foreach (Connection other in Connections())
+			{
+				if (other.account == account)
+					other.Send(frame);
+			}
+		}
+
 		// One stdin command; false for quit.
 		public bool Command(string line)
 		{

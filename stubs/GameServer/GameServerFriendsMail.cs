@@ -139,15 +139,5 @@ namespace GameServerStandIn
 			receiver.mails.Add(mail);
 			SendTo(receiver, PacketWriter.SynMailGrp(receiver, new List<Account.Mail> { mail }, false));
 		}
-
-		// A frame to the player, when online.
-		void SendTo(Account account, byte[] frame)
-		{
-			foreach (Connection other in Connections())
-			{
-				if (other.account == account)
-					other.Send(frame);
-			}
-		}
 	}
 }

@@ -17,11 +17,6 @@ namespace GameServerStandIn
 			return a.guildUID == 0 ? null : m_Store.guilds.Find(g => g.uid == a.guildUID);
 		}
 
-		Connection ConnectionOf(Account a)
-		{
-			return Connections().Find(c => c.account == a);
-		}
-
 		// What a member's login gets: the shop's cool-downs, the guild (with the war it fights) and its member
 		// list.
 		void SendGuild(Connection c, Guild g)
@@ -53,9 +48,7 @@ namespace GameServerStandIn
 		{
 			a.guildUID = g == null ? 0 : g.uid;
 			a.guildName = g == null ? "" : g.name;
-			Connection c = ConnectionOf(a);
-			if (c != null)
-				c.Send(PacketWriter.SynAccount(a, AccountStore.Now()));
+			SendTo(a, PacketWriter.SynAccount(a, AccountStore.Now()));
 		}
 
 		// 2 when the player is in a guild, 4 for a blank name, 3 for a name taken; otherwise the player
@@ -152,13 +145,7 @@ namespace GameServerStandIn
 			}
 			SetGuild(other, action == PanelGuild.MEMBER_ACCEPT ? g : null);
 			SyncGuild(g);
-			Connection others = ConnectionOf(other);
-			if (others == null)
-				return;
-			if (action == PanelGuild.MEMBER_ACCEPT)
-				others.Send(PacketWriter.GuildSendChatMsg(other, 0, g.board));
-			else
-				others.Send(PacketWriter.SynNoGuild(other));
+			SendTo(other, action == PanelGuild.MEMBER_ACCEPT ? PacketWriter.GuildSendChatMsg(other, 0, g.board) : PacketWriter.SynNoGuild(other));
 		}
 
 		// The leader gives another member a post; the assistant's and the leader's post have one holder, who

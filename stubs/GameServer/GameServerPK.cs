@@ -108,11 +108,7 @@ namespace GameServerStandIn
 			a.exp += exp;
 			uint now = AccountStore.Now();
 			c.Send(PacketWriter.SynAccount(a, now));
-			foreach (Connection other in Connections())
-			{
-				if (other.account == target)
-					other.Send(PacketWriter.SynAccount(target, now));
-			}
+			SendTo(target, PacketWriter.SynAccount(target, now));
 			uint reward = b.win && itemId != 0 && TakeItem(target, itemId) ? itemId : 0;
 			if (reward != 0)
 				GiveCards(c, false, reward, 1);
