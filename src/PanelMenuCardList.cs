@@ -60,13 +60,13 @@ public class PanelMenuCardList : MonoBehaviour
 		if (IsItemTab())
 		{
 			foreach (RTPItem item in Main.gPlayer.sItemMap.Values)
-				if (item.itemCsvInfo != null && (m_SelectMainCard || main == null || main.ItemInfo == null || main.ItemInfo.UID != item.UID))
+				if (item.itemCsvInfo != null && (m_SelectMainCard || m_Mode == CardListModeEnum.STORAGE || main == null || main.ItemInfo == null || main.ItemInfo.UID != item.UID))
 					cards.Add(new KeyValuePair<RTPPartner, RTPItem>(null, item));
 		}
 		else
 		{
 			foreach (RTPPartner partner in Main.gPlayer.sPartnerMap.Values)
-				if (partner.partnerCsvInfo != null && (m_SelectMainCard || main == null || main.partnerInfo == null || main.partnerInfo.UID != partner.UID))
+				if (partner.partnerCsvInfo != null && (m_SelectMainCard || m_Mode == CardListModeEnum.STORAGE || main == null || main.partnerInfo == null || main.partnerInfo.UID != partner.UID))
 					cards.Add(new KeyValuePair<RTPPartner, RTPItem>(partner, null));
 		}
 		m_Picked.RemoveAll(uid => !cards.Exists(c => Uid(c) == uid));

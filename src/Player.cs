@@ -572,6 +572,9 @@ public class Player : Player_Client
             //如果存著的夥伴UI(Map)包含夥伴的UID
             if (sPartnerMap.ContainsKey(upPartner.UID))
             {   
+                // The new object keeps the team status that only the formation sync sets.
+                upPartner.teamStatus = sPartnerMap[upPartner.UID].teamStatus;
+                upPartner.partnerStatus = sPartnerMap[upPartner.UID].partnerStatus;
                 //夥伴Map移除夥伴UID對應的夥伴
                 sPartnerMap.Remove(upPartner.UID);
             }
@@ -611,6 +614,8 @@ public class Player : Player_Client
             //物件Map持有物件UID
             if (sItemMap.ContainsKey(upEquip.UID))
             {   
+                upEquip.teamStatus = sItemMap[upEquip.UID].teamStatus;
+                upEquip.itemStatus = sItemMap[upEquip.UID].itemStatus;
                 //物件Map移除物件UID對應的物件
                 sItemMap.Remove(upEquip.UID);
             }

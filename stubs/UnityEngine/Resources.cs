@@ -1,5 +1,6 @@
 // Stand-in for Unity's Resources: reads under Engine.ResourcesPath. *.csv/*.txt/*.xml/*.bytes give a TextAsset,
-// *.prefab a prefab asset (one component type name a line, added to its root, then Engine.FillPlaceholders).
+// *.prefab a prefab asset (one component type name a line, added to its root, or CHILD/Type to a child of that
+// name, with field=value words after it for the fields the prefab sets; then Engine.FillPlaceholders).
 // Art has no files: a missing texture, sound, material or prefab gives a blank object; missing text gives null.
 using System;
 using System.Collections.Generic;
@@ -93,7 +94,21 @@ namespace UnityEngine
 				string line = raw.Trim();
 				if (line.Length == 0 || line.StartsWith("#") || line.StartsWith("//"))
 					continue;
-				root.AddComponent(line);
+				string[] words = line.Split(' ');
+				int slash = words[0].IndexOf('/');
+				GameObject go = root;
+				if (slash > 0 && (go = root.transform.Find(words[0].Substring(0, slash))?.gameObject) == null)
+				{
+					go = new GameObject(words[0].Substring(0, slash));
+					go.transform.SetParent(root.transform, false);
+				}
+				Component c = go.AddComponent(words[0].Substring(slash + 1));
+				for (int i = 1; i < words.Length; i++)
+				{
+					string[] kv = words[i].Split('=');
+					System.Reflection.FieldInfo f = c.GetType().GetField(kv[0]);
+					f.SetValue(c, Convert.ChangeType(kv[1], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+				}
 			}
 			Engine.FillPlaceholders(root);
 			return root;

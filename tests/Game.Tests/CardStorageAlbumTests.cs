@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // The card storage (the card list from the tab bar): selling and locking cards, then the album: the
-// collection and the card-list rewards. bren sells 603 and 604 and locks 601 (unlocked again); demo
+// collection and the card-list rewards. bren sells 603 and 604 and locks 601 and 111 (unlocked again); demo
 // composes Twin Blade and claims sets 1 and 2 of the seed.
 public class CardStorageAlbumTests : IClassFixture<ServerProcess>, IDisposable
 {
@@ -88,6 +88,36 @@ public class CardStorageAlbumTests : IClassFixture<ServerProcess>, IDisposable
 		Tap("card601");
 		GameObject.Find("partnerDetailCard").SendMessage("Lock");
 		Client.RunUntil(() => Main.gPlayer.sPartnerMap[601].safeLock == 0);
+	}
+
+	[Fact]
+	public void SellListsTheEnhanceScreensCardAndALockedTeamCardStaysInUse()
+	{
+		OpenStorageAsBren(m_Server);
+		UI.SwapPanel(UI.panelIntensityGO);
+		Engine.Run(2);
+		Tap("buttonSelectPartner");
+		Tap("card602");
+		UI.SwapPanel(UI.panelCardGO);
+		UI.panelCard.Sell();
+		Engine.Run(2);
+		Assert.NotNull(GameObject.Find("card602"));
+
+		// The lock's partner sync keeps Lysa's team status: "In use - Only" still lists her.
+		UI.SwapPanel(UI.panelMainPartnerGO);
+		UI.SwapPanel(UI.panelCardGO);
+		Engine.Run(2);
+		Tap("card111");
+		GameObject.Find("partnerDetailCard").SendMessage("Lock");
+		Client.RunUntil(() => Main.gPlayer.sPartnerMap[111].safeLock == 1);
+		UI.panelPartnerDetailGO.SendMessage("OnClick");
+		UI.panelCard.ShowSortPanel();
+		Tap("IN_USE_CARD/checkBoxTwo");
+		Assert.NotNull(GameObject.Find("card111"));
+		Assert.Null(GameObject.Find("card602"));
+		Tap("card111");
+		GameObject.Find("partnerDetailCard").SendMessage("Lock");
+		Client.RunUntil(() => Main.gPlayer.sPartnerMap[111].safeLock == 0);
 	}
 
 	[Fact]

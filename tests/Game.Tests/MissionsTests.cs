@@ -108,7 +108,7 @@ public class MissionsTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	[Fact]
-	public void ExpPastTheLevelLimitShowsTheLevelUpBoxAndTheLastQuestFinishesTheChapter()
+	public void ExpPastTheLevelLimitShowsTheLevelUpBoxWithItsShareAndTheLastQuestFinishesTheChapter()
 	{
 		OpenMissions(false);
 		Do(5001, 3);
@@ -118,6 +118,13 @@ public class MissionsTests : IClassFixture<ServerProcess>, IDisposable
 		Assert.Equal("Lv 2", UI.panelUpperInfo.labelLevel.text);
 		Assert.Equal("Food 30/30", UI.panelUpperInfo.labelFood.text);
 		Assert.Equal(20u, Main.gPlayer.gAccount.exp);
+		// The box's share button: share reward 1, an Iron Sword (the first of 5001's is the other one).
+		GameObject.Find("PanelLevelUp(Clone)/shareButton").SendMessage("OnClick");
+		Assert.Equal("I joined the war!", UI.panelShareBox.labelText.text);
+		UI.panelShareBox.Share();
+		Client.RunUntil(() => Client.PopUp() == "Share reward: Iron Sword");
+		Main.instance.popUpBox.SetActive(false);
+		Assert.Equal(2, Main.gPlayer.sItemMap.Values.Count(i => i.item_id == 2001));
 		UI.panelLevelupGO.SendMessage("OnClick");
 		Assert.False(UI.panelLevelupGO.activeSelf);
 
@@ -128,7 +135,7 @@ public class MissionsTests : IClassFixture<ServerProcess>, IDisposable
 		Assert.Equal("Chapter 6001000 complete!", UI.panelChapterCompleteAnim.labelChapter.text);
 		Assert.Equal("Iron Sword", UI.panelChapterCompleteAnim.labelReward.text);
 		Assert.True(Main.gPlayer.needReviewIndicate);
-		Assert.Equal(2, Main.gPlayer.sItemMap.Values.Count(i => i.item_id == 2001));
+		Assert.Equal(3, Main.gPlayer.sItemMap.Values.Count(i => i.item_id == 2001));
 		Assert.Equal("0/2", Row(5201).labelProgress.text);
 		Assert.True(Row(5201).buttonDo.activeSelf);
 		Assert.False(Row(5202).buttonDo.activeSelf);
