@@ -15,7 +15,7 @@ public class PanelPKResult : MonoBehaviour
 		StringTableData table = Main.gGlobal.gCSVManager.m_stringTableData;
 		labelResult.text = string.Format(table.Get(bIsWin ? "MSG_PK_RESULT_WIN" : "MSG_PK_RESULT_LOSE"), strEnemyName);
 		RTPItemCSV item = Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData(iRewardItemID);
-		labelReward.text = string.Format(table.Get("MSG_PK_RESULT_REWARD"), exp, iMoneyChange, renown) + (item != null ? " + " + item.Name : string.Empty);
+		labelReward.text = string.Format(table.Get(bIsWin ? "MSG_PK_RESULT_REWARD" : "MSG_PK_RESULT_REWARD_LOSE"), exp, iMoneyChange, renown) + (item != null ? " + " + item.Name : string.Empty);
 		buttonFightAgain.SetActive(canFightAgain);
 	}
 

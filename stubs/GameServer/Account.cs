@@ -39,6 +39,8 @@ namespace GameServerStandIn
 		// Seconds of truce left when the seed is loaded; kept as an end time from then on.
 		public uint stopWarSeconds;
 		public ushort contestNum;
+		// The duels a day: contestNum comes back to it on each new day (UTC).
+		public ushort contestsADay;
 		public ushort loginBonusCount;
 		public uint loginBonusCountAcc;
 		public byte enableDefendTeam;
@@ -76,6 +78,8 @@ namespace GameServerStandIn
 		[JsonIgnore] public uint foodTime;
 		[JsonIgnore] public uint commandTime;
 		[JsonIgnore] public uint lastLoginBonusTime;
+		// The day (Unix days) contestNum was last counted for.
+		[JsonIgnore] public uint contestDay;
 		[JsonIgnore] public uint updateTime;
 		// Share reward id to the day (Unix days) it was last given.
 		[JsonIgnore] public Dictionary<int, uint> sharedRewardDays = new Dictionary<int, uint>();

@@ -361,6 +361,7 @@ namespace GameServerStandIn
 			}
 			c.account = a;
 			uint now = AccountStore.Now();
+			RenewContests(a, now);
 			List<Account> friends = new List<Account>();
 			foreach (string name in a.friends)
 			{

@@ -58,6 +58,7 @@ namespace GameServerStandIn
 		// A duel uses one of the player's contests (contestNum).
 		void Duel(Connection c, Account target, byte refusal)
 		{
+			RenewContests(c.account, AccountStore.Now());
 			if (refusal == 0 && c.account.contestNum == 0)
 				refusal = FIGHT_DAY_LIMIT;
 			if (refusal != 0)
@@ -67,6 +68,14 @@ namespace GameServerStandIn
 			}
 			c.account.contestNum--;
 			Fight(c, target, CommonEnum.BattleType.BATTLE_TYPE_CONTEST, 0);
+		}
+
+		// The day's contests come back at the first login or duel of a new day (UTC days, as the login reward).
+		static void RenewContests(Account a, uint now)
+		{
+			if (a.contestDay != now / 86400)
+				a.contestNum = a.contestsADay;
+			a.contestDay = now / 86400;
 		}
 
 		Account Other(Connection c, uint uid)
@@ -128,13 +137,20 @@ namespace GameServerStandIn
 			return a.stackItems.Exists(s => s.stackItemId == itemId && s.stack > 0) || a.items.Exists(i => i.itemId == itemId);
 		}
 
-		// One of the item leaves the account: from its stack, else one such item card.
-		static bool TakeItem(Account a, uint itemId)
+		// One of the item leaves the account: from its stack, else one such item card; an online owner gets
+		// the sync.
+		bool TakeItem(Account a, uint itemId)
 		{
 			Account.StackItem s = a.stackItems.Find(x => x.stackItemId == itemId && x.stack > 0);
+			Account.Item item = a.items.Find(x => x.itemId == itemId);
 			if (s != null)
+			{
 				s.stack--;
-			return s != null || a.items.Remove(a.items.Find(x => x.itemId == itemId));
+				SendTo(a, PacketWriter.SynStackItemGrp(a, new List<Account.StackItem> { s }, false));
+			}
+			else if (a.items.Remove(item))
+				SendTo(a, PacketWriter.SynCardDeleteGrp(a, new List<uint>(), new List<uint> { item.uid }));
+			return s != null || item != null;
 		}
 
 		// The other players who hold the item.

@@ -67,8 +67,12 @@ public class PKBossRankingTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	[Fact]
-	public void AMaterialListsWhoHoldsItAndAWonFightTakesOne()
+	public void AMaterialListsWhoHoldsItAndAWonFightTakesOneFromTheOnlineHoldersList()
 	{
+		using ExampleProcess bren = new ExampleProcess(m_Server, "bren", "bren123");
+		bren.Command("show PanelCardGO");
+		bren.Command("send PanelCardGO ShowSortPanel");
+		Assert.Contains("card611/labelName: Sage Tome", bren.Command("click objectEquipmentSelection"));
 		UIManager ui = Client.LogIn(m_Server);
 		ui.SwapPanel(ui.panelCompositeGO);
 		Tap("checkProductSelect1005");
@@ -81,6 +85,10 @@ public class PKBossRankingTests : IClassFixture<ServerProcess>, IDisposable
 		Assert.Equal("You beat Bren!", ui.panelPKResult.labelResult.text);
 		Assert.EndsWith(" + Sage Tome", ui.panelPKResult.labelReward.text);
 		Client.RunUntil(() => Main.gPlayer.sItemMap.Values.Any(i => i.item_id == 2003));
+		// Bren's list drops it at once.
+		for (int i = 0; i < 40 && bren.Screen.Contains("card611"); ++i)
+			bren.Command("frames 10");
+		Assert.DoesNotContain("card611", bren.Screen);
 
 		// Bren holds none any more.
 		EndBattle(ui);
