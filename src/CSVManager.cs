@@ -7,6 +7,7 @@ public class CSVManager
 	public RTPItemData m_rtpItemData;
 	public RTPPartnerData m_rtpPartnerData;
 	public RTPSkillData m_rtpSkillData;
+	public RTPFormationData m_rtpFormationData;
 	public RTPItemFusionData m_rtpFusionData;
 	public RTPQuestData m_rtpQuestData;
 	public RTPEnemyCharData m_rtpEnemyCharData;
@@ -22,6 +23,7 @@ public class CSVManager
 		m_rtpItemData = new RTPItemData("RTPItem");
 		m_rtpPartnerData = new RTPPartnerData("RTPPartner");
 		m_rtpSkillData = new RTPSkillData("RTPSkill");
+		m_rtpFormationData = new RTPFormationData("RTPFormation");
 		m_rtpFusionData = new RTPItemFusionData("RTPItemFusion");
 		m_rtpQuestData = new RTPQuestData("RTPQuest");
 		m_rtpEnemyCharData = new RTPEnemyCharData("RTPEnemyChar");

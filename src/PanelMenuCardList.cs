@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// The card list. In INTENSIFY mode it picks the card to enhance (a tap hands it over at once) or the
-/// cards to use up (taps check them, Confirm hands them over). Opened from the tab bar it is the card
+/// cards to use up (taps check them, Confirm hands them over); in FORMATION mode a tap hands the card to
+/// the team editor. Opened from the tab bar it is the card
 /// storage (STORAGE mode): a tap shows the card's info, and after Sell taps check cards and Confirm
 /// sells them. Cards are sorted by sortOption and sortType; tabIndex is a CardListShowTypeEnum (1 items,
 /// 3 partners).
@@ -32,6 +33,8 @@ public class PanelMenuCardList : MonoBehaviour
 		m_Picked.Clear();
 		if (mode == CardListModeEnum.STORAGE)
 			labelHeader.text = Text(selectMainCard ? "MSG_CARD_LIST_STORAGE" : "MSG_CARD_LIST_PICK_SELL");
+		else if (mode == CardListModeEnum.FORMATION)
+			labelHeader.text = Text("MSG_CARD_LIST_PICK_TEAM");
 		else
 			labelHeader.text = Text(selectMainCard ? "MSG_CARD_LIST_PICK_MAIN" : "MSG_CARD_LIST_PICK_SACRIFICE");
 	}
@@ -125,6 +128,12 @@ public class PanelMenuCardList : MonoBehaviour
 				Main.gUIManager.panelPartnerDetail.Show(card.partnerInfo);
 			else
 				Main.gUIManager.panelItemDetail.Show(card.ItemInfo);
+			return;
+		}
+		if (m_Mode == CardListModeEnum.FORMATION)
+		{
+			Main.gUIManager.SwapPanel(preUIPanel);
+			Main.gUIManager.panelFormationChange.ChangeCard(card);
 			return;
 		}
 		if (m_SelectMainCard)

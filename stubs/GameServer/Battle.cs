@@ -92,13 +92,13 @@ namespace GameServerStandIn
 			return b;
 		}
 
-		// The cards of the player's battle team (numbered battleFormation, else the first team), leader first;
+		// The cards of the player's attack team (Common.TEAM_ATTACK, else the first team), leader first;
 		// with defend, those of its defence team (Common.TEAM_DEFEND) when it enabled one it has.
 		public static List<Fighter> TeamFighters(Account a, bool defend = false)
 		{
 			List<Fighter> own = new List<Fighter>();
 			Account.Team team = (defend && a.enableDefendTeam != 0 ? a.teams.Find(t => t.teamNo == Common.TEAM_DEFEND) : null)
-				?? a.teams.Find(t => t.teamNo == a.battleFormation) ?? (a.teams.Count > 0 ? a.teams[0] : null);
+				?? a.teams.Find(t => t.teamNo == Common.TEAM_ATTACK) ?? (a.teams.Count > 0 ? a.teams[0] : null);
 			foreach (Account.Slot slot in team != null ? team.slots : new List<Account.Slot>())
 			{
 				Account.Partner p = a.partners.Find(x => x.uid == slot.partner);

@@ -87,6 +87,8 @@ namespace GameServerStandIn
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetCardListReward] = OnGetCardListReward;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_ChangeName] = OnChangeName;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_GetStartCharacter] = OnGetStartCharacter;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_ChangePosition] = OnChangePosition;
+			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_ChangeFormation] = OnChangeFormation;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_PerformNewbieAction] = OnPerformNewbieAction;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_PreFightGetResult] = OnPreFightGetResult;
 			m_Handlers[(ushort)RPC_Player_Enum.RPC_Player_DoFight] = OnDoFight;
