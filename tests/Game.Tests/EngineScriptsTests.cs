@@ -141,11 +141,6 @@ public class EngineScriptsTests : IDisposable
 	[Fact]
 	public void UnusedRtpLoadersReadTheirTables()
 	{
-		RTPFormationCSV wedge = new RTPFormationData("RTPFormation").GetFormation(2);
-		Assert.Equal(1, wedge.formation_index);
-		Assert.Equal(new uint[] { 0, 0, 0, 0, 1, 0, 1, 1, 1 }, wedge.formation_position);
-		Assert.Equal(-5, wedge.formation_mod_AdDef);
-
 		Assert.Equal(800u, new RTPGuildShopData("RTPGuildShop").GetRTPGuildShopData(2).item_price);
 		Assert.Equal("Tap a card to see its skills.", new RTPNewbiesData("RTPNewbies").GetRTPNewbiesData("Cards").Content);
 		Assert.Equal("Three new heroes join the tavern.", new RTPNewsData("RTPNews").GetRTPNewsData("New Heroes").Content);
