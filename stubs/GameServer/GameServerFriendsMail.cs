@@ -1,5 +1,6 @@
 // The game server stand-in: friend requests (kept as friend-request mails to the target), accepting
-// and deleting friends, taking a mail's attachment and sending a mail to another player.
+// and deleting friends, a player's level and renown to its friends, taking a mail's attachment and
+// sending a mail to another player.
 using System.Collections.Generic;
 using Dradenia.Network;
 
@@ -7,7 +8,8 @@ namespace GameServerStandIn
 {
 	public partial class GameServer
 	{
-		// A friend request to the player of that nickname: 1 = no such player, 2 = already friends.
+		// A friend request to the player of that nickname: 1 = no such player, 2 = already friends; a request
+		// already waiting in the target's mail is answered as sent, with no second mail.
 		void OnSendFriendRequest(Connection c, PacketBuff pb)
 		{
 			uint targetId = 0;
@@ -26,7 +28,8 @@ namespace GameServerStandIn
 				c.Send(PacketWriter.SendFriendRequest(a, 2));
 				return;
 			}
-			Deliver(target, NewMail(a, MailType.FRIEND_REQUEST, "Friend request", a.nickName + " wants to be your friend."));
+			if (!target.mails.Exists(m => m.mailType == (ushort)MailType.FRIEND_REQUEST && m.senderId == a.uid))
+				Deliver(target, NewMail(a, MailType.FRIEND_REQUEST, "Friend request", a.nickName + " wants to be your friend."));
 			c.Send(PacketWriter.SendFriendRequest(a, 0));
 		}
 
@@ -75,7 +78,8 @@ namespace GameServerStandIn
 			SendTo(friend, PacketWriter.DeleteFriend(friend, false, a.uid));
 		}
 
-		// Credits a mail's attachment once, with the syncs of what it gives; refused when taken or empty.
+		// Credits a mail's attachment once, with the syncs of what it gives and the mail's update (taken);
+		// refused when taken or empty.
 		void OnGetMailAttachment(Connection c, PacketBuff pb)
 		{
 			uint mailId = 0;
@@ -103,13 +107,14 @@ namespace GameServerStandIn
 				counts.Add(g.count);
 			}
 			mail.attachmentReceived = true;
+			c.Send(PacketWriter.MailInfo(mail));
 			if (accountChanged)
 				c.Send(PacketWriter.SynAccount(a, AccountStore.Now()));
 			c.Send(PacketWriter.GetMailAttachment(a, mailId, true, types, ids, counts));
 		}
 
-		// A mail to the player of that nickname (the receiver id is not used); the client's own
-		// attachments are not sent on.
+		// A mail to the player of that nickname (the receiver id is not used), not to oneself; the client's
+		// own attachments are not sent on.
 		void OnSendMail(Connection c, PacketBuff pb)
 		{
 			uint receiverId = 0;
@@ -119,9 +124,9 @@ namespace GameServerStandIn
 			pb.Read(ref title);
 			pb.Read(ref content);
 			Account receiver = m_Store.FindByNickName(receiverName);
-			if (receiver == null)
+			if (receiver == null || receiver == c.account)
 			{
-				c.Send(PacketWriter.MailSent(c.account, (ushort)CommonEnum.MailReplyEnum.MAIL_RECEIVER_NOT_VAILD));
+				c.Send(PacketWriter.MailSent(c.account, (ushort)(receiver == null ? CommonEnum.MailReplyEnum.MAIL_RECEIVER_NOT_VAILD : CommonEnum.MailReplyEnum.MAIL_SELF_SENT_ERROR)));
 				return;
 			}
 			Deliver(receiver, NewMail(c.account, MailType.PLAYE_MESSAGE, title, content));
@@ -131,6 +136,13 @@ namespace GameServerStandIn
 		Account.Mail NewMail(Account sender, MailType type, string title, string content)
 		{
 			return new Account.Mail { mailId = m_Store.NewUid(), title = title, content = content, mailType = (ushort)type, senderId = sender.uid, senderName = sender.nickName, sendTime = AccountStore.Now(), netId = m_Store.NewNetId() };
+		}
+
+		// The player's level and renown to its friend object on each online friend's client.
+		void SendFriendUpdate(Account a)
+		{
+			foreach (string friend in a.friends)
+				SendTo(m_Store.Find(friend), PacketWriter.FriendUpdate(a));
 		}
 
 		// Keeps the mail and syncs it to the receiver at once when online.

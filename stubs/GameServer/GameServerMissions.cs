@@ -45,6 +45,7 @@ namespace GameServerStandIn
 				// The level-up box tells that food and command are full again.
 				a.food = Math.Max(a.food, a.maxFood);
 				a.command = Math.Max(a.command, a.maxCommand);
+				SendFriendUpdate(a);
 			}
 			Account.QuestHis his = a.questHistory.Find(q => q.questId == questId);
 			if (his == null)

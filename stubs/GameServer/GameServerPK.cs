@@ -92,7 +92,8 @@ namespace GameServerStandIn
 		}
 
 		// The player's team against the target's defenders: the replay, then the forecast's stakes settled
-		// (the player's exp, renown up on a win and down on a loss, the money), and the result.
+		// (the player's exp, renown up on a win and down on a loss, the money; the renown to its online friends), and
+		// the result.
 		void Fight(Connection c, Account target, CommonEnum.BattleType type, uint itemId)
 		{
 			Account a = c.account;
@@ -109,6 +110,7 @@ namespace GameServerStandIn
 			uint now = AccountStore.Now();
 			c.Send(PacketWriter.SynAccount(a, now));
 			SendTo(target, PacketWriter.SynAccount(target, now));
+			SendFriendUpdate(a);
 			uint reward = b.win && itemId != 0 && TakeItem(target, itemId) ? itemId : 0;
 			if (reward != 0)
 				GiveCards(c, false, reward, 1);

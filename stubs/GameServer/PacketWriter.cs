@@ -420,6 +420,18 @@ namespace GameServerStandIn
 			pb.Write<RPCMask>(mask);
 		}
 
+		// An object's update (its class's UP_STATE): net id and a mask of those bits; their blocks follow.
+		static PacketBuff Update(ushort rpcId, uint netId, params int[] bits)
+		{
+			RPCMask mask = new RPCMask();
+			foreach (int bit in bits)
+				mask.low |= 1UL << bit;
+			PacketBuff pb = Begin(rpcId);
+			pb.Write<RPCNetID>(NetId(netId));
+			pb.Write<RPCMask>(mask);
+			return pb;
+		}
+
 		// A NetGroup: u16 classId, RPCNetID, RPCMask, u16 count, then each child with its own classId.
 		static void Group<T>(PacketBuff pb, List<T> children, Action<T> writeChild)
 		{
@@ -602,16 +614,22 @@ namespace GameServerStandIn
 		{
 			Head(pb, (ushort)RPC_RTPMail_Enum.RTPMail_CLASSID, m.netId, 6);
 			pb.Write(m.mailId);
+			WriteMailInfo(pb, m);
+			pb.Write(m.senderId);
+			pb.Write(receiver);
+			pb.Write(m.attachment);
+			pb.Write(m.senderName);
+		}
+
+		// RTPMail_Client's bit 2 block.
+		static void WriteMailInfo(PacketBuff pb, Account.Mail m)
+		{
 			pb.Write(m.title);
 			pb.Write(m.content);
 			pb.Write(m.mailType);
 			pb.Write(m.read);
 			pb.Write(m.attachmentReceived);
 			pb.Write(m.sendTime);
-			pb.Write(m.senderId);
-			pb.Write(receiver);
-			pb.Write(m.attachment);
-			pb.Write(m.senderName);
 		}
 
 		// RTPChargeShop_Client, bit 1: all twenty values.

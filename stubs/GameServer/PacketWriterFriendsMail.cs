@@ -47,5 +47,22 @@ namespace GameServerStandIn
 			pb.Write(result);
 			return Seal(pb);
 		}
+
+		// RTPMail_Client's update of bit 2, the mail's info (its attachment taken).
+		public static byte[] MailInfo(Account.Mail mail)
+		{
+			PacketBuff pb = Update((ushort)RPC_RTPMail_Enum.RPC_RTPMail_UP_STATE, mail.netId, 2);
+			WriteMailInfo(pb, mail);
+			return Seal(pb);
+		}
+
+		// RTPFriend_Client's update of bits 3 and 4 on the friend object of that player: its level and renown.
+		public static byte[] FriendUpdate(Account friend)
+		{
+			PacketBuff pb = Update((ushort)RPC_RTPFriend_Enum.RPC_RTPFriend_UP_STATE, friend.friendNetId, 3, 4);
+			pb.Write(friend.LV);
+			pb.Write(friend.renown);
+			return Seal(pb);
+		}
 	}
 }

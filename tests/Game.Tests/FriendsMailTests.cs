@@ -4,7 +4,8 @@ using UnityEngine;
 using Xunit;
 
 // Issue 16: friend requests, accepting one, a friend's detail and deleting; taking a mail's attachment
-// and sending a mail. Bren is a second client (the example as a process) where he must see it at once.
+// and sending a mail. Issue 26: no mail to oneself, a taken mail's update, no second request mail, a friend's
+// level and renown. Bren is a second client (the example as a process) where he must see it at once.
 // Demo and Bren are friends in the seed, and each test leaves them so.
 public class FriendsMailTests : IClassFixture<ServerProcess>, IDisposable
 {
@@ -112,6 +113,10 @@ public class FriendsMailTests : IClassFixture<ServerProcess>, IDisposable
 		Assert.Equal(held + 1, Main.gPlayer.sStackItemMap[2300600].stack);
 		Assert.Equal(money + 500, Main.gPlayer.gAccount.money);
 
+		// The mail's update came before the reply: opened again, it has no take button.
+		GameObject.Find("mail402").SendMessage("OnClick");
+		Assert.False(mail.buttonTake.activeSelf);
+
 		ui.panelMailContentGO.SendMessage("TakeAttachment");
 		Client.RunUntil(() => Client.PopUp() == Client.Text("MSG_GET_ATTACHMENT_FAILURE"));
 		Assert.Equal(held + 1, Main.gPlayer.sStackItemMap[2300600].stack);
@@ -133,11 +138,63 @@ public class FriendsMailTests : IClassFixture<ServerProcess>, IDisposable
 		ui.panelNewMailGO.SendMessage("SendMail");
 		Client.RunUntil(() => Client.PopUp() == Client.Text("MSG_SEND_MAIL_FAILURE"));
 		Assert.True(ui.panelNewMailGO.activeSelf);
+		// Nor to oneself (before the reply the mail would have come back).
+		Main.instance.popUpBox.SetActive(false);
+		mail.inputReceiver.text = "Ayla";
+		ui.panelNewMailGO.SendMessage("SendMail");
+		Client.RunUntil(() => Client.PopUp() == Client.Text("MSG_SEND_MAIL_FAILURE"));
+		Assert.DoesNotContain(Main.gPlayer.sMailList.Values, m => m.title == "Hello");
 
 		mail.inputReceiver.text = "Bren";
 		ui.panelNewMailGO.SendMessage("SendMail");
 		Client.RunUntil(() => Client.PopUp() == Client.Text("MSG_SEND_MAIL_SUCCESS"));
 		Assert.False(ui.panelNewMailGO.activeSelf);
 		bren.RunUntil("labelTitle: Hello");
+	}
+
+	[Fact]
+	public void ASecondFriendRequestMakesNoSecondMail()
+	{
+		using ExampleProcess bren = new ExampleProcess(m_Server, "bren", "bren123");
+		Client.LogIn(m_Server);
+		Main.gPlayer.DeleteFriend(2);
+		Client.RunUntil(() => !Main.gPlayer.sFriendMap.ContainsKey(2));
+		bren.Command("show panelFriendListGO");
+		bren.Command("input inputSeacrhName Ayl");
+		bren.Command("send panelFriendListGO searchPlayerByInputName");
+		bren.RunUntil("player1/labelName: Ayla");
+		for (int i = 0; i < 2; ++i)
+		{
+			bren.Command("click player1");
+			bren.RunUntil("Friend request sent.");
+			bren.Command("send Main OnPopUpBoxOK");
+		}
+		// The reply to a request of Ayla's own comes after each mail the server sent her before it.
+		Main.gPlayer.SendFriendRequest(0, "Nobody");
+		Client.RunUntil(() => Client.PopUp() == Client.Text("MSG_REQUEST_FRIEND_FAILURE_1"));
+		Assert.Single(Main.gPlayer.sMailList.Values, m => m.mailType == (ushort)MailType.FRIEND_REQUEST && m.senderId == 2);
+
+		Main.gPlayer.AcceptFriendRequest(2);
+		Client.RunUntil(() => Main.gPlayer.sFriendMap.ContainsKey(2));
+	}
+
+	[Fact]
+	public void AFriendsRenownAndLevelReachTheOnlineFriend()
+	{
+		using ExampleProcess bren = new ExampleProcess(m_Server, "bren", "bren123");
+		Assert.Contains("friend1/labelLevel: 5", bren.Command("show panelFriendListGO"));
+		UIManager ui = Client.LogIn(m_Server);
+		uint renown = Main.gPlayer.gAccount.renown;
+		ui.SwapPanel(ui.panelPKListGO);
+		Client.RunUntil(() => GameObject.Find("pk2") != null);
+		GameObject.Find("pk2").SendMessage("OnClick");
+		Client.RunUntil(() => ui.panelPKpredictGO.activeSelf);
+		ui.panelPKpredictGO.SendMessage("Fight");
+		Client.RunUntil(() => Main.gPlayer.gAccount.renown != renown);
+		// Exp 400/500: the second mission's second time levels up (after the renown, so Bren has both).
+		foreach (uint quest in new uint[] { 5001, 5002, 5001, 5002 })
+			Main.gPlayer.DoQuest(quest);
+		bren.RunUntil("friend1/labelLevel: 6");
+		Assert.Contains("labelRenown: " + Main.gPlayer.gAccount.renown, bren.Command("click friend1"));
 	}
 }
