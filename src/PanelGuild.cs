@@ -56,13 +56,15 @@ public class PanelGuild : MonoBehaviour
 
 	void Update()
 	{
-		// CB_SynNoGuild keeps the guild until this screen shows the player is out of it.
+		// CB_SynNoGuild keeps the guild until this screen shows the player is out of it. Its shop's
+		// cool-downs go with it: CB_SynGuildItemList only adds or updates the next guild's rows.
 		if (Main.isNoGuildPopupWait)
 		{
 			Main.isNoGuildPopupWait = false;
 			Main.gPlayer.gGuild = null;
 			Main.gPlayer.guildPost = 0;
 			Main.gPlayer.sGuildMemberMap.Clear();
+			Main.gPlayer.sGuildItemHisMap.Clear();
 			foreach (UIGrid grid in new UIGrid[] { memberGrid, historyGrid, bbsGrid, applyGrid })
 				ClearRows(grid);
 			InitPanel();

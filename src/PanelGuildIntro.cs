@@ -27,4 +27,9 @@ public class PanelGuildIntro : MonoBehaviour
 		gameObject.SetActive(false);
 		Main.gUIManager.panelGuildJoinRequestSend.ShowGuild(m_Guild);
 	}
+
+	public void HidePanel()
+	{
+		gameObject.SetActive(false);
+	}
 }

@@ -36,6 +36,12 @@ public class PanelGuildList : MonoBehaviour
 		labelPageNum.text = Mathf.CeilToInt(iRank / 10f) + "/" + Mathf.CeilToInt(iTotalSize / 10f);
 	}
 
+	// The close button; once closed, search replies fill the ranking page only.
+	public void HidePanel()
+	{
+		gameObject.SetActive(false);
+	}
+
 	// One OneGuildRanking row a guild of the group, in place of the grid's rows.
 	public static void SetupRows(UIGrid grid, NetGroup guildGrp)
 	{

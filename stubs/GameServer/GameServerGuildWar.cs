@@ -113,9 +113,10 @@ namespace GameServerStandIn
 			SyncGuild(g);
 		}
 
-		// A guild quest whose cool-down (Quest_CDTime since the player last did it) is over: the guild gains
-		// its guild exp (a level at each NextLevelExp), the player its reward (type 2 a partner, else an
-		// item). 1 without a guild, for another quest or while it cools down.
+		// A guild quest whose cool-down (Quest_CDTime since the player last did it) is over costs its food (too
+		// little: action error 1/2, nothing taken): the guild gains its guild exp (a level at each NextLevelExp),
+		// the player its money and reward (type 2 a partner, else an item). 1 without a guild, for another quest
+		// or while it cools down.
 		void OnGuildDoQuest(Connection c, PacketBuff pb)
 		{
 			uint questId = 0;
@@ -130,6 +131,15 @@ namespace GameServerStandIn
 				c.Send(PacketWriter.GuildResult(a, RPC_Player_Enum.RPC_Player_CB_GuildDoQuest, 1));
 				return;
 			}
+			a.Recover(now);
+			if (a.food < quest.Quest_ActionPointA)
+			{
+				c.Send(PacketWriter.ActionError(a, 1, 2));
+				return;
+			}
+			a.food -= quest.Quest_ActionPointA;
+			a.money += quest.Quest_ValueReward_money;
+			c.Send(PacketWriter.SynAccount(a, now));
 			if (his == null)
 			{
 				his = new Account.QuestHis { questId = questId, netId = m_Store.NewNetId() };

@@ -4,7 +4,8 @@ using UnityEngine;
 using Xunit;
 
 // Issue 19: guilds, part two (shop, buffs, guild quests, guard posts, war and its history) and the fight
-// button of the member list. demo leads Dawn Riders; bren leads Night Owls and guards its first post.
+// button of the member list. demo leads Dawn Riders; bren leads Night Owls and guards its first post. Issue 25:
+// a guild quest's food and money, with newcomers.
 public class GuildShopWarTests : IClassFixture<ServerProcess>, IDisposable
 {
 	readonly ServerProcess m_Server;
@@ -42,16 +43,17 @@ public class GuildShopWarTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	// Logs in with the guild screen up, once the account's guild, if any, is there.
-	void LogIn(string login, string password)
+	internal void LogIn(string login, string password)
 	{
 		Client.Stop();
 		Client.Start(m_Server, login, password);
 		Client.RunUntil(() => UI.InitFinish && Main.gPlayer.gAccount != null && (Main.gPlayer.gAccount.guildUID == 0) == (Main.gPlayer.gGuild == null));
 		UI.SwapPanel(UI.panelGuildGO);
+		GuildTests.WaitForGuildScreen();
 	}
 
 	// Makes the guilds the first time; demo stays logged in.
-	void Guilds()
+	internal void Guilds()
 	{
 		LogIn("bren", "bren123");
 		if (Main.gPlayer.gGuild == null)
@@ -87,7 +89,7 @@ public class GuildShopWarTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	// War on Night Owls and a won attack on Bren's post: the resources go to the player's contribution.
-	static void Raid()
+	internal static void Raid()
 	{
 		uint contribution = Main.gPlayer.guildContribution;
 		Target("Night Owls");
@@ -160,6 +162,31 @@ public class GuildShopWarTests : IClassFixture<ServerProcess>, IDisposable
 		SeePopUp("MSG_DO_QUEST_FAIL");
 		Assert.Equal(0u, Guild.pageMission.curMissionID);
 		Assert.Equal("50/100", Guild.labelExp.text);
+	}
+
+	[Fact]
+	public void AGuildQuestTakesItsFoodAndPaysItsMoneyButNotWithTooLittleFood()
+	{
+		// A newcomer (30 food, 3000 coins) in a guild of his own.
+		string name = m_Guilds.Register();
+		GuildTests.Create("G" + name);
+		Tap(Guild.pageMission.grid, "guildQuest5101");
+		Client.RunUntil(() => Guild.labelExp.text == "50/100" && UI.panelUpperInfo.labelFood.text == "Food 20/30");
+		Assert.Equal("Coins 3300", UI.panelUpperInfo.labelMoney.text);
+
+		// Another, with 9 food left after story missions, gets the food pop-up and nothing is taken.
+		name = m_Guilds.Register();
+		GuildTests.Create("G" + name);
+		UI.SwapPanel(UI.panelMissionGO);
+		Client.RunUntil(() => UI.panelMission.GetMissionDetail(5002) != null);
+		MissionsTests.Do(5001, 3);
+		MissionsTests.Do(5002);
+		UI.SwapPanel(UI.panelGuildGO);
+		Tap(Guild.pageMission.grid, "guildQuest5101");
+		SeePopUp("MSG_ACTION_ERROR_2");
+		Assert.Equal(0u, Guild.pageMission.curMissionID);
+		Assert.Equal("Food 9/30", UI.panelUpperInfo.labelFood.text);
+		Assert.Equal("0/100", Guild.labelExp.text);
 	}
 
 	[Fact]

@@ -4,7 +4,8 @@ using UnityEngine;
 using Xunit;
 
 // Issue 18: guilds, part one. Each test uses fresh accounts (login, password and nickname alike): the leader
-// is the in-process client, an online member a second client (the example as a process).
+// is the in-process client, an online member a second client (the example as a process). Issue 25: the list
+// and intro close; a member who leaves demo's Dawn Riders (GuildShopWarTests' guilds) loses its shop's cool-downs.
 public class GuildTests : IClassFixture<ServerProcess>, IDisposable
 {
 	readonly ServerProcess m_Server;
@@ -37,12 +38,18 @@ public class GuildTests : IClassFixture<ServerProcess>, IDisposable
 		Main.gGlobal.m_LoginName = name;
 		Main.gGlobal.m_Password = name;
 		Main.RegisterAccount();
-		// The new account logs in twice (the name typed in, then the registration's login); the guild
-		// ranking's reply comes after both.
+		// The registration's reply makes Main log the new account in.
 		Client.RunUntil(() => UI.InitFinish && !Main.StartLogin);
 		UI.SwapPanel(UI.panelGuildGO);
-		Client.RunUntil(() => Guild.pageRank.labelPageNum.text != "");
+		WaitForGuildScreen();
 		return name;
+	}
+
+	// The guild screen's replies (the ranking's comes last) are run by this client, not by the next one,
+	// where they would throw before its main menu exists and hold up the packets behind them.
+	internal static void WaitForGuildScreen()
+	{
+		Client.RunUntil(() => Guild.pageRank.labelPageNum.text != "");
 	}
 
 	// Logs in again, until the main menu and the guild, if any, are there.
@@ -52,6 +59,7 @@ public class GuildTests : IClassFixture<ServerProcess>, IDisposable
 		Client.Start(m_Server, name, name);
 		Client.RunUntil(() => UI.InitFinish && (Main.gPlayer.gGuild != null) == inGuild);
 		UI.SwapPanel(UI.panelGuildGO);
+		WaitForGuildScreen();
 	}
 
 	internal static void OK()
@@ -215,6 +223,49 @@ public class GuildTests : IClassFixture<ServerProcess>, IDisposable
 
 		LogIn(leader, true);
 		Client.RunUntil(() => Rows(Guild.applyGrid) == member + " 1 let me in");
+	}
+
+	[Fact]
+	public void TheListAndTheIntroCloseAndTheRankingPagesWithoutThem()
+	{
+		string leader = Register();
+		Create("G" + leader);
+		Client.RunUntil(() => Guild.labelName.text == "G" + leader);
+		Register();
+		Find("G" + leader).SendMessage("OnClick");
+		UI.panelGuildIntroGO.SendMessage("HidePanel");
+		UI.panelGuildListGO.SendMessage("HidePanel");
+		Assert.False(UI.panelGuildIntroGO.activeSelf);
+		Assert.False(UI.panelGuildListGO.activeSelf);
+
+		// The search filled the ranking page too; its own page comes back without filling the list.
+		Guild.pageRank.btnNext.SendMessage("OnClick");
+		Client.RunUntil(() => Guild.pageRank.grid.transform.childCount == 10);
+		Assert.Equal(1, UI.panelGuildList.grid.transform.childCount);
+	}
+
+	[Fact]
+	public void AMemberWhoLeavesAndFoundsAGuildSeesNoCoolDownOfTheOldShop()
+	{
+		GuildShopWarTests wars = new GuildShopWarTests(m_Server);
+		wars.Guilds();
+		GuildShopWarTests.Raid();
+		Tap(Guild.storeGrid, "Iron Sword 300");
+		Client.RunUntil(() => Rows(Guild.storeGrid).StartsWith("Iron Sword 300 "));
+		string member = Register();
+		Apply("Dawn Riders", "hello");
+		wars.LogIn("demo", "demo123");
+		Answer(member, true);
+		OK();
+		LogIn(member, true);
+		Client.RunUntil(() => Rows(Guild.storeGrid).StartsWith("Iron Sword 300 "));
+
+		Guild.LeaveGuild();
+		Client.RunUntil(() => Client.PopUp() == Client.Text("MSG_GUILD_LEFT"));
+		OK();
+		Create("G" + member);
+		Client.RunUntil(() => Guild.labelName.text == "G" + member);
+		Assert.Equal("Iron Sword 300|Truce Flag 800", Rows(Guild.storeGrid));
 	}
 
 	[Fact]

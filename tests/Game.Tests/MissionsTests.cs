@@ -45,7 +45,7 @@ public class MissionsTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	// Taps the quest's do button and waits for the reply that ends the mission.
-	static void Do(uint questID, int times = 1)
+	internal static void Do(uint questID, int times = 1)
 	{
 		for (int i = 0; i < times; ++i)
 		{
