@@ -131,14 +131,8 @@ namespace GameServerStandIn
 				c.Send(PacketWriter.GuildResult(a, RPC_Player_Enum.RPC_Player_CB_GuildDoQuest, 1));
 				return;
 			}
-			a.Recover(now);
-			if (a.food < quest.Quest_ActionPointA)
-			{
-				c.Send(PacketWriter.ActionError(a, 1, 2));
+			if (!PayQuest(c, a, quest, now))
 				return;
-			}
-			a.food -= quest.Quest_ActionPointA;
-			a.money += quest.Quest_ValueReward_money;
 			c.Send(PacketWriter.SynAccount(a, now));
 			if (his == null)
 			{

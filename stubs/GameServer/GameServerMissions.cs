@@ -12,6 +12,20 @@ namespace GameServerStandIn
 	{
 		static RTPStoryChapterData s_StoryChapters;
 
+		// A quest's food is taken and its money given; too little food: action error 1/2, nothing taken.
+		static bool PayQuest(Connection c, Account a, RTPQuestCSV quest, uint now)
+		{
+			a.Recover(now);
+			if (a.food < quest.Quest_ActionPointA)
+			{
+				c.Send(PacketWriter.ActionError(a, 1, 2));
+				return false;
+			}
+			a.food -= quest.Quest_ActionPointA;
+			a.money += quest.Quest_ValueReward_money;
+			return true;
+		}
+
 		// A quest of an opened chapter, not done yet, whose earlier quests are done costs its food (too little:
 		// action error 1/2, nothing taken); each time its state rises by one and it gives its exp and money, the
 		// last time also its reward card. Its chapter's last quest done finishes the chapter. Else CB_DoQuest.
@@ -29,14 +43,8 @@ namespace GameServerStandIn
 				return;
 			}
 			uint now = AccountStore.Now();
-			a.Recover(now);
-			if (a.food < quest.Quest_ActionPointA)
-			{
-				c.Send(PacketWriter.ActionError(a, 1, 2));
+			if (!PayQuest(c, a, quest, now))
 				return;
-			}
-			a.food -= quest.Quest_ActionPointA;
-			a.money += quest.Quest_ValueReward_money;
 			a.exp += quest.Quest_ValueReward_EXP;
 			while (a.exp >= Account.NextLevelExp(a.LV))
 			{
