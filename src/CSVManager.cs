@@ -15,6 +15,7 @@ public class CSVManager
 	public RTPChallengeChapterData m_rtpChallengeChapterData;
 	public RTPChallengeData m_rtpChallengeData;
 	public RTPGuildShopData m_rtpGuildShopData;
+	public RTPStoryChapterData m_rtpStoryChapterData;
 
 	public CSVManager()
 	{
@@ -31,5 +32,6 @@ public class CSVManager
 		m_rtpChallengeChapterData = new RTPChallengeChapterData("RTPChallengeChapter");
 		m_rtpChallengeData = new RTPChallengeData("RTPChallenge");
 		m_rtpGuildShopData = new RTPGuildShopData("RTPGuildShop");
+		m_rtpStoryChapterData = new RTPStoryChapterData("RTPStoryChapter");
 	}
 }

@@ -10,7 +10,8 @@ public class PanelChapterCompleteAnim : MonoBehaviour
 
 	public void SetData(uint chapterID, uint partnerID, uint itemID)
 	{
-		labelChapter.text = string.Format(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAPTER_COMPLETE"), chapterID);
+		RTPStoryChapterCSV chapter = Main.gGlobal.gCSVManager.m_rtpStoryChapterData.Getchapter(chapterID);
+		labelChapter.text = string.Format(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_CHAPTER_COMPLETE"), chapter != null ? chapter.Chapter_Name : string.Empty);
 		RTPPartnerCSV partner = Main.gGlobal.gCSVManager.m_rtpPartnerData.GetRTPPartnerData(partnerID);
 		RTPItemCSV item = Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData(itemID);
 		labelReward.text = partner != null ? partner.Char_Name : item != null ? item.Name : string.Empty;

@@ -19,25 +19,29 @@ public class PanelFormationChange : MonoBehaviour
 	int m_TeamNo;
 	int m_Slot;
 	int m_Place;
-	RTPTeamFormation m_Shown;
-	bool m_Built;
 
 	public void Show(int teamNo)
 	{
 		m_TeamNo = teamNo;
-		m_Built = false;
 		Main.gUIManager.SwapPanel(gameObject);
 	}
 
-	// Built again once the team's sync has brought a new team object.
-	void Update()
+	// Built when shown and again on each team sync while it is open.
+	void OnEnable()
+	{
+		Build();
+		Player.gameEventTeamFormationSync += new System.Action(this.Build);
+	}
+
+	void OnDisable()
+	{
+		Player.gameEventTeamFormationSync -= new System.Action(this.Build);
+	}
+
+	void Build()
 	{
 		RTPTeamFormation team;
 		Main.gPlayer.sTeamFormationMap.TryGetValue(m_TeamNo, out team);
-		if (m_Built && team == m_Shown)
-			return;
-		m_Built = true;
-		m_Shown = team;
 		RTPFormationData formations = Main.gGlobal.gCSVManager.m_rtpFormationData;
 		RTPFormationCSV formation = team != null ? formations.GetFormation(team.formationID) : null;
 		labelFormation.text = string.Format(Text("MSG_TEAM_FORMATION"), Text("MSG_TEAM_NAME_" + m_TeamNo), formation != null ? formation.formation_Name : string.Empty);

@@ -36,4 +36,9 @@ public class PanelFriendDetail : MonoBehaviour
 		Main.ShowWaitingPanel(5, string.Empty);
 		gameObject.SetActive(false);
 	}
+
+	public void HidePanel()
+	{
+		gameObject.SetActive(false);
+	}
 }

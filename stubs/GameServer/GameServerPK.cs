@@ -139,8 +139,8 @@ namespace GameServerStandIn
 			return a.stackItems.Exists(s => s.stackItemId == itemId && s.stack > 0) || a.items.Exists(i => i.itemId == itemId);
 		}
 
-		// One of the item leaves the account: from its stack, else one such item card; an online owner gets
-		// the sync.
+		// One of the item leaves the account: from its stack, else one such item card, which leaves the team
+		// seats that held it too; an online owner gets the syncs.
 		bool TakeItem(Account a, uint itemId)
 		{
 			Account.StackItem s = a.stackItems.Find(x => x.stackItemId == itemId && x.stack > 0);
@@ -151,7 +151,17 @@ namespace GameServerStandIn
 				SendTo(a, PacketWriter.SynStackItemGrp(a, new List<Account.StackItem> { s }, false));
 			}
 			else if (a.items.Remove(item))
+			{
 				SendTo(a, PacketWriter.SynCardDeleteGrp(a, new List<uint>(), new List<uint> { item.uid }));
+				foreach (Account.Team team in a.teams)
+					foreach (Account.Slot seat in team.slots)
+					{
+						seat.weapon = seat.weapon == item.uid ? 0 : seat.weapon;
+						seat.armor = seat.armor == item.uid ? 0 : seat.armor;
+						seat.special = seat.special == item.uid ? 0 : seat.special;
+					}
+				SendTo(a, PacketWriter.SynTeamFormationGrp(a, a.teams));
+			}
 			return s != null || item != null;
 		}
 

@@ -45,6 +45,11 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
+			// As when the player quits: the enabled components get OnDisable first, so that handlers they
+			// put on static events come off.
+			foreach (GameObject go in s_Objects.ToArray())
+				foreach (Component c in go.m_Components.ToArray())
+					c.Deactivate();
 			foreach (GameObject go in s_Objects.ToArray())
 			{
 				go.m_Destroyed = true;

@@ -1,6 +1,7 @@
 // Stand-in for Unity's Resources: reads under Engine.ResourcesPath. *.csv/*.txt/*.xml/*.bytes give a TextAsset,
-// *.prefab a prefab asset (one component type name a line, added to its root, or CHILD/Type to a child of that
-// name, with field=value words after it for the fields the prefab sets; then Engine.FillPlaceholders).
+// *.prefab a prefab asset (one component type name a line, added to its root, or CHILD/Type to a child at that
+// path, with field=value words after it for the fields the prefab sets, an object field's value naming the
+// child path that holds it; then Engine.FillPlaceholders).
 // Art has no files: a missing texture, sound, material or prefab gives a blank object; missing text gives null.
 using System;
 using System.Collections.Generic;
@@ -95,23 +96,37 @@ namespace UnityEngine
 				if (line.Length == 0 || line.StartsWith("#") || line.StartsWith("//"))
 					continue;
 				string[] words = line.Split(' ');
-				int slash = words[0].IndexOf('/');
-				GameObject go = root;
-				if (slash > 0 && (go = root.transform.Find(words[0].Substring(0, slash))?.gameObject) == null)
-				{
-					go = new GameObject(words[0].Substring(0, slash));
-					go.transform.SetParent(root.transform, false);
-				}
+				int slash = words[0].LastIndexOf('/');
+				GameObject go = slash > 0 ? (GameObject)Child(root, words[0].Substring(0, slash), typeof(GameObject)) : root;
 				Component c = go.AddComponent(words[0].Substring(slash + 1));
 				for (int i = 1; i < words.Length; i++)
 				{
 					string[] kv = words[i].Split('=');
 					System.Reflection.FieldInfo f = c.GetType().GetField(kv[0]);
-					f.SetValue(c, Convert.ChangeType(kv[1], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+					f.SetValue(c, typeof(Object).IsAssignableFrom(f.FieldType) ? Child(root, kv[1], f.FieldType) : Convert.ChangeType(kv[1], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
 				}
 			}
 			Engine.FillPlaceholders(root);
 			return root;
+		}
+
+		// The child at the path under the root (made where missing), or its component of the type.
+		static Object Child(GameObject root, string path, Type type)
+		{
+			Transform t = root.transform;
+			foreach (string name in path.Split('/'))
+			{
+				Transform next = t.Find(name);
+				if (next == null)
+				{
+					next = new GameObject(name).transform;
+					next.SetParent(t, false);
+				}
+				t = next;
+			}
+			if (type == typeof(GameObject))
+				return t.gameObject;
+			return t.GetComponent(type) ?? t.gameObject.AddComponent(type);
 		}
 
 		public static AsyncOperation UnloadUnusedAssets()

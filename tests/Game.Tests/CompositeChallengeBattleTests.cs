@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Dradenia.Network;
 using UnityEngine;
 using Xunit;
@@ -92,6 +93,23 @@ public class CompositeChallengeBattleTests : IClassFixture<ServerProcess>, IDisp
 		Main.gPlayer.DoChallengeQuest(9999);
 		Client.RunUntil(() => Main.instance.popUpBox.activeSelf);
 		Assert.Equal("The challenge could not be started.", Main.instance.popUpBoxLabel.text);
+	}
+
+	// Issue 29: after a fight of 6 units, one of 4 shows only its own names; the other panels are hidden.
+	[Fact]
+	public void AFightAfterABiggerOneShowsOnlyItsOwnUnits()
+	{
+		Client.LogIn(m_Server);
+		OpenChallenges();
+		Row(7102).gameObject.SendMessage("OnClick");
+		Client.RunUntil(() => UI.battleSceneGO.activeInHierarchy);
+		PlayToResult();
+		Battle.panelBattleResultGO.SendMessage("OnClick");
+		UI.panelBreakFormation.tabGeneralStory.gameObject.SendMessage("OnClick");
+		Row(7201).gameObject.SendMessage("OnClick");
+		Client.RunUntil(() => UI.battleSceneGO.activeInHierarchy);
+		Assert.Equal(6, Battle.panelBattle.GetComponentsInChildren<UnitInfoPanel>().Length);
+		Assert.Equal(new[] { "Arden", "Mira", "Tovin", "Raider" }, Battle.panelBattle.GetComponentsInChildren<UnitInfoPanel>().Where(u => u.nameLabel.gameObject.activeInHierarchy).Select(u => u.nameLabel.text));
 	}
 
 	[Fact]

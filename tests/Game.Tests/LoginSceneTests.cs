@@ -101,6 +101,15 @@ public class LoginSceneTests : IClassFixture<ServerProcess>, IDisposable
 		Assert.True(form.gameObject.activeSelf);
 	}
 
+	// Issue 29: a new account gets the day's friend duels, as the seeded ones do.
+	[Fact]
+	public void ANewPlayerHasTheDaysFriendDuels()
+	{
+		UIManager ui = Register(NewName());
+		ui.SwapPanel(ui.panelFriendListGO);
+		Client.RunUntil(() => ui.panelFriendList.labelRemainFightNum.text == "3");
+	}
+
 	[Fact]
 	public void NewPlayerChoosesANameAndAStartPartner()
 	{

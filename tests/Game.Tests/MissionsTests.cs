@@ -132,7 +132,7 @@ public class MissionsTests : IClassFixture<ServerProcess>, IDisposable
 		Do(5003, 3);
 		Client.RunUntil(() => Row(5201) != null && UI.panelChapterCompleteAnimGO != null);
 		Assert.True(UI.panelChapterCompleteAnimGO.activeInHierarchy);
-		Assert.Equal("Chapter 6001000 complete!", UI.panelChapterCompleteAnim.labelChapter.text);
+		Assert.Equal("The Border complete!", UI.panelChapterCompleteAnim.labelChapter.text);
 		Assert.Equal("Iron Sword", UI.panelChapterCompleteAnim.labelReward.text);
 		Assert.True(Main.gPlayer.needReviewIndicate);
 		Assert.Equal(3, Main.gPlayer.sItemMap.Values.Count(i => i.item_id == 2001));

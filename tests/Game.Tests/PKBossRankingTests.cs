@@ -62,7 +62,7 @@ public class PKBossRankingTests : IClassFixture<ServerProcess>, IDisposable
 		EndBattle(ui);
 		Assert.True(ui.panelPKResultGO.activeInHierarchy);
 		Assert.Equal("You beat Bren!", ui.panelPKResult.labelResult.text);
-		Assert.Equal(string.Format("EXP +{0}  Money {1}  Renown {2}", win.Groups[1], win.Groups[2], win.Groups[3]), ui.panelPKResult.labelReward.text);
+		Assert.Equal(string.Format("EXP +{0}  Money +{1}  Renown +{2}", win.Groups[1], win.Groups[2], win.Groups[3]), ui.panelPKResult.labelReward.text);
 		Client.RunUntil(() => Main.gPlayer.gAccount.money == money + uint.Parse(win.Groups[2].Value));
 	}
 

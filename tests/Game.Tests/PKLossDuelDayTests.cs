@@ -3,8 +3,8 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// A lost PK's result and the day's duels coming back, on a server of their own: bren's seed duels were
-// spent on an earlier day, and nobody here raises a truce.
+// A lost PK's result, the day's duels coming back and a lost item PK's card leaving the team, on a server
+// of their own: bren's seed duels were spent on an earlier day, and nobody here raises a truce.
 public class PKLossDuelDayTests : IClassFixture<ServerProcess>, IDisposable
 {
 	readonly ServerProcess m_Server;
@@ -55,5 +55,33 @@ public class PKLossDuelDayTests : IClassFixture<ServerProcess>, IDisposable
 		Client.Stop();
 		LogInBren(m_Server);
 		Assert.Equal(2, Main.gPlayer.gAccount.contestNum);
+	}
+
+	// Issue 29: the Sage Tome that demo's won item PK takes leaves bren's team seat; his open editor shows it.
+	[Fact]
+	public void ACardLostInAnItemPKLeavesTheOpenTeamEditor()
+	{
+		UIManager ui = LogInBren(m_Server);
+		ui.SwapPanel(ui.panelFormationGO);
+		ui.panelFormationGO.SendMessage("EditDefendTeam");
+		GameObject.Find("slot1Weapon").SendMessage("OnClick");
+		Client.RunUntil(() => GameObject.Find("card611") != null);
+		GameObject.Find("card611").SendMessage("OnClick");
+		Client.RunUntil(() => Label("slot1Weapon") == "Seat 1 Weapon: Sage Tome");
+
+		using ExampleProcess demo = new ExampleProcess(m_Server, "demo", "demo123");
+		demo.Command("show panelCompositeGO");
+		demo.Command("click checkProductSelect1005");
+		demo.Command("click material2003");
+		demo.Command("click pk2");
+		demo.Command("send panelPKPredictGO Fight");
+		Client.RunUntil(() => Label("slot1Weapon") == "Seat 1 Weapon: (empty)");
+		Assert.Equal(0u, Main.gPlayer.sTeamFormationMap[Common.TEAM_DEFEND].teamWeapon[0]);
+	}
+
+	static string Label(string name)
+	{
+		GameObject go = GameObject.Find(name);
+		return go != null ? go.GetComponent<UILabel>().text : null;
 	}
 }
