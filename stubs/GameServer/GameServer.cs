@@ -683,16 +683,7 @@ namespace GameServerStandIn
 				c.Send(PacketWriter.SynItemGrp(a, new List<Account.Item> { item }, false));
 			c.Send(PacketWriter.SynCardDeleteGrp(a, ps.ConvertAll(x => x.uid), its.ConvertAll(x => x.uid)));
 			// Used-up cards leave their team slots.
-			bool teamChanged = false;
-			foreach (Account.Team t in a.teams)
-				foreach (Account.Slot s in t.slots)
-				{
-					if (uids.Contains(s.partner)) { s.partner = 0; teamChanged = true; }
-					if (uids.Contains(s.weapon)) { s.weapon = 0; teamChanged = true; }
-					if (uids.Contains(s.armor)) { s.armor = 0; teamChanged = true; }
-					if (uids.Contains(s.special)) { s.special = 0; teamChanged = true; }
-				}
-			if (teamChanged)
+			if (LeaveTeams(a, uids))
 				c.Send(PacketWriter.SynTeamFormationGrp(a, a.teams));
 			c.Send(PacketWriter.UpgradeCardResult(a, org, last, nextExps, great));
 		}

@@ -134,11 +134,7 @@ namespace GameServerStandIn
 			if (!PayQuest(c, a, quest, now))
 				return;
 			c.Send(PacketWriter.SynAccount(a, now));
-			if (his == null)
-			{
-				his = new Account.QuestHis { questId = questId, netId = m_Store.NewNetId() };
-				a.questHistory.Add(his);
-			}
+			his = QuestHistory(a, questId);
 			his.state = 1;
 			his.lastFinishTime = now;
 			c.Send(PacketWriter.SynQuestHisGrp(a, new List<Account.QuestHis> { his }));

@@ -10,8 +10,6 @@ namespace GameServerStandIn
 {
 	public partial class GameServer
 	{
-		static RTPStoryChapterData s_StoryChapters;
-
 		// A quest's food is taken and its money given; too little food: action error 1/2, nothing taken.
 		static bool PayQuest(Connection c, Account a, RTPQuestCSV quest, uint now)
 		{
@@ -55,12 +53,7 @@ namespace GameServerStandIn
 				a.command = Math.Max(a.command, a.maxCommand);
 				SendFriendUpdate(a);
 			}
-			Account.QuestHis his = a.questHistory.Find(q => q.questId == questId);
-			if (his == null)
-			{
-				his = new Account.QuestHis { questId = questId, netId = m_Store.NewNetId() };
-				a.questHistory.Add(his);
-			}
+			Account.QuestHis his = QuestHistory(a, questId);
 			++his.state;
 			his.lastFinishTime = now;
 			c.Send(PacketWriter.SynAccount(a, now));
@@ -73,6 +66,18 @@ namespace GameServerStandIn
 				FinishChapter(c, chapter);
 		}
 
+		// The player's record of the quest, made the first time it is done.
+		Account.QuestHis QuestHistory(Account a, uint questId)
+		{
+			Account.QuestHis his = a.questHistory.Find(q => q.questId == questId);
+			if (his == null)
+			{
+				his = new Account.QuestHis { questId = questId, netId = m_Store.NewNetId() };
+				a.questHistory.Add(his);
+			}
+			return his;
+		}
+
 		static bool QuestDone(Account a, RTPQuestCSV quest)
 		{
 			Account.QuestHis his = a.questHistory.Find(q => q.questId == quest.Quest_Id);
@@ -83,14 +88,13 @@ namespace GameServerStandIn
 		void FinishChapter(Connection c, Account.Chapter chapter)
 		{
 			Account a = c.account;
-			if (s_StoryChapters == null)
-				s_StoryChapters = new RTPStoryChapterData("RTPStoryChapter");
+			RTPStoryChapterData chapters = Main.gGlobal.gCSVManager.m_rtpStoryChapterData;
 			chapter.hasFinished = true;
 			uint partnerId, itemId;
-			GiveReward(c, s_StoryChapters.Getchapter(chapter.chapterId).Chapter_Reward_id, out partnerId, out itemId);
+			GiveReward(c, chapters.Getchapter(chapter.chapterId).Chapter_Reward_id, out partnerId, out itemId);
 			c.Send(PacketWriter.ChapterRewards(a, chapter.chapterId, partnerId, itemId));
 			List<Account.Chapter> changed = new List<Account.Chapter> { chapter };
-			uint next = s_StoryChapters.m_storyChapterDataMap.Keys.Where(id => id > chapter.chapterId).DefaultIfEmpty().Min();
+			uint next = chapters.m_storyChapterDataMap.Keys.Where(id => id > chapter.chapterId).DefaultIfEmpty().Min();
 			if (next != 0 && !a.chapters.Exists(x => x.chapterId == next))
 			{
 				Account.Chapter opened = new Account.Chapter { chapterId = next, firstActivateTime = AccountStore.Now(), netId = m_Store.NewNetId() };

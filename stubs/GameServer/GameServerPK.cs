@@ -153,14 +153,8 @@ namespace GameServerStandIn
 			else if (a.items.Remove(item))
 			{
 				SendTo(a, PacketWriter.SynCardDeleteGrp(a, new List<uint>(), new List<uint> { item.uid }));
-				foreach (Account.Team team in a.teams)
-					foreach (Account.Slot seat in team.slots)
-					{
-						seat.weapon = seat.weapon == item.uid ? 0 : seat.weapon;
-						seat.armor = seat.armor == item.uid ? 0 : seat.armor;
-						seat.special = seat.special == item.uid ? 0 : seat.special;
-					}
-				SendTo(a, PacketWriter.SynTeamFormationGrp(a, a.teams));
+				if (LeaveTeams(a, new List<uint> { item.uid }))
+					SendTo(a, PacketWriter.SynTeamFormationGrp(a, a.teams));
 			}
 			return s != null || item != null;
 		}

@@ -1,5 +1,6 @@
 // The game server stand-in for the team editor: ChangePosition and ChangeFormation keep what they send in
-// the account's team (made when the account has none of that number) and answer with the team sync.
+// the account's team (made when the account has none of that number) and answer with the team sync; cards
+// used up or lost leave the teams.
 using System.Collections.Generic;
 using Dradenia.Network;
 
@@ -41,6 +42,21 @@ namespace GameServerStandIn
 				a.teams.Add(team);
 			}
 			return team;
+		}
+
+		// The cards leave the account's team slots; whether any slot held one.
+		static bool LeaveTeams(Account a, List<uint> uids)
+		{
+			bool teamChanged = false;
+			foreach (Account.Team t in a.teams)
+				foreach (Account.Slot s in t.slots)
+				{
+					if (uids.Contains(s.partner)) { s.partner = 0; teamChanged = true; }
+					if (uids.Contains(s.weapon)) { s.weapon = 0; teamChanged = true; }
+					if (uids.Contains(s.armor)) { s.armor = 0; teamChanged = true; }
+					if (uids.Contains(s.special)) { s.special = 0; teamChanged = true; }
+				}
+			return teamChanged;
 		}
 
 		static uint At(List<uint> list, int i)

@@ -61,13 +61,9 @@ public class PKLossDuelDayTests : IClassFixture<ServerProcess>, IDisposable
 	[Fact]
 	public void ACardLostInAnItemPKLeavesTheOpenTeamEditor()
 	{
-		UIManager ui = LogInBren(m_Server);
-		ui.SwapPanel(ui.panelFormationGO);
-		ui.panelFormationGO.SendMessage("EditDefendTeam");
-		GameObject.Find("slot1Weapon").SendMessage("OnClick");
-		Client.RunUntil(() => GameObject.Find("card611") != null);
-		GameObject.Find("card611").SendMessage("OnClick");
-		Client.RunUntil(() => Label("slot1Weapon") == "Seat 1 Weapon: Sage Tome");
+		TeamEditorTests.OpenEditor(m_Server, "EditDefendTeam");
+		TeamEditorTests.Put("slot1Weapon", 611, Common.TEAM_DEFEND, t => t.teamWeapon[0] == 611);
+		Client.RunUntil(() => TeamEditorTests.Label("slot1Weapon") == "Seat 1 Weapon: Sage Tome");
 
 		using ExampleProcess demo = new ExampleProcess(m_Server, "demo", "demo123");
 		demo.Command("show panelCompositeGO");
@@ -75,13 +71,7 @@ public class PKLossDuelDayTests : IClassFixture<ServerProcess>, IDisposable
 		demo.Command("click material2003");
 		demo.Command("click pk2");
 		demo.Command("send panelPKPredictGO Fight");
-		Client.RunUntil(() => Label("slot1Weapon") == "Seat 1 Weapon: (empty)");
+		Client.RunUntil(() => TeamEditorTests.Label("slot1Weapon") == "Seat 1 Weapon: (empty)");
 		Assert.Equal(0u, Main.gPlayer.sTeamFormationMap[Common.TEAM_DEFEND].teamWeapon[0]);
-	}
-
-	static string Label(string name)
-	{
-		GameObject go = GameObject.Find(name);
-		return go != null ? go.GetComponent<UILabel>().text : null;
 	}
 }

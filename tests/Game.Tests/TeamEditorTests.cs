@@ -20,7 +20,7 @@ public class TeamEditorTests : IClassFixture<ServerProcess>, IDisposable
 		Client.Stop();
 	}
 
-	static UIManager OpenEditor(ServerProcess server, string button)
+	internal static UIManager OpenEditor(ServerProcess server, string button)
 	{
 		Client.Start(server, "bren", "bren123");
 		Client.RunUntil(() => Main.gUIManager.InitFinish);
@@ -45,14 +45,14 @@ public class TeamEditorTests : IClassFixture<ServerProcess>, IDisposable
 	}
 
 	// A tap on the seat's place, then on the card in the list; waits for the team's sync.
-	static void Put(string place, uint card, int teamNo, Func<RTPTeamFormation, bool> synced)
+	internal static void Put(string place, uint card, int teamNo, Func<RTPTeamFormation, bool> synced)
 	{
 		Tap(place);
 		Tap("card" + card);
 		Client.RunUntil(() => Team(teamNo) != null && synced(Team(teamNo)));
 	}
 
-	static string Label(string name)
+	internal static string Label(string name)
 	{
 		GameObject go = GameObject.Find(name);
 		return go != null ? go.GetComponent<UILabel>().text : null;
