@@ -27,6 +27,7 @@ public class PacketLayerTests
 		pb.WritePackHeader(2328);
 		pb.Write(0x01020304u);
 		pb.Write("ab");
+		pb.Write((string)null);
 		pb.Write(true);
 		pb.Write((byte)7);
 		pb.Write(new List<uint> { 5, 6 });
@@ -38,15 +39,17 @@ public class PacketLayerTests
 		rd.Read(ref header);
 		RPCContext context = new RPCContext();
 		rd.Read(ref context);
-		uint ip = 0; string name = null; bool flag = false; byte b = 0; List<uint> list = new List<uint>();
+		uint ip = 0; string name = null; string none = null; bool flag = false; byte b = 0; List<uint> list = new List<uint>();
 		rd.Read(ref ip);
 		rd.Read(ref name);
+		rd.Read(ref none);
 		rd.Read(ref flag);
 		rd.Read(ref b);
 		rd.Read(ref list);
 		Assert.Equal(2328, header.RPCID);
 		Assert.Equal(0x01020304u, ip);
 		Assert.Equal("ab", name);
+		Assert.Equal("", none);
 		Assert.True(flag);
 		Assert.Equal(7, b);
 		Assert.Equal(new List<uint> { 5, 6 }, list);

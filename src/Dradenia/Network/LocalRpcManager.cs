@@ -143,9 +143,8 @@ namespace Dradenia.Network
                     while (m_ProcessQueue.Count > 0)
                     {
                         PacketBuff packetBuff = m_ProcessQueue.Dequeue();
-                        // A SystemException from OnProcess is only logged. The packet still goes
-                        // through the RPCID and crcValid check below, and crcValid may still hold
-                        // the value from the previous packet.
+                        // A SystemException from OnProcess is logged and the packet is dropped like
+                        // one that fails CRC.
                         try
                         {
                             OnProcess(packetBuff);
@@ -153,6 +152,7 @@ namespace Dradenia.Network
                         catch (SystemException e)
                         {
                             Debug.LogError(e);
+                            crcValid = false;
                         }
                         if (packetBuff.header.RPCID != 65535 && crcValid)
                         {

@@ -30,13 +30,12 @@ namespace Dradenia.Network
             packetBuff.Read(ref readNumber);
             for (int i = 0; i < readNumber; i++)
             {
-                // Cleared so a read that leaves the field untouched cannot reuse the previous
-                // classId.
-                classId = 0;
-                packetBuff.Read(ref classId);   //读取NetObject的classId
-                // An unknown classId makes CreateObject return null. That null is then passed as
-                // ref to Read and inserted into the list.
-                NetObject obj = NetObject.CreateObject(classId);
+                // The child's own classId; the group keeps its own.
+                UInt16 childClassId = 0;
+                packetBuff.Read(ref childClassId);   //读取NetObject的classId
+                // An unknown classId makes CreateObject return null, which Read rejects with error
+                // R0001: the wire holds no child length, so the rest cannot be read.
+                NetObject obj = NetObject.CreateObject(childClassId);
 
                 packetBuff.Read<NetObject>(ref obj);
                 objList.Insert(i, obj); //忽略顺序，读到哪个，就放到哪个

@@ -99,9 +99,9 @@ namespace Dradenia.Network
             m_Size += offset;
             m_Cursor += offset;
         }
-        void IsOutOfRange(ushort offset)
+        void IsOutOfRange(int offset)
         {
-            ushort newSize = (ushort)(m_Size + offset);
+            int newSize = m_Size + offset;
             if (newSize > m_Capacity)
             {
                 throw new System.ArgumentOutOfRangeException("Warning W0004 :Out Of Range. RPCID:" + header.RPCID);
@@ -129,7 +129,7 @@ namespace Dradenia.Network
         {
             Write((uint)buffer.Length);
             Logger.LogMessage("Hello ar!!!!! the lenght of the buffer writing is "+buffer.Length);
-            IsOutOfRange((ushort)buffer.Length);
+            IsOutOfRange(buffer.Length);
             System.Array.Copy(buffer, 0, m_Buffer, m_Cursor, (ushort)buffer.Length);
             ShiftCursor((ushort)(buffer.Length * 1));
         }
@@ -154,6 +154,7 @@ namespace Dradenia.Network
                 value = "";
             }
             ushort size = (ushort)value.Length;
+            IsOutOfRange(value.Length * 2);
             tmpBuff = System.Text.Encoding.Unicode.GetBytes(value);
             tmpBuff.CopyTo(m_Buffer, m_Cursor);
             ShiftCursor((ushort)(size * 2));
@@ -747,7 +748,7 @@ namespace Dradenia.Network
         public void Read(ref float value)
         {
             value = (float)System.BitConverter.ToSingle(m_Buffer, m_Cursor);
-            ShiftCursor(sizeof(float));
+            m_Cursor += sizeof(float);
         }
         public void Write(List<float> objList)
         {
