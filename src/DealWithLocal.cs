@@ -160,9 +160,8 @@ public class DealWithLocal
             csvColumStr += string.Format("{0}{1}", dataTable.m_ColumnsName[j], FormatSplit[0].ToString());
         }
         
-        // TrimEnd also drops any trailing commas that belonged to empty final fields, so a row
-        // ending in empty values comes back with fewer columns.
-        csvColumStr = csvColumStr.TrimEnd(FormatSplit[0]);
+        // Only the separator after the last field is dropped, so empty final fields keep theirs.
+        csvColumStr = csvColumStr.Substring(0, csvColumStr.Length - 1);
         
         return csvColumStr ;
     }
@@ -176,7 +175,7 @@ public class DealWithLocal
             csvRowStr += string.Format("{0}{1}", dataRow[j], FormatSplit[0].ToString());
         }
         
-        csvRowStr = csvRowStr.TrimEnd(FormatSplit[0]);
+        csvRowStr = csvRowStr.Substring(0, System.Math.Max(0, csvRowStr.Length - 1));
         
         return csvRowStr ;
     }

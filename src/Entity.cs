@@ -131,12 +131,15 @@ public class Entity {
                 }
                 currentUVIndex = lastIndex;
                 // A non-looping animation that wraps back to frame 0 switches to looping Idle. The
-                // index stays 0, so the line below shows Idle's first frame.
+                // index stays 0, so the line below shows Idle's first frame; with no Idle
+                // registered the sprite keeps its frame.
                 if (currentUVIndex == 0 && !loop) {
                     ChangeAnimation(Entity.AnimationIndex.Idle, true);
                 }
+                if (currentAnimationInfo != null) {
             sprite.spriteName = currentAnimationInfo.animLstName[currentUVIndex];
             sprite.MakePixelPerfect();
+                }
             }
         }
 

@@ -272,9 +272,8 @@ public class InputManager
             currentTouches[i].phase = (TouchPhase) touch.phase;
         }
 
-        // This is the device count, which can exceed MAX_TOUCHES; callers that index up to this
-        // count can run past the array.
-        currentTouchesCount = Input.touchCount;
+        // Counts only the stored touches, so callers that index up to this count stay in the array.
+        currentTouchesCount = Mathf.Min(Input.touchCount, MAX_TOUCHES);
     }
 
     private class Touch

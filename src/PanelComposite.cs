@@ -50,7 +50,7 @@ public class PanelComposite : MonoBehaviour
         },
         {
             130,
-            -55
+            55
         }
     };
 

@@ -594,6 +594,7 @@ public class PanelIntensity : MonoBehaviour
                     // Char_Rare above 5 would index past the array.
                     enhanceCost = RARE_AWAKE_PRICE[(int)mainCard.partnerInfo.partnerCsvInfo.Char_Rare];
                     enhanceCostText.text = enhanceCost.ToString();
+                    enhanceCostText.color = enhanceCost > Main.gGlobal.gPlayer.gAccount.money ? Color.red : Color.white;
                 }
                 else if ( isReincarnation )
                 {

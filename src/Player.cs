@@ -169,6 +169,9 @@ public class Player : Player_Client
         sMailList.Clear();                                  //清空郵件Map
         sEventList.Clear();                                 //清空事件Map
         sTeamFormationMap.Clear();                          //清空隊形Map
+        sGuildMemberMap.Clear();                            //guild members cleared
+        sGuildItemHisMap.Clear();                           //guild item cool-downs cleared
+        guildContribution = 0;                              //guild contribution=0
         cardListRewardGrp = null;                           //卡片列表獎勵群組=null(大海抽卡獎勵)
         guildPost = 0;                                      //所在公會位子為0
         TotalUnReadMailNum = 0;                             //總未讀郵件數=0
@@ -1212,9 +1215,12 @@ public class Player : Player_Client
     {   
         //初始化宣告 (玩家消耗套組為0)
         bool init = (sStackItemMap.Count == 0);
+        bool firstSync = init;
         //執行消耗型物件陣列按排
         for (int i = 0; i < StackItemGrp.GetCount(); i++)
         {   
+            // Decided per item: only an item already held (or the first sync) is not announced.
+            init = firstSync;
             //消耗型物件=消耗型物件陣列
             RTPStackItem upEquip = (RTPStackItem)StackItemGrp.GetChild(i);
             //重新獲得檔案

@@ -6,4 +6,7 @@ public class RTPNewbiesCSV
 	public string title;
 	public string Content;
 	public string Pic;
+	public uint ButtonType1;
+	public uint ButtonType2;
+	public uint ButtonType3;
 }

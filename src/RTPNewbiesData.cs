@@ -33,12 +33,10 @@ public class RTPNewbiesData
             RTPNewbiesCSV _RTPNewbiesCSV = new RTPNewbiesCSV();
             mydata.Read("title", out _RTPNewbiesCSV.title);
             mydata.Read("Content", out _RTPNewbiesCSV.Content);
-            // Pic is written four times, so it ends with the ButtonType3 value and the Pic
-            // column's own value is lost.
             mydata.Read("Pic", out _RTPNewbiesCSV.Pic);
-            mydata.Read("ButtonType1", out _RTPNewbiesCSV.Pic);
-            mydata.Read("ButtonType2", out _RTPNewbiesCSV.Pic);
-            mydata.Read("ButtonType3", out _RTPNewbiesCSV.Pic);
+            mydata.Read("ButtonType1", out _RTPNewbiesCSV.ButtonType1);
+            mydata.Read("ButtonType2", out _RTPNewbiesCSV.ButtonType2);
+            mydata.Read("ButtonType3", out _RTPNewbiesCSV.ButtonType3);
             #region
             // Titles must be unique; a repeat is logged and the first row with that title is kept.
             if (m_RTPNewbiesDataMap.ContainsKey( _RTPNewbiesCSV.title))

@@ -33,11 +33,10 @@ public class RTPNewsData
             RTPNewsCSV _RTPNewsCSV = new RTPNewsCSV();
             mydata.Read("title", out _RTPNewsCSV.title);
             mydata.Read("Content", out _RTPNewsCSV.Content);
-            // Each later read overwrites Pic, so the ButtonType3 column is what remains.
             mydata.Read("Pic", out _RTPNewsCSV.Pic);
-            mydata.Read("ButtonType1", out _RTPNewsCSV.Pic);
-            mydata.Read("ButtonType2", out _RTPNewsCSV.Pic);
-            mydata.Read("ButtonType3", out _RTPNewsCSV.Pic);
+            mydata.Read("ButtonType1", out _RTPNewsCSV.ButtonType1);
+            mydata.Read("ButtonType2", out _RTPNewsCSV.ButtonType2);
+            mydata.Read("ButtonType3", out _RTPNewsCSV.ButtonType3);
             #region
             // A repeated title is logged and skipped; the earliest row wins.
             if (m_RTPNewsDataMap.ContainsKey( _RTPNewsCSV.title))

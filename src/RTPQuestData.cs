@@ -45,11 +45,12 @@ public class RTPQuestData
                 // then 102.
                 string Quest_PreQuest;
                 mydata.Read("Quest_PreQuest", out Quest_PreQuest);
-                string[] array = Quest_PreQuest.Split('|');
+                // An empty cell gives no prerequisites.
+                string[] array = Quest_PreQuest.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string s in array)
                 {
-                    // Convert.ToUInt32 throws on a non-numeric or negative part, so every piece,
-                    // including an empty cell, must parse.
+                    // Convert.ToUInt32 throws on a non-numeric or negative part, so every piece
+                    // must parse.
                     Quest.Quest_PreQuest.Add(Convert.ToUInt32(s));
                 }
                 mydata.Read("Quest_Target_Type", out Quest.Quest_Target_Type);

@@ -80,6 +80,7 @@ public class EngineScriptsTests : IDisposable
 		MyDataTable table = new MyDataTable(new[] { "id", "name", "score" });
 		table.m_DataRows.Add(new List<string> { "1", "Ayla", "300" });
 		table.m_DataRows.Add(new List<string> { "2", "bren", "120" });
+		table.m_DataRows.Add(new List<string> { "3", "", "" });
 		DealWithLocal local = new DealWithLocal();
 
 		Assert.True(local.Write("Scores", table));
@@ -142,8 +143,14 @@ public class EngineScriptsTests : IDisposable
 	public void UnusedRtpLoadersReadTheirTables()
 	{
 		Assert.Equal(800u, new RTPGuildShopData("RTPGuildShop").GetRTPGuildShopData(2).item_price);
-		Assert.Equal("Tap a card to see its skills.", new RTPNewbiesData("RTPNewbies").GetRTPNewbiesData("Cards").Content);
-		Assert.Equal("Three new heroes join the tavern.", new RTPNewsData("RTPNews").GetRTPNewsData("New Heroes").Content);
+		RTPNewbiesCSV tip = new RTPNewbiesData("RTPNewbies").GetRTPNewbiesData("Cards");
+		Assert.Equal("Tap a card to see its skills.", tip.Content);
+		Assert.Equal("tip_cards", tip.Pic);
+		Assert.Equal(1u, tip.ButtonType1);
+		RTPNewsCSV news = new RTPNewsData("RTPNews").GetRTPNewsData("New Heroes");
+		Assert.Equal("Three new heroes join the tavern.", news.Content);
+		Assert.Equal("news_heroes", news.Pic);
+		Assert.Equal(2u, news.ButtonType1);
 		Assert.Equal(1003u, new RTPRandomEnemyData("RTPRandomEnemy").GetRTPRandomEnemyData(2).random_enemy_main_char_id);
 
 		RTPRankingData ranking = new RTPRankingData("RTPRanking");

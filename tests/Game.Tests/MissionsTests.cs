@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -159,5 +161,24 @@ public class MissionsTests : IClassFixture<ServerProcess>, IDisposable
 		Assert.Equal(0, Main.gPlayer.GetQuestInfo(5001).state);
 		Do(5001);
 		Assert.Equal("1/3", Row(5001).labelProgress.text);
+	}
+
+	[Fact]
+	public void AQuestWithAnEmptyPrerequisiteCellLoadsWithItsTable()
+	{
+		string path = Path.Combine(Engine.ResourcesPath, "CSV", "RTPQuest");
+		List<string[]> rows = File.ReadLines(path + ".csv").Select(l => l.Split(',')).ToList();
+		rows[1][Array.IndexOf(rows[0], "Quest_PreQuest")] = "";
+		File.WriteAllLines(path + "NoPrerequisite.csv", rows.Select(r => string.Join(",", r)));
+		try
+		{
+			RTPQuestData quests = new RTPQuestData("RTPQuestNoPrerequisite");
+			Assert.Empty(quests.GetQuestInfo(5001).Quest_PreQuest);
+			Assert.NotNull(quests.GetQuestInfo(5002));
+		}
+		finally
+		{
+			File.Delete(path + "NoPrerequisite.csv");
+		}
 	}
 }
