@@ -23,7 +23,8 @@ public class TeamEditorTests : IClassFixture<ServerProcess>, IDisposable
 	internal static UIManager OpenEditor(ServerProcess server, string button)
 	{
 		Client.Start(server, "bren", "bren123");
-		Client.RunUntil(() => Main.gUIManager.InitFinish);
+		// The main menu can come up before the account sync that the editor's seats read.
+		Client.RunUntil(() => Main.gUIManager.InitFinish && Main.gPlayer.gAccount != null);
 		UIManager ui = Main.gUIManager;
 		ui.SwapPanel(ui.panelFormationGO);
 		ui.panelFormationGO.SendMessage(button);
