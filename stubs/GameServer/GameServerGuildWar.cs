@@ -1,4 +1,4 @@
-// The game server stand-in: the guilds, part two: the guild shop (RTPGuildShop, paid with the member's
+// The game server stand-in: the guild shop (RTPGuildShop, paid with the member's
 // contribution), the guild buff (a row of RTPBuff for a while), the guild quests (RTPQuest type 3), the guard
 // posts, and the war a guild declares on another's guard posts, with its battle history.
 using System;
