@@ -581,7 +581,7 @@ namespace GameServerStandIn
 			pb.Write(owner);
 			pb.Write(t.teamNo);
 			pb.Write(t.formationId);
-			for (int i = 0; i < 5; ++i)
+			for (int i = 0; i < Common.TEAM_POSITION_MAX; ++i)
 			{
 				Account.Slot slot = i < t.slots.Count ? t.slots[i] : new Account.Slot();
 				pb.Write(slot.partner);
