@@ -34,7 +34,7 @@ public class MessageService : MessageService_Client
 	{
 		Logger.LogMessage("CB_LoginResult");
 		Main.gGlobal.gLoginResult = (LoginResultEnum)loginResult;
-		switch ((LoginResultEnum) Main.gGlobal.gLoginResult)
+		switch (Main.gGlobal.gLoginResult)
 		{
 			case LoginResultEnum.LOGIN_FAILED_ACC_NOT_EXISTS://账户不存在
 				Main.HideWaitingPanel();
@@ -79,16 +79,16 @@ public class MessageService : MessageService_Client
 
 	public override void CB_SynPlayer(NetObject player, uint iServerTime)
 	{
-		Player a = (Player)player;
-		a.CopyMapFromOtherPlayer(Main.gGlobal.gPlayer);
-		Main.gGlobal.gPlayer = a;
+		Player syncedPlayer = (Player)player;
+		syncedPlayer.CopyMapFromOtherPlayer(Main.gGlobal.gPlayer);
+		Main.gGlobal.gPlayer = syncedPlayer;
 		Main.SetServerTime(iServerTime);
 		Main.HideWaitingPanel();
 		
-		GameObject go = GameObject.Find("LoginUIRoot");
-		if(go!=null)
+		GameObject loginUIRoot = GameObject.Find("LoginUIRoot");
+		if(loginUIRoot!=null)
 		{
-			go.SetActive(false);
+			loginUIRoot.SetActive(false);
 			Application.LoadLevelAdditive("MainMenu");
 			Main.HideWaitingPanel();
 		}
