@@ -66,8 +66,8 @@ void OnEnable(){
 		
 		for(int i=0; i<guildGrp.GetCount(); i++){
 			RTPGuild guild = (RTPGuild)guildGrp.GetChild(i);
-			OneGuildRanking tempFriend = OneGuildRanking.Create(grid.gameObject);
-			tempFriend.SetupRanking(guild.UID, guild.rank, guild.name, guild.level, guild.memberSize, guild.memberMaxSize);
+			OneGuildRanking row = OneGuildRanking.Create(grid.gameObject);
+			row.SetupRanking(guild.UID, guild.rank, guild.name, guild.level, guild.memberSize, guild.memberMaxSize);
 		}
 		recordNum = guildGrp.GetCount();
 		
