@@ -34,9 +34,9 @@ public class PanelLevelUp : MonoBehaviour {
         {
             // The key is built from the account's battle slot count, so the table needs an
             // MSG_POSITION_ entry for every count the account can reach.
-            string val = "[00DD00]" + Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_POSITION_" + Main.gGlobal.gPlayer.gAccount.battleUnitCount.ToString()) + "[-]";
+            string positionText = "[00DD00]" + Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_POSITION_" + Main.gGlobal.gPlayer.gAccount.battleUnitCount.ToString()) + "[-]";
             string format = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_POSITION_OPEN");
-            limitBreakText.text += "\n" + string.Format(format, val) ;
+            limitBreakText.text += "\n" + string.Format(format, positionText) ;
         }
         // Plays the scale tween forward.
         tScale.Play(true);
