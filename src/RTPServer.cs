@@ -223,7 +223,7 @@ public class RTPTeamFormation : RTPTeamFormation_Client
         if (origItem != 0)
         {
             RTPItem item = null;
-            Main.gPlayer.sItemMap.TryGetValue((uint)origItem, out item);
+            Main.gPlayer.sItemMap.TryGetValue(origItem, out item);
             if (item != null)
             {
                 item.SetStatusRest(teamNo, teamPos);
@@ -232,7 +232,7 @@ public class RTPTeamFormation : RTPTeamFormation_Client
         if (newItem != 0)
         {
             RTPItem item = null;
-            Main.gPlayer.sItemMap.TryGetValue((uint)newItem, out item);
+            Main.gPlayer.sItemMap.TryGetValue(newItem, out item);
             if (item != null)
             {
                 item.UpdateTeamStatus(teamNo, teamPos);
