@@ -345,7 +345,7 @@ public class Player : Player_Client
                     }
                 }
                 //經過時間-=已扣除的整數秒
-                delTime -= (float)((uint)delTime);
+                delTime -= (uint)delTime;
 
             }
 
@@ -1723,11 +1723,11 @@ public class Player : Player_Client
                 //隊伍隊形=隊伍陣列編號i
                 RTPTeamFormation teamFormation = (RTPTeamFormation)teamGrp.GetChild(i);
                 //隊伍編排陣列持有這個隊伍編號
-                if (sTeamFormationMap.ContainsKey((int)teamFormation.teamNo))
+                if (sTeamFormationMap.ContainsKey(teamFormation.teamNo))
                 {   
                     // The synced team is a new object that only claimed its cards: the cards the old
                     // team held in slots that now hold others are released here.
-                    RTPTeamFormation oldTeam = sTeamFormationMap[(int)teamFormation.teamNo];
+                    RTPTeamFormation oldTeam = sTeamFormationMap[teamFormation.teamNo];
                     for (int s = 0; s < Common.TEAM_POSITION_MAX; s++)
                     {
                         RestTeamCard(teamFormation.teamNo, s + 1, oldTeam.teamPartner[s], teamFormation.teamPartner[s]);
@@ -1736,10 +1736,10 @@ public class Player : Player_Client
                         RestTeamCard(teamFormation.teamNo, s + 1, oldTeam.teamSpecial[s], teamFormation.teamSpecial[s]);
                     }
                     //隊伍編排陣列移除這個隊伍編號
-                    sTeamFormationMap.Remove((int)teamFormation.teamNo);
+                    sTeamFormationMap.Remove(teamFormation.teamNo);
                 }
                 //隊伍編排陣列加入隊伍編號，及隊伍編排封包
-                sTeamFormationMap.Add((int)teamFormation.teamNo, teamFormation);
+                sTeamFormationMap.Add(teamFormation.teamNo, teamFormation);
             }
         }
         //若主夥伴面板存在
