@@ -807,12 +807,12 @@ public class Player : Player_Client
             if (Main.gUIManager.panelMission)
             {   
                 //調用尋找詳細此次任務
-                MissionDetial tmpDetail = Main.gUIManager.panelMission.GetMissionDetail(questHis.quest_id);
+                MissionDetial missionDetail = Main.gUIManager.panelMission.GetMissionDetail(questHis.quest_id);
                 // GetMissionDetail can return nothing when the quest has no row on the panel.
-                if (tmpDetail)
+                if (missionDetail)
                 {
                     //調用進度
-                    tmpDetail.SetProgress(questHis.state);
+                    missionDetail.SetProgress(questHis.state);
                 }
             }
             //破隊面板物件存在
@@ -872,7 +872,7 @@ public class Player : Player_Client
 
         // Message format is type|exp|bonusExp|money|bonusMoney. A leading 1 marks a quest reward.
         // Nonzero amounts are wrapped in green color tags.
-        string tmpString = "1|{0}|{1}|{2}|{3}";
+        string message = "1|{0}|{1}|{2}|{3}";
 
         // Example: exp 120 gives "[00DD00]120[-]"; exp 0 stays "0" with no color.
         string decExp = exp > 0 ? "[00DD00]" + exp.ToString() + "[-]" : exp.ToString();
@@ -880,9 +880,9 @@ public class Player : Player_Client
         string decMoney = money > 0 ? "[00DD00]" + money.ToString() + "[-]" : money.ToString();
         string boundsDecMoney = boundsMoney > 0 ? "[00DD00]" + boundsMoney.ToString() + "[-]" : boundsMoney.ToString();
 
-        tmpString = string.Format(tmpString, decExp, boundsDecExp, decMoney, boundsDecMoney);
+        message = string.Format(message, decExp, boundsDecExp, decMoney, boundsDecMoney);
 
-        Main.gUIManager.panelMessage.SetMessage(tmpString);
+        Main.gUIManager.panelMessage.SetMessage(message);
         // item_id 0 means no item. Only stack or paper items play the stack animation here; other
         // items show nothing in this callback.
         if (item_id > 0)
@@ -1184,20 +1184,20 @@ public class Player : Player_Client
             sMailList.Clear();
         }
         //郵件清空
-        RTPMail tmpMail = null;
+        RTPMail mail = null;
         //郵件存檔執行陣列
         for (int i = 0; i < mailGrp.GetCount(); i++)
         {   
             //郵件=此次的郵件陣列
-            tmpMail = (RTPMail)mailGrp.GetChild(i);
+            mail = (RTPMail)mailGrp.GetChild(i);
             //郵件套組未持有此郵件ID
-            if (sMailList.ContainsKey(tmpMail.mailId) == false)
+            if (sMailList.ContainsKey(mail.mailId) == false)
             {   
                 //郵件套組加入此郵件的ID對應一個郵件
-                sMailList.Add(tmpMail.mailId, tmpMail);
+                sMailList.Add(mail.mailId, mail);
                 //調用郵件面板加入郵件
                 if (!bInit && Main.gUIManager.panelMailList)
-                    Main.gUIManager.panelMailList.AddMail(tmpMail);
+                    Main.gUIManager.panelMailList.AddMail(mail);
             }
         }
         //如果 郵件面板存在 且要啟動
@@ -1222,30 +1222,30 @@ public class Player : Player_Client
             // Decided per item: only an item already held (or the first sync) is not announced.
             init = firstSync;
             //消耗型物件=消耗型物件陣列
-            RTPStackItem upEquip = (RTPStackItem)StackItemGrp.GetChild(i);
+            RTPStackItem upStackItem = (RTPStackItem)StackItemGrp.GetChild(i);
             //重新獲得檔案
-            upEquip.ReloadData();
+            upStackItem.ReloadData();
             
             //消耗性物件套組持有此物件ID
-            if (sStackItemMap.ContainsKey(upEquip.stackItem_id))
+            if (sStackItemMap.ContainsKey(upStackItem.stackItem_id))
             {   
                 //從消耗性物件套組移除此物件ID對應一個消耗性物件
-                sStackItemMap.Remove(upEquip.stackItem_id);
+                sStackItemMap.Remove(upStackItem.stackItem_id);
                 //初始化宣告=>真
                 init = true;
             }
 
             //消耗性物件套組 加入物件ID對應一個消耗性物件
-            sStackItemMap.Add(upEquip.stackItem_id, upEquip);
+            sStackItemMap.Add(upStackItem.stackItem_id, upStackItem);
 
             //如果初始化宣告 ＝ 否 以及 通知 以及 此物件資料表列的物件類型 不等於 金錢(4)
-            if (!init && bNotify && upEquip.itemData.Item_type != 4)
+            if (!init && bNotify && upStackItem.itemData.Item_type != 4)
             {   
                 //字串訊息=0 | [綠色]玩家成就的字串+消耗性物件在表單裡的名字+[顏色終端字]
-                string tmpString = "0|" + "[00DD00]" + Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GOT") + " " + upEquip.itemData.Name + "[-]";
+                string message = "0|" + "[00DD00]" + Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GOT") + " " + upStackItem.itemData.Name + "[-]";
 
                 //顯示訊息=面板訊息.設定訊息(訊息字串)
-                Main.gUIManager.panelMessage.SetMessage(tmpString);
+                Main.gUIManager.panelMessage.SetMessage(message);
             }
         }
     }
@@ -1375,17 +1375,17 @@ public class Player : Player_Client
             for (int i = 0; i < friendGrp.GetCount(); i++)
             {   
                 //好友=查看好友陣列
-                RTPFriend friArray = (RTPFriend)friendGrp.GetChild(i);
+                RTPFriend friend = (RTPFriend)friendGrp.GetChild(i);
                 
                 //好友列表持有 此好友ID
-                if (sFriendMap.ContainsKey(friArray.UID))
+                if (sFriendMap.ContainsKey(friend.UID))
                 {   
                     //好友列表移除此好友ID
-                    sFriendMap.Remove(friArray.UID);
+                    sFriendMap.Remove(friend.UID);
                 }
 
                 //好友列表 加入 好友ID對應到好友
-                sFriendMap.Add(friArray.UID, friArray);
+                sFriendMap.Add(friend.UID, friend);
             }
             //如果好友面板存在
             if (Main.gUIManager.panelFriendList)
@@ -1501,14 +1501,14 @@ public class Player : Player_Client
             if (collectionType[i] == 0)
             {   
                 //取得表列的夥伴資料
-                RTPPartnerCSV tmpPartnerData = Main.gGlobal.gCSVManager.m_rtpPartnerData.GetRTPPartnerData(collectionID[i]);
+                RTPPartnerCSV partnerData = Main.gGlobal.gCSVManager.m_rtpPartnerData.GetRTPPartnerData(collectionID[i]);
                 //如果表列的夥伴存在且尚未收集
-                if (tmpPartnerData != null && !sPartnerCollection.Contains(tmpPartnerData.Char_Display_id))
+                if (partnerData != null && !sPartnerCollection.Contains(partnerData.Char_Display_id))
                 {   
                     //夥伴收集卡片數++
                     partnerCardCollectNum++;
                     //夥伴陣列併入display ID
-                    sPartnerCollection.Add(tmpPartnerData.Char_Display_id);
+                    sPartnerCollection.Add(partnerData.Char_Display_id);
                 }
             }   //否則如果物件尚未收集
             else if (!sItemCollection.Contains(collectionID[i]))
@@ -1530,17 +1530,17 @@ public class Player : Player_Client
         if (iMoneyEarn > 0)
         {   
             //提示訊息字串="成功賣出卡片獲得金錢:{0}"
-            string tmpString = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SELL_CARD_MESSAGE_1");
+            string message = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SELL_CARD_MESSAGE_1");
             //替換訊息字串
-            tmpString = string.Format(tmpString, iMoneyEarn);
+            message = string.Format(message, iMoneyEarn);
             //彈跳視窗跳出訊息字串
-            Main.ShowPopUpBox(tmpString);
+            Main.ShowPopUpBox(message);
         }
         else
         {
             //訊息字串 ="沒有找到任何符合條件的可賣出卡片"
-            string tmpString = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SELL_CARD_MESSAGE_2");
-            Main.ShowPopUpBox(tmpString);
+            string message = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_SELL_CARD_MESSAGE_2");
+            Main.ShowPopUpBox(message);
         }
     }
     /// <summary>
@@ -1774,12 +1774,12 @@ public class Player : Player_Client
             if (iItemType == 1) 
             {   
                 //取得物品表單資料
-                RTPItemCSV tmpItem = Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData(iItemID);
+                RTPItemCSV itemData = Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData(iItemID);
                 //如果物件存在
-                if (tmpItem != null)
+                if (itemData != null)
                 {   
                     //如果物品類型等於(紙、堆疊物品、印章)
-                    if (tmpItem.Item_type == RTPItemCSV.ITEM_TYPE_PAPER || tmpItem.Item_type == RTPItemCSV.ITEM_TYPE_STACK_ITEM || tmpItem.Item_type == RTPItemCSV.ITEM_TYPE_STAMP)
+                    if (itemData.Item_type == RTPItemCSV.ITEM_TYPE_PAPER || itemData.Item_type == RTPItemCSV.ITEM_TYPE_STACK_ITEM || itemData.Item_type == RTPItemCSV.ITEM_TYPE_STAMP)
                     {   
                         //秀出獲得物件取得堆疊物品，物品，道具回合
                         Main.StackItemGet(PanelPopupGetItemAnim.ANIM_ITEM_TYPE_STACK_ITEM, iItemID, iItemCount);
@@ -1849,23 +1849,23 @@ public class Player : Player_Client
             if (iRewardItemID > 0)
             {   
                 //物件=資料物件母陣列取得表單上物件ＩＤ
-                RTPItemCSV tmpItemData = Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData(iRewardItemID);
+                RTPItemCSV itemData = Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData(iRewardItemID);
                 //物件不為空
-                if (tmpItemData != null)
+                if (itemData != null)
                 {   
                     //獎牌字串訊息=表列物件名字
-                    rewardNameStr = tmpItemData.Name;
+                    rewardNameStr = itemData.Name;
                 }
             }    //否則如果獎勵夥伴ID大於0
             else if (iRewardPartnerID > 0)
             {   
                 //夥伴＝夥伴數據資料母陣列取得表單上的夥伴ID
-                RTPPartnerCSV rtpParterData = Main.gGlobal.gCSVManager.m_rtpPartnerData.GetRTPPartnerData(iRewardPartnerID);
+                RTPPartnerCSV partnerData = Main.gGlobal.gCSVManager.m_rtpPartnerData.GetRTPPartnerData(iRewardPartnerID);
                 //若夥伴不為空
-                if (rtpParterData != null)
+                if (partnerData != null)
                 {   
                     //獎牌字串訊息=表列夥伴暱稱
-                    rewardNameStr = rtpParterData.Char_NickName;
+                    rewardNameStr = partnerData.Char_NickName;
                 }
             }   //提示訊息="領取到獎勵"
             // The name is added to the end of the localized text, with no format placeholder.
@@ -1932,10 +1932,10 @@ public class Player : Player_Client
                 RTPQuestCSV questData = questList[i];
                 if (questData == null)
                     continue;
-                MissionDetial item = Main.gUIManager.panelMission.GetMissionDetail(questData.Quest_Id);
-                if (item == null)
+                MissionDetial missionDetail = Main.gUIManager.panelMission.GetMissionDetail(questData.Quest_Id);
+                if (missionDetail == null)
                     continue;
-                item.ResetStoryQuest();
+                missionDetail.ResetStoryQuest();
             }
         }
     }
@@ -2254,15 +2254,15 @@ public class Player : Player_Client
         Main.gUIManager.panelGuild.GuildMissionRewardReceive(guildExp, bonusGuildExp, partner_id, item_id, rewardType);
 
         // Guild message type 2 has three fields. The third field repeats guildExp.
-        string tmpString = "2|{0}|{1}|{2}";
+        string message = "2|{0}|{1}|{2}";
 
         string decExp = guildExp > 0 ? "[00DD00]" + guildExp.ToString() + "[-]" : guildExp.ToString();
         string boundsDecExp = bonusGuildExp > 0 ? "[00DD00]" + bonusGuildExp.ToString() + "[-]" : bonusGuildExp.ToString();
         string decMoney = guildExp > 0 ? "[00DD00]" + guildExp.ToString() + "[-]" : guildExp.ToString();
 
-        tmpString = string.Format(tmpString, decExp, boundsDecExp, decMoney);
+        message = string.Format(message, decExp, boundsDecExp, decMoney);
 
-        Main.gUIManager.panelMessage.SetMessage(tmpString);
+        Main.gUIManager.panelMessage.SetMessage(message);
         if (item_id > 0)
         {
             RTPItemCSV itemData = Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData(item_id);
@@ -2561,11 +2561,11 @@ public class Player : Player_Client
         if (iResult == 0)
         {
             Main.HideWaitingPanel();
-            string tmpString = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_PAGE_WAR_STRONGHOLD_BATTLE_END");
+            string message = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_GUILD_PAGE_WAR_STRONGHOLD_BATTLE_END");
             // The battle-end text has {0} for resources gained. The 0| prefix picks the plain
             // message style.
-            tmpString = "0|" + string.Format(tmpString, iResGet.ToString());
-            Main.gUIManager.panelMessage.SetMessage(tmpString);
+            message = "0|" + string.Format(message, iResGet.ToString());
+            Main.gUIManager.panelMessage.SetMessage(message);
         }
         else
         {
@@ -2625,10 +2625,10 @@ public class Player : Player_Client
         Main.HideWaitingPanel();
         if (iRewardType == RTPChallengeCSV.REWARD_TYPE_ITEM)
         {
-            RTPItemCSV tmpItem = Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData(iRewardID);
-            if (tmpItem != null)
+            RTPItemCSV itemData = Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData(iRewardID);
+            if (itemData != null)
             {
-                if (tmpItem.Item_type == RTPItemCSV.ITEM_TYPE_PAPER || tmpItem.Item_type == RTPItemCSV.ITEM_TYPE_STACK_ITEM || tmpItem.Item_type == RTPItemCSV.ITEM_TYPE_STAMP)
+                if (itemData.Item_type == RTPItemCSV.ITEM_TYPE_PAPER || itemData.Item_type == RTPItemCSV.ITEM_TYPE_STACK_ITEM || itemData.Item_type == RTPItemCSV.ITEM_TYPE_STAMP)
                 {
                     Main.StackItemGet(PanelPopupGetItemAnim.ANIM_ITEM_TYPE_STACK_ITEM, iRewardID, iRewardCount);
                 }
