@@ -95,7 +95,7 @@ public class CompositeChallengeBattleTests : IClassFixture<ServerProcess>, IDisp
 		Assert.Equal("The challenge could not be started.", Main.instance.popUpBoxLabel.text);
 	}
 
-	// Issue 29: after a fight of 6 units, one of 4 shows only its own names; the other panels are hidden.
+	// After a fight of 6 units, one of 4 shows only its own names; the other panels are hidden.
 	[Fact]
 	public void AFightAfterABiggerOneShowsOnlyItsOwnUnits()
 	{

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Issue 7: the friend panel and player search, guild ranking, and the guild timers.
+// The friend panel and player search, guild ranking, and the guild timers.
 public class FriendsGuildTests : IClassFixture<ServerProcess>, IDisposable
 {
 	readonly ServerProcess m_Server;

@@ -3,8 +3,8 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// Issue 16: friend requests, accepting one, a friend's detail and deleting; taking a mail's attachment
-// and sending a mail. Issue 26: no mail to oneself, a taken mail's update, no second request mail, a friend's
+// Friend requests, accepting one, a friend's detail and deleting; taking a mail's attachment
+// and sending a mail; no mail to oneself, a taken mail's update, no second request mail, a friend's
 // level and renown. Bren is a second client (the example as a process) where he must see it at once.
 // Demo and Bren are friends in the seed, and each test leaves them so.
 public class FriendsMailTests : IClassFixture<ServerProcess>, IDisposable

@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 19: guilds, part two (shop, buffs, guild quests, guard posts, war and its history) and the fight
-// button of the member list. demo leads Dawn Riders; bren leads Night Owls and guards its first post. Issue 25:
+// Guilds' shop, buffs, guild quests, guard posts, war and its history, and the fight
+// button of the member list. demo leads Dawn Riders; bren leads Night Owls and guards its first post. Also
 // a guild quest's food and money, with newcomers.
 public class GuildShopWarTests : IClassFixture<ServerProcess>, IDisposable
 {

@@ -3,8 +3,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 18: guilds, part one. Each test uses fresh accounts (login, password and nickname alike): the leader
-// is the in-process client, an online member a second client (the example as a process). Issue 25: the list
+// Guilds: founding, applying, members' ranks, notices, chat and history. Each test uses fresh accounts
+// (login, password and nickname alike): the leader is the in-process client, an online member a second
+// client (the example as a process). Also: the list
 // and intro close; a member who leaves demo's Dawn Riders (GuildShopWarTests' guilds) loses its shop's cool-downs.
 public class GuildTests : IClassFixture<ServerProcess>, IDisposable
 {

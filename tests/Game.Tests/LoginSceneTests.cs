@@ -101,7 +101,7 @@ public class LoginSceneTests : IClassFixture<ServerProcess>, IDisposable
 		Assert.True(form.gameObject.activeSelf);
 	}
 
-	// Issue 29: a new account gets the day's friend duels, as the seeded ones do.
+	// A new account gets the day's friend duels, as the seeded ones do.
 	[Fact]
 	public void ANewPlayerHasTheDaysFriendDuels()
 	{

@@ -57,7 +57,7 @@ public class PKLossDuelDayTests : IClassFixture<ServerProcess>, IDisposable
 		Assert.Equal(2, Main.gPlayer.gAccount.contestNum);
 	}
 
-	// Issue 29: the Sage Tome that demo's won item PK takes leaves bren's team seat; his open editor shows it.
+	// The Sage Tome that demo's won item PK takes leaves bren's team seat; his open editor shows it.
 	[Fact]
 	public void ACardLostInAnItemPKLeavesTheOpenTeamEditor()
 	{
