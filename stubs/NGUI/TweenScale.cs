@@ -8,7 +8,7 @@ public class TweenScale : UITweener
 
 	protected override void OnUpdate (float factor)
 	{
-		float f0 = 1f - factor;
-		transform.localScale = new Vector3(from.x * f0 + to.x * factor, from.y * f0 + to.y * factor, from.z * f0 + to.z * factor);
+		float fromWeight = 1f - factor;
+		transform.localScale = new Vector3(from.x * fromWeight + to.x * factor, from.y * fromWeight + to.y * factor, from.z * fromWeight + to.z * factor);
 	}
 }
