@@ -585,14 +585,14 @@ namespace UnityEngine
 			{
 				if (c is Transform || c.m_Destroyed)
 					continue;
-				Component nc = (Component)Activator.CreateInstance(c.GetType(), true);
-				copy.AttachComponent(nc);
-				map[c] = nc;
+				Component componentCopy = (Component)Activator.CreateInstance(c.GetType(), true);
+				copy.AttachComponent(componentCopy);
+				map[c] = componentCopy;
 			}
 			foreach (Transform child in go.transform.m_Children)
 			{
-				GameObject cc = CloneTree(child.gameObject, map, originals);
-				cc.transform.SetParent(copy.transform, false);
+				GameObject childCopy = CloneTree(child.gameObject, map, originals);
+				childCopy.transform.SetParent(copy.transform, false);
 			}
 			return copy;
 		}
