@@ -182,9 +182,9 @@ namespace Dradenia.Network
         }
         public void Read(ref bool value)
         {
-            byte tv = 0;
-            Read (ref tv);
-            value = tv == 1 ? true : false;
+            byte byteValue = 0;
+            Read (ref byteValue);
+            value = byteValue == 1 ? true : false;
         }
         public void Write(List<bool> objList)
         {
@@ -373,7 +373,7 @@ namespace Dradenia.Network
         }
         public void Read(ref ushort value)
         {
-            value = (ushort)System.BitConverter.ToUInt16(m_Buffer, m_Cursor);
+            value = System.BitConverter.ToUInt16(m_Buffer, m_Cursor);
             m_Cursor += sizeof(ushort);
         }
         public void Write(List<ushort> objList)
@@ -436,7 +436,7 @@ namespace Dradenia.Network
         }
         public void Read(ref uint value)
         {
-            value = (uint)System.BitConverter.ToUInt32(m_Buffer, m_Cursor);
+            value = System.BitConverter.ToUInt32(m_Buffer, m_Cursor);
             m_Cursor += sizeof(uint);
         }
         public void Write(List<uint> objList)
@@ -497,7 +497,7 @@ namespace Dradenia.Network
         }
         public void Read(ref ulong value)
         {
-            value = (ulong)System.BitConverter.ToUInt64(m_Buffer, m_Cursor);
+            value = System.BitConverter.ToUInt64(m_Buffer, m_Cursor);
             m_Cursor += sizeof(ulong);
         }
         public void Write(List<ulong> objList)
@@ -559,7 +559,7 @@ namespace Dradenia.Network
         }
         public void Read(ref short value)
         {
-            value = (short)System.BitConverter.ToInt16(m_Buffer, m_Cursor);
+            value = System.BitConverter.ToInt16(m_Buffer, m_Cursor);
             m_Cursor += sizeof(short);
         }
         public void Write(List<short> objList)
@@ -622,7 +622,7 @@ namespace Dradenia.Network
         }
         public void Read(ref int value)
         {
-            value = (int)System.BitConverter.ToInt32(m_Buffer, m_Cursor);
+            value = System.BitConverter.ToInt32(m_Buffer, m_Cursor);
             m_Cursor += sizeof(int);
         }
         public void Write(List<int> objList)
@@ -684,7 +684,7 @@ namespace Dradenia.Network
         }
         public void Read(ref long value)
         {
-            value = (long)System.BitConverter.ToInt64(m_Buffer, m_Cursor);
+            value = System.BitConverter.ToInt64(m_Buffer, m_Cursor);
             m_Cursor += sizeof(long);
         }
         public void Write(List<long> objList)
@@ -747,7 +747,7 @@ namespace Dradenia.Network
         }
         public void Read(ref float value)
         {
-            value = (float)System.BitConverter.ToSingle(m_Buffer, m_Cursor);
+            value = System.BitConverter.ToSingle(m_Buffer, m_Cursor);
             m_Cursor += sizeof(float);
         }
         public void Write(List<float> objList)
@@ -808,7 +808,7 @@ namespace Dradenia.Network
         }
         public void Read(ref double value)
         {
-            value = (double)System.BitConverter.ToDouble(m_Buffer, m_Cursor);
+            value = System.BitConverter.ToDouble(m_Buffer, m_Cursor);
             m_Cursor += sizeof(double);
         }
         public void Write(List<double> objList)
