@@ -3,7 +3,7 @@ using UnityEngine;
 namespace Dradenia.Math
 {
     /// <summary>
-    /// A tree node used by the arithmetic coder. The left, right and parent links are ushort
+    /// A tree node used by the Huffman coder. The left, right and parent links are ushort
     /// indices, so a tree holds at most 65536 nodes.
     /// </summary>
     public struct Node
