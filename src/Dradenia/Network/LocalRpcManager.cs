@@ -15,8 +15,8 @@ namespace Dradenia.Network
     /// </summary>
     public  class LocalRPCManager
     {
-		public  int count1=0;
-		public	int count2=0;
+		public  int receivedCount=0;
+		public	int processedCount=0;
 		public	int count3=0;
 		
         public int UploadTraffic=0;
@@ -81,7 +81,7 @@ namespace Dradenia.Network
 				Thread.Sleep(50);
 			lock (((ICollection)m_PacketBuffQueue).SyncRoot)
 			{
-				count1++;
+				receivedCount++;
                 DownloadTraffic += packetBuff.GetSize();
 				m_PacketBuffQueue.Enqueue(packetBuff);
 			}
@@ -203,7 +203,7 @@ namespace Dradenia.Network
         /// </summary>
         void OnProcess(PacketBuff packetBuff)
         {
-			count2 ++;
+			processedCount ++;
 			// Reset on every packet so the result of the previous packet's CRC check does not
 			// carry over.
 			crcValid = true;
