@@ -26,19 +26,19 @@ namespace Dradenia.Network
             packetBuff.Read(ref classId);
             packetBuff.Read<RPCNetID>(ref m_netId);
             packetBuff.Read<RPCMask>(ref m_updateMask);
-            UInt16 readNumber = 0;
-            packetBuff.Read(ref readNumber);
-            for (int i = 0; i < readNumber; i++)
+            UInt16 childCount = 0;
+            packetBuff.Read(ref childCount);
+            for (int i = 0; i < childCount; i++)
             {
                 // The child's own classId; the group keeps its own.
                 UInt16 childClassId = 0;
                 packetBuff.Read(ref childClassId);   //读取NetObject的classId
                 // An unknown classId makes CreateObject return null, which Read rejects with error
                 // R0001: the wire holds no child length, so the rest cannot be read.
-                NetObject obj = NetObject.CreateObject(childClassId);
+                NetObject child = NetObject.CreateObject(childClassId);
 
-                packetBuff.Read<NetObject>(ref obj);
-                objList.Insert(i, obj); //忽略顺序，读到哪个，就放到哪个
+                packetBuff.Read<NetObject>(ref child);
+                objList.Insert(i, child); //忽略顺序，读到哪个，就放到哪个
             }
         }
 
