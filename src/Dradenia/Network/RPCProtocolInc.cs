@@ -122,7 +122,7 @@ namespace Dradenia.Network
 		}
 		public bool IsUpdated( ushort bit )
 		{
-			ulong flag = (ulong)1;
+			ulong flag = 1;
 			if(bit < 64){
 				return (low & (flag << bit)) !=0;
 			} 
