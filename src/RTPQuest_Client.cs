@@ -38,7 +38,6 @@ public abstract class RTPQuest_Client : Dradenia.Network.NetObject
 
     public override void Process(ushort rpcID, Dradenia.Network.PacketBuff packetBuff)
     {
-        ushort rpcKey = 0;
         switch ((RPC_RTPQuest_Enum)rpcID)
         {
             case RPC_RTPQuest_Enum.RPC_RTPQuest_UP_STATE:

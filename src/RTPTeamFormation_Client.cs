@@ -204,7 +204,6 @@ public abstract class RTPTeamFormation_Client : NetObject
 
 	public override void Process(ushort rpcID, Dradenia.Network.PacketBuff packetBuff)
 	{
-		ushort classId = 0;
 		switch ((RPC_RTPTeamFormation_Enum)rpcID)
 		{
 			case RPC_RTPTeamFormation_Enum.RPC_RTPTeamFormation_UP_STATE:

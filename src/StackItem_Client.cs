@@ -62,7 +62,6 @@ public abstract class StackItem_Client : NetObject
 
 	public override void Process(ushort rpcID, Dradenia.Network.PacketBuff packetBuff)
 	{
-		ushort classId = 0;
 		switch ((RPC_StackItem_Enum)rpcID)
 		{
 			case RPC_StackItem_Enum.RPC_StackItem_UP_STATE:

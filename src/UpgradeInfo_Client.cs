@@ -92,7 +92,6 @@ public abstract class UpgradeInfo_Client : NetObject
 
 	public override void Process(ushort rpcID, Dradenia.Network.PacketBuff packetBuff)
 	{
-		ushort classId = 0;
 		switch ((RPC_UpgradeInfo_Enum)rpcID)
 		{
 			case RPC_UpgradeInfo_Enum.RPC_UpgradeInfo_UP_STATE:
