@@ -160,8 +160,7 @@ public abstract class RTPItem_Client : NetObject
     /// </summary>
     public override void Process(ushort rpcID, PacketBuff packetBuff)
     {
-        RPC_RTPItem_Enum rPC_RTPItem_Enum = (RPC_RTPItem_Enum)rpcID;
-        switch (rPC_RTPItem_Enum)
+        switch ((RPC_RTPItem_Enum)rpcID)
         {
             case RPC_RTPItem_Enum.RPC_RTPItem_UP_STATE:
                 ReadMask(packetBuff);
