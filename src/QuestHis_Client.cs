@@ -5,7 +5,7 @@ public abstract class QuestHis_Client : NetObject
 {
 	public QuestHis_Client() : base()
 	{
-		classId = 20500;
+		classId = (ushort)RPC_QuestHis_Enum.QuestHis_CLASSID;
 		
 	}
 	

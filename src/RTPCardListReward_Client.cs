@@ -5,7 +5,7 @@ public abstract class RTPCardListReward_Client : NetObject
 {
 	public RTPCardListReward_Client() : base()
 	{
-		classId = 20900;
+		classId = (ushort)RPC_RTPCardListReward_Enum.RTPCardListReward_CLASSID;
 		
 	}
 	

@@ -5,7 +5,7 @@ public abstract class RTPChapter_Client : NetObject
 {
 	public RTPChapter_Client() : base()
 	{
-		classId = 20700;
+		classId = (ushort)RPC_RTPChapter_Enum.RTPChapter_CLASSID;
 		
 	}
 	

@@ -45,7 +45,7 @@ public abstract class RTPItem_Client : NetObject
 
     public RTPItem_Client()
     {
-        classId = 20200;
+        classId = (ushort)RPC_RTPItem_Enum.RTPItem_CLASSID;
     }
 
     public uint UID

@@ -20,7 +20,7 @@ public abstract class RTPQuest_Client : Dradenia.Network.NetObject
     private _fields attribute;
     public RTPQuest_Client()
     {
-        this.classId = 33030;
+        this.classId = (ushort)RPC_RTPQuest_Enum.RTPQuest_CLASSID;
     }
     public uint quest_id { get { return this.attribute.quest_id; } set { this.attribute.quest_id = value; } }
     public uint Owner_ID { get { return this.attribute.Owner_ID; } set { this.attribute.Owner_ID = value; } }

@@ -49,7 +49,7 @@ public abstract class RTPTeamFormation_Client : NetObject
 
 	public RTPTeamFormation_Client()
 	{
-		classId = 21800;
+		classId = (ushort)RPC_RTPTeamFormation_Enum.RTPTeamFormation_CLASSID;
 	}
 
 	public System.UInt32 ownerID

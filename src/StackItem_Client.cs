@@ -27,7 +27,7 @@ public abstract class StackItem_Client : NetObject
 
 	public StackItem_Client()
 	{
-		classId = 20600;
+		classId = (ushort)RPC_StackItem_Enum.StackItem_CLASSID;
 	}
 
 	public System.UInt32 UID

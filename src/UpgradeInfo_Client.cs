@@ -33,7 +33,7 @@ public abstract class UpgradeInfo_Client : NetObject
 
 	public UpgradeInfo_Client()
 	{
-		classId = 30800;
+		classId = (ushort)RPC_UpgradeInfo_Enum.UpgradeInfo_CLASSID;
 	}
 
 	public System.UInt32 partner_id

@@ -185,7 +185,7 @@ public  abstract class RTPFriend_Client: NetObject
 
 	public RTPFriend_Client()
 	{
-		this.classId = 20400;
+		this.classId = (ushort)RPC_RTPFriend_Enum.RTPFriend_CLASSID;
 	}
 	public override void Process(ushort rpcID, PacketBuff packetBuff)
 	{

@@ -163,7 +163,7 @@ public  abstract class RTPGuildBattleRecord_Client: NetObject
 
 	public RTPGuildBattleRecord_Client()
 	{
-		this.classId = 21700;
+		this.classId = (ushort)RPC_RTPGuildBattleRecord_Enum.RTPGuildBattleRecord_CLASSID;
 	}
 	public override void Process(ushort rpcID, PacketBuff packetBuff)
 	{

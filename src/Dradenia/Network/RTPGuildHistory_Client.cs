@@ -66,7 +66,7 @@ public  abstract class RTPGuildHistory_Client: NetObject
 
 	public RTPGuildHistory_Client()
 	{
-		this.classId = 21500;
+		this.classId = (ushort)RPC_RTPGuildHistory_Enum.RTPGuildHistory_CLASSID;
 	}
 	public override void Process(ushort rpcID, PacketBuff packetBuff)
 	{

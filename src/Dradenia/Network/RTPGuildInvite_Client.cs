@@ -122,7 +122,7 @@ public  abstract class RTPGuildInvite_Client: NetObject
 
 	public RTPGuildInvite_Client()
 	{
-		this.classId = 21400;
+		this.classId = (ushort)RPC_RTPGuildInvite_Enum.RTPGuildInvite_CLASSID;
 	}
 	public override void Process(ushort rpcID, PacketBuff packetBuff)
 	{

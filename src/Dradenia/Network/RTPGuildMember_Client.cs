@@ -173,7 +173,7 @@ public  abstract class RTPGuildMember_Client: NetObject
 
 	public RTPGuildMember_Client()
 	{
-		this.classId = 21300;
+		this.classId = (ushort)RPC_RTPGuildMember_Enum.RTPGuildMember_CLASSID;
 	}
 	public override void Process(ushort rpcID, PacketBuff packetBuff)
 	{
