@@ -167,7 +167,7 @@ namespace Dradenia.Network
             }
             return obj;
         }
-        public virtual void Process(UInt16 rpcID, PacketBuff pwBuf) { }
+        public virtual void Process(UInt16 rpcID, PacketBuff packetBuff) { }
 
 		public virtual void UpdateAttribute(PacketBuff packetBuff) { }
         //对象信息填到packetBuff中并发给服务器
