@@ -63,13 +63,13 @@ public class RTPSkillData
     }
 
     /// <summary>
-    /// The key looked up is a skill id whatever the parameter is called; returns null when absent.
+    /// Returns null when the skill id is absent.
     /// </summary>
-    public RTPSkillCSV GetRTPSkillData(uint partner_id)
+    public RTPSkillCSV GetRTPSkillData(uint skill_id)
     {
-        if (m_RTPSkillDataMap.ContainsKey(partner_id))
+        if (m_RTPSkillDataMap.ContainsKey(skill_id))
         {
-            return m_RTPSkillDataMap[partner_id];
+            return m_RTPSkillDataMap[skill_id];
         }
         return null;
     }
