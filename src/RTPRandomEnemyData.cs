@@ -30,22 +30,22 @@ public class RTPRandomEnemyData
             mydata.MoveFirst();
             while (!mydata.IsLineEmpty())
             {
-                RTPRandomEnemyCSV Quest = new RTPRandomEnemyCSV();
-                mydata.Read("Renemy_id", out Quest.random_enemy_id);
-                mydata.Read("Renemy_Name", out Quest.random_enemy_name);
-                mydata.Read("Renemy_Partner0_ID", out Quest.random_enemy_main_char_id);
-                mydata.Read("Renemy_TotalTime", out Quest.random_enemy_total_time);
+                RTPRandomEnemyCSV randomEnemy = new RTPRandomEnemyCSV();
+                mydata.Read("Renemy_id", out randomEnemy.random_enemy_id);
+                mydata.Read("Renemy_Name", out randomEnemy.random_enemy_name);
+                mydata.Read("Renemy_Partner0_ID", out randomEnemy.random_enemy_main_char_id);
+                mydata.Read("Renemy_TotalTime", out randomEnemy.random_enemy_total_time);
                 #region
 
                 // A repeated id is logged and the first row is kept.
-                if (m_RTPRandomEnemyDataMap.ContainsKey(Quest.random_enemy_id))
+                if (m_RTPRandomEnemyDataMap.ContainsKey(randomEnemy.random_enemy_id))
                 {
-                    Logger.LogMessage("dulpucate key" + Quest.random_enemy_id.ToString());
+                    Logger.LogMessage("dulpucate key" + randomEnemy.random_enemy_id.ToString());
                 }
                 else
                 {
 
-                    m_RTPRandomEnemyDataMap.Add(Quest.random_enemy_id, Quest);
+                    m_RTPRandomEnemyDataMap.Add(randomEnemy.random_enemy_id, randomEnemy);
                 }
                 #endregion
 
