@@ -89,10 +89,10 @@ public class RTPPartnerData
 
             if (m_RTPPartnerDataDisplayMap.ContainsKey(_RTPPartnerCSV.Char_Display_id))
             {
-                RTPPartnerCSV _RTPPartnerCSVcontainKey = m_RTPPartnerDataDisplayMap[_RTPPartnerCSV.Char_Display_id];
+                RTPPartnerCSV displayedPartner = m_RTPPartnerDataDisplayMap[_RTPPartnerCSV.Char_Display_id];
                 // Replaces only on a strictly lower ReinNum; for example, with rows for one
                 // display id at ReinNum 2, then 0, then 0, the first 0 is kept.
-                if (_RTPPartnerCSVcontainKey.Char_ReinNum > _RTPPartnerCSV.Char_ReinNum)
+                if (displayedPartner.Char_ReinNum > _RTPPartnerCSV.Char_ReinNum)
                 {
                     m_RTPPartnerDataDisplayMap[_RTPPartnerCSV.Char_Display_id] = _RTPPartnerCSV;
                 }

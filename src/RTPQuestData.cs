@@ -46,8 +46,8 @@ public class RTPQuestData
                 string Quest_PreQuest;
                 mydata.Read("Quest_PreQuest", out Quest_PreQuest);
                 // An empty cell gives no prerequisites.
-                string[] array = Quest_PreQuest.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
-                foreach (string s in array)
+                string[] preQuestIds = Quest_PreQuest.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+                foreach (string s in preQuestIds)
                 {
                     // Convert.ToUInt32 throws on a non-numeric or negative part, so every piece
                     // must parse.
