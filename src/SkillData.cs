@@ -39,33 +39,33 @@ public class SkillData
         // Stops at the first empty line; any rows after a blank line are ignored.
         while (dataTable.IsLineEmpty() == false)
         {
-            SkillCSV temp = new SkillCSV();
+            SkillCSV skill = new SkillCSV();
 
             // Column names must match the header exactly; each value lands in the field whose type
             // it is read into, so ushort columns hold 0 to 65535.
-            dataTable.Read("skill_id", out temp.m_Index);
-            dataTable.Read("skill_type", out temp.m_SkillType);
-            dataTable.Read("skill_icon", out temp.m_SkillIcon);
-            dataTable.Read("name", out temp.m_SkillName);
-            dataTable.Read("description", out temp.m_SkillDescription);
-            dataTable.Read("skill_hp", out temp.m_SkillHP);
-            dataTable.Read("skill_atk", out temp.m_SkillATK);
-            dataTable.Read("skill_def", out temp.m_SkillDEF);
-            dataTable.Read("skill_crt", out temp.m_SkillCRT);
-            dataTable.Read("skill_eva", out temp.m_SkillEVA);
-            dataTable.Read("skill_recover_value", out temp.m_SkillRHP);
-            dataTable.Read("skill_cd", out temp.m_SkillCD);
-            dataTable.Read("skill_time", out temp.m_SkillTime);
-            dataTable.Read("skill_ani", out temp.m_SkillAni);
-            dataTable.Read("skill_effect", out temp.m_SkillEffect);
-            dataTable.Read("skill_sound", out temp.m_SkillSound);
-            dataTable.Read("skill_radius", out temp.m_SkillRadius);
-            dataTable.Read("upgradeitem", out temp.m_UpgradeItem);
+            dataTable.Read("skill_id", out skill.m_Index);
+            dataTable.Read("skill_type", out skill.m_SkillType);
+            dataTable.Read("skill_icon", out skill.m_SkillIcon);
+            dataTable.Read("name", out skill.m_SkillName);
+            dataTable.Read("description", out skill.m_SkillDescription);
+            dataTable.Read("skill_hp", out skill.m_SkillHP);
+            dataTable.Read("skill_atk", out skill.m_SkillATK);
+            dataTable.Read("skill_def", out skill.m_SkillDEF);
+            dataTable.Read("skill_crt", out skill.m_SkillCRT);
+            dataTable.Read("skill_eva", out skill.m_SkillEVA);
+            dataTable.Read("skill_recover_value", out skill.m_SkillRHP);
+            dataTable.Read("skill_cd", out skill.m_SkillCD);
+            dataTable.Read("skill_time", out skill.m_SkillTime);
+            dataTable.Read("skill_ani", out skill.m_SkillAni);
+            dataTable.Read("skill_effect", out skill.m_SkillEffect);
+            dataTable.Read("skill_sound", out skill.m_SkillSound);
+            dataTable.Read("skill_radius", out skill.m_SkillRadius);
+            dataTable.Read("upgradeitem", out skill.m_UpgradeItem);
             // The "maxfollowers" column feeds m_Follower, which GetSkillFollow returns.
-            dataTable.Read("maxfollowers", out temp.m_Follower);
+            dataTable.Read("maxfollowers", out skill.m_Follower);
 
             // A duplicate skill_id throws here and stops the load part way through.
-            m_skillDataMap.Add(temp.m_Index, temp);
+            m_skillDataMap.Add(skill.m_Index, skill);
             dataTable.MoveNext();
         }
     }

@@ -23,17 +23,17 @@ public class StringTableData
         dataTable.MoveFirst();
         while (dataTable.IsLineEmpty() == false)
         {
-            StringTableCSV temp = new StringTableCSV();
+            StringTableCSV entry = new StringTableCSV();
 
             string strKey = string.Empty;
             string strContent = string.Empty;
             dataTable.Read("MSG_KEY",out strKey);
             dataTable.Read("MSG_CONTENT",out strContent);
-            temp.m_Key = strKey;
+            entry.m_Key = strKey;
             // A null content becomes an empty string, so Get returns null only for unknown keys.
-            temp.m_Message = strContent != null ? strContent.Replace("[newline]", "\n") : string.Empty;
+            entry.m_Message = strContent != null ? strContent.Replace("[newline]", "\n") : string.Empty;
             // Throws on a repeated key, and on a null key.
-            m_StringTableDataMap.Add(temp.m_Key, temp);
+            m_StringTableDataMap.Add(entry.m_Key, entry);
             dataTable.MoveNext();
         }
     }

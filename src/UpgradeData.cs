@@ -20,12 +20,12 @@ public class UpgradeData
         dataTable.MoveFirst();
         while (dataTable.IsLineEmpty() == false)
         {
-            UpgradeCSV temp = new UpgradeCSV();
+            UpgradeCSV upgrade = new UpgradeCSV();
 
-            dataTable.Read("level", out temp.m_LV);
-            dataTable.Read("chance", out temp.m_Chance);
+            dataTable.Read("level", out upgrade.m_LV);
+            dataTable.Read("chance", out upgrade.m_Chance);
             // A repeated level throws and aborts the load.
-            m_UpgradeDataMap.Add(temp.m_LV, temp);
+            m_UpgradeDataMap.Add(upgrade.m_LV, upgrade);
             dataTable.MoveNext();
         }
     }
