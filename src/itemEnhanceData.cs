@@ -20,22 +20,22 @@ public class itemEnhanceData
         dataTable.MoveFirst();
         while (dataTable.IsLineEmpty() == false)
         {
-            itemEnhanceCSV temp = new itemEnhanceCSV();
+            itemEnhanceCSV enhance = new itemEnhanceCSV();
 
-            dataTable.Read("type", out temp.m_Type);
-            dataTable.Read("attri_type", out temp.m_Attri_type);
-            dataTable.Read("level_1", out temp.m_LV1);
-            dataTable.Read("level_2", out temp.m_LV2);
-            dataTable.Read("level_3", out temp.m_LV3);
-            dataTable.Read("level_4", out temp.m_LV4);
-            dataTable.Read("level_5", out temp.m_LV5);
-            dataTable.Read("level_6", out temp.m_LV6);
-            dataTable.Read("level_7", out temp.m_LV7);
-            dataTable.Read("level_8", out temp.m_LV8);
-            dataTable.Read("level_9", out temp.m_LV9);
-            dataTable.Read("level_10", out temp.m_LV10);
+            dataTable.Read("type", out enhance.m_Type);
+            dataTable.Read("attri_type", out enhance.m_Attri_type);
+            dataTable.Read("level_1", out enhance.m_LV1);
+            dataTable.Read("level_2", out enhance.m_LV2);
+            dataTable.Read("level_3", out enhance.m_LV3);
+            dataTable.Read("level_4", out enhance.m_LV4);
+            dataTable.Read("level_5", out enhance.m_LV5);
+            dataTable.Read("level_6", out enhance.m_LV6);
+            dataTable.Read("level_7", out enhance.m_LV7);
+            dataTable.Read("level_8", out enhance.m_LV8);
+            dataTable.Read("level_9", out enhance.m_LV9);
+            dataTable.Read("level_10", out enhance.m_LV10);
             // Dictionary.Add throws if two rows share the same type.
-            m_itemEnhanceDataMap.Add(temp.m_Type, temp);
+            m_itemEnhanceDataMap.Add(enhance.m_Type, enhance);
             dataTable.MoveNext();
         }
     }
@@ -55,9 +55,9 @@ public class itemEnhanceData
     /// Valid levels are 1 to 10; level 0, levels above 10 and unknown types all give 0. For example
     /// type 3 at level 4 returns that row's level_4 value.
     /// </summary>
-    public ushort GetValue(ushort itemType, ushort m_LV)
+    public ushort GetValue(ushort itemType, ushort level)
     {
-        switch (m_LV)
+        switch (level)
         {
             case 10:
                 {
