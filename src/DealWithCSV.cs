@@ -67,8 +67,8 @@ public class DealWithCSV
             // All double quotes are removed before splitting, so a quoted field that holds a comma
             // is still split into two columns.
             targetStr = inputLine.Replace("\"", string.Empty);
-            string[] tmpStrArr = targetStr.Split(FormatSplit);
-            dataTable = new MyDataTable(tmpStrArr);
+            string[] columnNames = targetStr.Split(FormatSplit);
+            dataTable = new MyDataTable(columnNames);
         }
         else //Nothing to Read
         {

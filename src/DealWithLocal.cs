@@ -62,8 +62,8 @@ public class DealWithLocal
         if (inputLine != null)
         {
             targetStr = inputLine.Replace("\"", string.Empty) ;
-            string[] tmpStrArr = targetStr.Split(FormatSplit);
-            dataTable = new MyDataTable(tmpStrArr);
+            string[] columnNames = targetStr.Split(FormatSplit);
+            dataTable = new MyDataTable(columnNames);
         } 
         else //Nothing to Read
         {
