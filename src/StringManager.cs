@@ -35,12 +35,12 @@ public class StringManager
 				continue;
 			
 			// Only the first comma splits the line, so a value may itself contain commas.
-			int i = str.IndexOf (",");
-			if (i == -1)
+			int commaIndex = str.IndexOf (",");
+			if (commaIndex == -1)
 				continue;
  
-			string key = str.Substring (0, i);
-			string value = str.Substring (i + 1);
+			string key = str.Substring (0, commaIndex);
+			string value = str.Substring (commaIndex + 1);
 			// Hashtable.Add throws on a repeated key, so each key may appear only once in the
 			// resource.
 			stringTable.Add (key, value);
