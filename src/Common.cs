@@ -96,11 +96,11 @@ public class Common
     /// Destroy takes effect at the end of the frame, so the children stay in the hierarchy while
     /// this loop runs.
     /// </summary>
-    public static void DestroyChildren(Transform someTransform)
+    public static void DestroyChildren(Transform parent)
     {
-        foreach (Transform tran in someTransform)
+        foreach (Transform child in parent)
         {
-            GameObject.Destroy(tran.gameObject);
+            GameObject.Destroy(child.gameObject);
         }
     }
 }
