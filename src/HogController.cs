@@ -66,8 +66,7 @@ public class HogController : MonoBehaviour
 
     public int CountRemainingItems()
     {
-        int num = 0;
-        return num;
+        return 0;
     }
 
     /// <summary>
