@@ -283,51 +283,51 @@ public class HogController : MonoBehaviour
             {
                 int width = cache.texture.width;
                 int height = cache.texture.height;
-                MeshFilter component = (MeshFilter) cache.go.AddComponent("MeshFilter");
+                MeshFilter meshFilter = (MeshFilter) cache.go.AddComponent("MeshFilter");
                 MeshRenderer renderer = (MeshRenderer)cache.go.AddComponent("MeshRenderer");
-                Mesh mesh = component.mesh;
-                Vector3[] vectorArray1 = new Vector3[4];
+                Mesh mesh = meshFilter.mesh;
+                Vector3[] vertices = new Vector3[4];
                 // Integer halves, so an odd size loses a pixel. Example: width 101 gives -50..50,
                 // a quad 100 wide.
-                vectorArray1[0] = new Vector3((float) (-width / 2), (float) (height / 2), 0f);
-                vectorArray1[1] = new Vector3((float) (-width / 2), (float) (-height / 2), 0f);
-                vectorArray1[2] = new Vector3((float) (width / 2), (float) (height / 2), 0f);
-                vectorArray1[3] = new Vector3((float) (width / 2), (float) (-height / 2), 0f);
+                vertices[0] = new Vector3((float) (-width / 2), (float) (height / 2), 0f);
+                vertices[1] = new Vector3((float) (-width / 2), (float) (-height / 2), 0f);
+                vertices[2] = new Vector3((float) (width / 2), (float) (height / 2), 0f);
+                vertices[3] = new Vector3((float) (width / 2), (float) (-height / 2), 0f);
                 // Clockwise as seen from the camera (top-left, top-right, bottom-left, then
                 // bottom-left, top-right, bottom-right), so both triangles face it.
-                int[] numArray1 = new int[] { 0, 2, 1, 1, 2, 3 };
-                Vector2[] vectorArray2 = new Vector2[4];
+                int[] triangles = new int[] { 0, 2, 1, 1, 2, 3 };
+                Vector2[] uvs = new Vector2[4];
                 // Maps the whole texture with v = 1 at the top edge, so the image is not flipped.
-                vectorArray2[0] = new Vector2(0f, 1f);
-                vectorArray2[1] = new Vector2(0f, 0f);
-                vectorArray2[2] = new Vector2(1f, 1f);
-                vectorArray2[3] = new Vector2(1f, 0f);
+                uvs[0] = new Vector2(0f, 1f);
+                uvs[1] = new Vector2(0f, 0f);
+                uvs[2] = new Vector2(1f, 1f);
+                uvs[3] = new Vector2(1f, 0f);
                 Color[] colorArray = new Color[4];
                 colorArray[0] = Color.white;
                 colorArray[1] = Color.white;
                 colorArray[2] = Color.white;
                 colorArray[3] = Color.white;
                 mesh.Clear();
-                mesh.vertices = vectorArray1;
+                mesh.vertices = vertices;
                 mesh.colors = colorArray;
-                mesh.uv = vectorArray2;
-                mesh.triangles = numArray1;
+                mesh.uv = uvs;
+                mesh.triangles = triangles;
                 mesh.normals = new Vector3[4];
                 mesh.RecalculateNormals();
-                Renderer renderer2 = renderer.renderer;
+                Renderer quadRenderer = renderer.renderer;
                 // Every image gets its own material instance. Shader.Find only finds shaders that
                 // are included in the build.
-                renderer2.material = new Material(Shader.Find("Transparent/Diffuse"));
-                renderer2.material.SetTexture("_MainTex", cache.texture);
-                renderer2.material.SetColor("_Color", Color.white);
-                cache.renderer = renderer2;
+                quadRenderer.material = new Material(Shader.Find("Transparent/Diffuse"));
+                quadRenderer.material.SetTexture("_MainTex", cache.texture);
+                quadRenderer.material.SetColor("_Color", Color.white);
+                cache.renderer = quadRenderer;
                 cache.mesh = mesh;
                 // Layer bounds come from the placed position, offsets included. If a layer has
                 // several such images, the last one wins.
                 if ((image.type == HogScene.ImageType.Whole) || (image.type == HogScene.ImageType.Obscured) || (image.type == HogScene.ImageType.Complement))
                 {
-                    Vector3 vector = cache.go.transform.position;
-                    currentLayer.bounds = new Rect(((float) (vector.x - (width / 2))), ((float) (vector.y - (height / 2))), ((float) width), ((float) height));
+                    Vector3 position = cache.go.transform.position;
+                    currentLayer.bounds = new Rect(((float) (position.x - (width / 2))), ((float) (position.y - (height / 2))), ((float) width), ((float) height));
                 }
             }
         }
@@ -345,12 +345,12 @@ public class HogController : MonoBehaviour
         }
         GUI.Box(this.searchListBounds, string.Empty);
         GUI.BeginScrollView(this.searchListBounds, Vector2.zero, this.searchListBounds);
-        int num = 0;
+        int listedCount = 0;
         this.searchItemBounds.x = this.searchListBounds.x + this.SEARCH_ITEM_PADDING;
         this.searchItemBounds.y = this.searchListBounds.y + this.SEARCH_ITEM_PADDING;
         this.searchItemBounds.width = this.SEARCH_ITEM_WIDTH;
         this.searchItemBounds.height = this.SEARCH_ITEM_HEIGHT;
-        for (int indexLayer = 0; (indexLayer < this.mainScene.layers.Length) && (num < this.searchListItemCount); indexLayer++)
+        for (int indexLayer = 0; (indexLayer < this.mainScene.layers.Length) && (listedCount < this.searchListItemCount); indexLayer++)
         {
             if (((this.mainScene.layers[indexLayer].type != HogScene.LayerType.Item) || (this.mainScene.layers[indexLayer].layerStatus != HogScene.LayerStatus.Active)) || (this.mainScene.layers[indexLayer].name == "Ammo"))
             {
@@ -374,7 +374,7 @@ public class HogController : MonoBehaviour
                     }
                     break;
             }
-            num++;
+            listedCount++;
         }
         GUI.EndScrollView();
         this.UpdateInputSearchListMoveIcon();
@@ -436,11 +436,11 @@ public class HogController : MonoBehaviour
                 }
                 if (Input.GetMouseButtonDown(0))
                 {
-                    Vector2 vector = (Vector2) Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                    Vector2 worldPoint = (Vector2) Camera.main.ScreenToWorldPoint(Input.mousePosition);
                     // Layers are tested in array order, and the first hit wins.
                     for (int i = 0; i < mainScene.layers.Length; i++)
                     {
-                        if (this.mainScene.HitTestLayer(this.mainScene.layers[i], vector))
+                        if (this.mainScene.HitTestLayer(this.mainScene.layers[i], worldPoint))
                         {
                             this.OnDownLayer(this.mainScene.layers[i]);
                             this.dragLayerIndex = i;
@@ -449,11 +449,11 @@ public class HogController : MonoBehaviour
                             return;
                         }
                     }
-                    Vector2 vector2 = (Vector2) Input.mousePosition;
+                    Vector2 guiPosition = (Vector2) Input.mousePosition;
                     // Input.mousePosition has its origin at the bottom left, while GUI rects have
                     // theirs at the top left.
-                    vector2.y = ((float) Camera.main.pixelHeight) - vector2.y;
-                    if (this.searchListBounds.Contains(vector2))
+                    guiPosition.y = ((float) Camera.main.pixelHeight) - guiPosition.y;
+                    if (this.searchListBounds.Contains(guiPosition))
                     {
                         this.inputState = InputState.Redocking;
                     }
