@@ -98,22 +98,22 @@ public class HogController : MonoBehaviour
 
             case SearchListAnchor.Left:
                 this.searchListBounds = new Rect(0f, 0f, this.SEARCH_ITEM_WIDTH, (float)Camera.main.pixelHeight);
-                this.searchListItemCount = 9;
+                this.searchListItemCount = MAX_ITEMS_IN_LEFTRIGHT_LIST;
                 break;
 
             case SearchListAnchor.Right:
                 this.searchListBounds = new Rect((float)Camera.main.pixelWidth - this.SEARCH_ITEM_WIDTH, 0f, this.SEARCH_ITEM_WIDTH, (float)Camera.main.pixelHeight);
-                this.searchListItemCount = 9;
+                this.searchListItemCount = MAX_ITEMS_IN_LEFTRIGHT_LIST;
                 break;
 
             case SearchListAnchor.Top:
                 this.searchListBounds = new Rect(0f, 0f, (float)Camera.main.pixelWidth, this.SEARCH_ITEM_HEIGHT * 3f);
-                this.searchListItemCount = 6;
+                this.searchListItemCount = MAX_ITEMS_IN_TOPBOTTOM_LIST;
                 break;
 
             case SearchListAnchor.Bottom:
                 this.searchListBounds = new Rect(0f, (float)Camera.main.pixelHeight - this.SEARCH_ITEM_HEIGHT * 3f, (float)Camera.main.pixelWidth, this.SEARCH_ITEM_HEIGHT * 3f);
-                this.searchListItemCount = 6;
+                this.searchListItemCount = MAX_ITEMS_IN_TOPBOTTOM_LIST;
                 break;
         }
         this.searchItemBounds = default(Rect);
@@ -598,22 +598,22 @@ public class HogController : MonoBehaviour
         {
             case SearchListAnchor.Left:
                 this.searchListBounds = new Rect(0f, 0f, this.SEARCH_ITEM_WIDTH, (float)Camera.main.pixelHeight);
-                this.searchListItemCount = 9;
+                this.searchListItemCount = MAX_ITEMS_IN_LEFTRIGHT_LIST;
                 return;
 
             case SearchListAnchor.Right:
                 this.searchListBounds = new Rect((float)Camera.main.pixelWidth - this.SEARCH_ITEM_WIDTH, 0f, this.SEARCH_ITEM_WIDTH, (float)Camera.main.pixelHeight);
-                this.searchListItemCount = 9;
+                this.searchListItemCount = MAX_ITEMS_IN_LEFTRIGHT_LIST;
                 return;
 
             case SearchListAnchor.Top:
                 this.searchListBounds = new Rect(0f, 0f, (float)Camera.main.pixelWidth, this.SEARCH_ITEM_HEIGHT * 3f);
-                this.searchListItemCount = 6;
+                this.searchListItemCount = MAX_ITEMS_IN_TOPBOTTOM_LIST;
                 return;
 
             case SearchListAnchor.Bottom:
                 this.searchListBounds = new Rect(0f, (float)Camera.main.pixelHeight - this.SEARCH_ITEM_HEIGHT * 3f, (float)Camera.main.pixelWidth, this.SEARCH_ITEM_HEIGHT * 3f);
-                this.searchListItemCount = 6;
+                this.searchListItemCount = MAX_ITEMS_IN_TOPBOTTOM_LIST;
                 return;
         }
     }
