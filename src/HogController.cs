@@ -80,12 +80,12 @@ public class HogController : MonoBehaviour
         this.SEARCH_ITEM_HEIGHT *= this.scaleFactor;
         this.SEARCH_ITEM_WIDTH *= this.scaleFactor;
         this.SEARCH_ITEM_PADDING *= this.scaleFactor;
-        Camera.main.orthographicSize = (float)Camera.main.pixelHeight / 2f;
+        Camera.main.orthographicSize = Camera.main.pixelHeight / 2f;
         // The zoom-in limit: one world unit per screen pixel, divided by the platform scale
         // factor.
         this.orthoMin = Camera.main.orthographicSize / this.scaleFactor;
         print(Screen.currentResolution.width);
-        this.orthoMax = 960f / (float)Camera.main.pixelWidth * Camera.main.orthographicSize;
+        this.orthoMax = 960f / Camera.main.pixelWidth * Camera.main.orthographicSize;
         Camera.main.orthographicSize = this.orthoMax;
         this.UpdateCameraBounds();
         this.UpdateCameraPosition();
@@ -97,22 +97,22 @@ public class HogController : MonoBehaviour
                 break;
 
             case SearchListAnchor.Left:
-                this.searchListBounds = new Rect(0f, 0f, this.SEARCH_ITEM_WIDTH, (float)Camera.main.pixelHeight);
+                this.searchListBounds = new Rect(0f, 0f, this.SEARCH_ITEM_WIDTH, Camera.main.pixelHeight);
                 this.searchListItemCount = MAX_ITEMS_IN_LEFTRIGHT_LIST;
                 break;
 
             case SearchListAnchor.Right:
-                this.searchListBounds = new Rect((float)Camera.main.pixelWidth - this.SEARCH_ITEM_WIDTH, 0f, this.SEARCH_ITEM_WIDTH, (float)Camera.main.pixelHeight);
+                this.searchListBounds = new Rect(Camera.main.pixelWidth - this.SEARCH_ITEM_WIDTH, 0f, this.SEARCH_ITEM_WIDTH, Camera.main.pixelHeight);
                 this.searchListItemCount = MAX_ITEMS_IN_LEFTRIGHT_LIST;
                 break;
 
             case SearchListAnchor.Top:
-                this.searchListBounds = new Rect(0f, 0f, (float)Camera.main.pixelWidth, this.SEARCH_ITEM_HEIGHT * 3f);
+                this.searchListBounds = new Rect(0f, 0f, Camera.main.pixelWidth, this.SEARCH_ITEM_HEIGHT * 3f);
                 this.searchListItemCount = MAX_ITEMS_IN_TOPBOTTOM_LIST;
                 break;
 
             case SearchListAnchor.Bottom:
-                this.searchListBounds = new Rect(0f, (float)Camera.main.pixelHeight - this.SEARCH_ITEM_HEIGHT * 3f, (float)Camera.main.pixelWidth, this.SEARCH_ITEM_HEIGHT * 3f);
+                this.searchListBounds = new Rect(0f, Camera.main.pixelHeight - this.SEARCH_ITEM_HEIGHT * 3f, Camera.main.pixelWidth, this.SEARCH_ITEM_HEIGHT * 3f);
                 this.searchListItemCount = MAX_ITEMS_IN_TOPBOTTOM_LIST;
                 break;
         }
@@ -270,7 +270,7 @@ public class HogController : MonoBehaviour
             // A higher ZOrder moves a layer toward the camera, and each further image in the layer
             // steps 0.1 back. Example: ZOrder 3, image 2 gives z = -2.8. Layers stay in separate
             // bands only while a layer has fewer than ten images.
-            image.z = -ZOrder + ((float)indexImage / 10f);
+            image.z = -ZOrder + (indexImage / 10f);
             cache.go.transform.position = new Vector3(image.x+offsetx, image.y+offsety, image.z);
 			cache.texture = (Texture2D)ResourcesManager.BindResource(Application.loadedLevelName + resPath + Path.GetFileNameWithoutExtension(image.name), typeof(Texture2D));
             if (cache.texture == null)
@@ -289,10 +289,10 @@ public class HogController : MonoBehaviour
                 Vector3[] vertices = new Vector3[4];
                 // Integer halves, so an odd size loses a pixel. Example: width 101 gives -50..50,
                 // a quad 100 wide.
-                vertices[0] = new Vector3((float) (-width / 2), (float) (height / 2), 0f);
-                vertices[1] = new Vector3((float) (-width / 2), (float) (-height / 2), 0f);
-                vertices[2] = new Vector3((float) (width / 2), (float) (height / 2), 0f);
-                vertices[3] = new Vector3((float) (width / 2), (float) (-height / 2), 0f);
+                vertices[0] = new Vector3(-width / 2, height / 2, 0f);
+                vertices[1] = new Vector3(-width / 2, -height / 2, 0f);
+                vertices[2] = new Vector3(width / 2, height / 2, 0f);
+                vertices[3] = new Vector3(width / 2, -height / 2, 0f);
                 // Clockwise as seen from the camera (top-left, top-right, bottom-left, then
                 // bottom-left, top-right, bottom-right), so both triangles face it.
                 int[] triangles = new int[] { 0, 2, 1, 1, 2, 3 };
@@ -327,7 +327,7 @@ public class HogController : MonoBehaviour
                 if ((image.type == HogScene.ImageType.Whole) || (image.type == HogScene.ImageType.Obscured) || (image.type == HogScene.ImageType.Complement))
                 {
                     Vector3 position = cache.go.transform.position;
-                    currentLayer.bounds = new Rect(((float) (position.x - (width / 2))), ((float) (position.y - (height / 2))), ((float) width), ((float) height));
+                    currentLayer.bounds = new Rect(position.x - (width / 2), position.y - (height / 2), width, height);
                 }
             }
         }
@@ -436,7 +436,7 @@ public class HogController : MonoBehaviour
                 }
                 if (Input.GetMouseButtonDown(0))
                 {
-                    Vector2 worldPoint = (Vector2) Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                    Vector2 worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                     // Layers are tested in array order, and the first hit wins.
                     for (int i = 0; i < mainScene.layers.Length; i++)
                     {
@@ -449,10 +449,10 @@ public class HogController : MonoBehaviour
                             return;
                         }
                     }
-                    Vector2 guiPosition = (Vector2) Input.mousePosition;
+                    Vector2 guiPosition = Input.mousePosition;
                     // Input.mousePosition has its origin at the bottom left, while GUI rects have
                     // theirs at the top left.
-                    guiPosition.y = ((float) Camera.main.pixelHeight) - guiPosition.y;
+                    guiPosition.y = Camera.main.pixelHeight - guiPosition.y;
                     if (this.searchListBounds.Contains(guiPosition))
                     {
                         this.inputState = InputState.Redocking;
@@ -469,7 +469,7 @@ public class HogController : MonoBehaviour
             case InputState.Panning:
                 if (!Input.GetMouseButtonUp(0))
                 {
-                    this.UpdateInputPanScene((Vector3) (Input.mousePosition - this.lastPanPosition));
+                    this.UpdateInputPanScene(Input.mousePosition - this.lastPanPosition);
                     this.lastPanPosition = Input.mousePosition;
                     return;
                 }
@@ -492,7 +492,7 @@ public class HogController : MonoBehaviour
                     return;
                 }
                 this.inputState = InputState.Normal;
-                this.UpdateInputRedockSearchList((Vector2) Input.mousePosition);
+                this.UpdateInputRedockSearchList(Input.mousePosition);
                 return;
 
             case InputState.LayerDrag:
@@ -503,7 +503,7 @@ public class HogController : MonoBehaviour
                     this.inputState = InputState.Normal;
                     return;
                 }
-                this.OnDragLayer(this.mainScene.layers[this.dragLayerIndex], (Vector2) (Input.mousePosition - this.lastPanPosition));
+                this.OnDragLayer(this.mainScene.layers[this.dragLayerIndex], Input.mousePosition - this.lastPanPosition);
                 this.lastPanPosition = Input.mousePosition;
                 return;
 
@@ -577,7 +577,7 @@ public class HogController : MonoBehaviour
         float aspect = Camera.main.aspect;
         if (targetPosition.x <= (targetPosition.y * aspect))
         {
-            if (targetPosition.x <= ((((float) Camera.main.pixelHeight) - targetPosition.y) * aspect))
+            if (targetPosition.x <= ((Camera.main.pixelHeight - targetPosition.y) * aspect))
             {
                 this.searchListAnchor = SearchListAnchor.Left;
             }
@@ -586,7 +586,7 @@ public class HogController : MonoBehaviour
                 this.searchListAnchor = SearchListAnchor.Top;
             }
         }
-        else if (targetPosition.x > ((((float) Camera.main.pixelHeight) - targetPosition.y) * aspect))
+        else if (targetPosition.x > ((Camera.main.pixelHeight - targetPosition.y) * aspect))
         {
             this.searchListAnchor = SearchListAnchor.Right;
         }
@@ -597,22 +597,22 @@ public class HogController : MonoBehaviour
         switch (this.searchListAnchor)
         {
             case SearchListAnchor.Left:
-                this.searchListBounds = new Rect(0f, 0f, this.SEARCH_ITEM_WIDTH, (float)Camera.main.pixelHeight);
+                this.searchListBounds = new Rect(0f, 0f, this.SEARCH_ITEM_WIDTH, Camera.main.pixelHeight);
                 this.searchListItemCount = MAX_ITEMS_IN_LEFTRIGHT_LIST;
                 return;
 
             case SearchListAnchor.Right:
-                this.searchListBounds = new Rect((float)Camera.main.pixelWidth - this.SEARCH_ITEM_WIDTH, 0f, this.SEARCH_ITEM_WIDTH, (float)Camera.main.pixelHeight);
+                this.searchListBounds = new Rect(Camera.main.pixelWidth - this.SEARCH_ITEM_WIDTH, 0f, this.SEARCH_ITEM_WIDTH, Camera.main.pixelHeight);
                 this.searchListItemCount = MAX_ITEMS_IN_LEFTRIGHT_LIST;
                 return;
 
             case SearchListAnchor.Top:
-                this.searchListBounds = new Rect(0f, 0f, (float)Camera.main.pixelWidth, this.SEARCH_ITEM_HEIGHT * 3f);
+                this.searchListBounds = new Rect(0f, 0f, Camera.main.pixelWidth, this.SEARCH_ITEM_HEIGHT * 3f);
                 this.searchListItemCount = MAX_ITEMS_IN_TOPBOTTOM_LIST;
                 return;
 
             case SearchListAnchor.Bottom:
-                this.searchListBounds = new Rect(0f, (float)Camera.main.pixelHeight - this.SEARCH_ITEM_HEIGHT * 3f, (float)Camera.main.pixelWidth, this.SEARCH_ITEM_HEIGHT * 3f);
+                this.searchListBounds = new Rect(0f, Camera.main.pixelHeight - this.SEARCH_ITEM_HEIGHT * 3f, Camera.main.pixelWidth, this.SEARCH_ITEM_HEIGHT * 3f);
                 this.searchListItemCount = MAX_ITEMS_IN_TOPBOTTOM_LIST;
                 return;
         }
