@@ -11,7 +11,7 @@ public class LoadingResourcesAutomaticallyController : MonoBehaviour
     protected void Start()
     {
         // Taken once, so later changes to the screen size are not followed.
-        this.screenRect = new Rect(0f, 0f, (float) Screen.width, (float) Screen.height);
+        this.screenRect = new Rect(0f, 0f, Screen.width, Screen.height);
         LayerData data = (LayerData) XmlManager.LoadInstanceAsXml(Application.loadedLevelName + "/Main Menu/LayerData", typeof(LayerData));
         this.textures = new Texture2D[data.names.Length];
         for (int i = 0; i < data.names.Length; i++)
