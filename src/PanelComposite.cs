@@ -139,22 +139,22 @@ public class PanelComposite : MonoBehaviour
 
     private void Start()
     {
-        int num = 0;
+        int productIndex = 0;
         selectedProductID = 0u;
         // The first recipe in the map's enumeration order is selected by default, and its OnClick
         // is invoked as a click would be.
-        foreach (KeyValuePair<uint, RTPItemFusionCSV> keyValuePair in Main.gGlobal.gCSVManager.m_rtpFusionData.m_itemFusionDataMap)
+        foreach (KeyValuePair<uint, RTPItemFusionCSV> pair in Main.gGlobal.gCSVManager.m_rtpFusionData.m_itemFusionDataMap)
         {
-            checkProductSelect checkProductSelect = checkProductSelect.InitMenu(finalProductListGO, new Vector3(0f, 0f, 0f));
-            checkProductSelect.fusionData = keyValuePair.Value;
-            if (num == 0)
+            checkProductSelect productButton = checkProductSelect.InitMenu(finalProductListGO, new Vector3(0f, 0f, 0f));
+            productButton.fusionData = pair.Value;
+            if (productIndex == 0)
             {
-                checkProductSelect.Invoke("OnClick", 0f);
-                selectedProductID = checkProductSelect.fusionData.item_id;
+                productButton.Invoke("OnClick", 0f);
+                selectedProductID = productButton.fusionData.item_id;
             }
-            checkProductSelect.boxSelected.radioButtonRoot = finalProductListGO.transform;
-            Main.gImgManager.LoadPic(ImageManager.imagePathItem, checkProductSelect.fusionData.item_icon + ".png", checkProductSelect.itemOutlook);
-            num++;
+            productButton.boxSelected.radioButtonRoot = finalProductListGO.transform;
+            Main.gImgManager.LoadPic(ImageManager.imagePathItem, productButton.fusionData.item_icon + ".png", productButton.itemOutlook);
+            productIndex++;
         }
         finalProductList.Reposition();
         stopWarHeader.text = Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_COMPOSITE_PAGE_STOP_WAR_HEADER");
@@ -190,15 +190,15 @@ public class PanelComposite : MonoBehaviour
         materialGroupGO.transform.DetachChildren();
         // item_NumofColumn must be between 1 and 6; 0 adds no slots, and a larger value has no
         // layout in materialList.
-        for (int i = 0; (long)i < (long)((ulong)fusionData.item_NumofColumn); i++)
+        for (int i = 0; i < fusionData.item_NumofColumn; i++)
         {
-            clickmaterial clickmaterial2 = clickmaterial.InitMenu(materialGroupGO, new Vector3((float)materialList[(int)fusionData.item_NumofColumn - 1][i, 0], (float)materialList[(int)fusionData.item_NumofColumn - 1][i, 1], -1f));
+            clickmaterial materialSlot = clickmaterial.InitMenu(materialGroupGO, new Vector3(materialList[(int)fusionData.item_NumofColumn - 1][i, 0], materialList[(int)fusionData.item_NumofColumn - 1][i, 1], -1f));
             // A material id with no item record still gets a slot, but the slot receives no
             // material data.
-            RTPItemCSV rtpitemData = Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData(fusionData.item_F[i]);
-            if (rtpitemData != null)
+            RTPItemCSV materialItem = Main.gGlobal.gCSVManager.m_rtpItemData.GetRTPItemData(fusionData.item_F[i]);
+            if (materialItem != null)
             {
-                clickmaterial2.SetMaterialData(rtpitemData);
+                materialSlot.SetMaterialData(materialItem);
             }
         }
     }
@@ -209,27 +209,27 @@ public class PanelComposite : MonoBehaviour
     /// </summary>
     public void SetupPanel(uint part_item_id)
     {
-        bool flag = false;
+        bool found = false;
         RTPItemFusionCSV fusionData = null;
-        foreach (KeyValuePair<uint, RTPItemFusionCSV> keyValuePair in Main.gGlobal.gCSVManager.m_rtpFusionData.m_itemFusionDataMap)
+        foreach (KeyValuePair<uint, RTPItemFusionCSV> pair in Main.gGlobal.gCSVManager.m_rtpFusionData.m_itemFusionDataMap)
         {
-            fusionData = keyValuePair.Value;
+            fusionData = pair.Value;
             // All six material fields are checked whatever the recipe's column count, so item_F
             // must always have at least six entries.
             for (int i = 0; i < 6; i++)
             {
                 if (fusionData.item_F[i] == part_item_id)
                 {
-                    flag = true;
+                    found = true;
                     break;
                 }
             }
-            if (flag)
+            if (found)
             {
                 break;
             }
         }
-        if (!flag)
+        if (!found)
         {
             return;
         }
