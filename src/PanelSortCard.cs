@@ -113,8 +113,8 @@ public class PanelSortCard : MonoBehaviour
         UpdateShowTypeSelection(listMode, type, display);
         // The sort mode follows the displayed type, not the requested type, so the option list
         // matches whichever checkbox ended up checked.
-        SortMode mode2 = GetSortMode(listMode, display);
-        SetupOptionGrid(mode2);
+        SortMode sortMode = GetSortMode(listMode, display);
+        SetupOptionGrid(sortMode);
     }
 
     public void ShowPanel()
@@ -156,14 +156,14 @@ public class PanelSortCard : MonoBehaviour
     {
         for (int i = 0; i < 12; i++)
         {
-            GameObject gameObject = OneSortCardOption.CreateOption(optionPool);
-            freeOptionMap.Add((SortCardOptionEnum)i, gameObject);
-            OneSortCardOption component = gameObject.GetComponent<OneSortCardOption>();
-            component.SetupWithOption((SortCardOptionEnum)i);
+            GameObject optionGO = OneSortCardOption.CreateOption(optionPool);
+            freeOptionMap.Add((SortCardOptionEnum)i, optionGO);
+            OneSortCardOption option = optionGO.GetComponent<OneSortCardOption>();
+            option.SetupWithOption((SortCardOptionEnum)i);
             // With the pool as the radio root, pooled options are grouped apart from the ones
             // shown on the grid.
-            component.checkBoxOne.radioButtonRoot = optionPool.transform;
-            component.checkBoxTwo.radioButtonRoot = optionPool.transform;
+            option.checkBoxOne.radioButtonRoot = optionPool.transform;
+            option.checkBoxTwo.radioButtonRoot = optionPool.transform;
         }
     }
 
@@ -186,13 +186,13 @@ public class PanelSortCard : MonoBehaviour
     /// </summary>
     private void ReleaseAllOptions()
     {
-        foreach (KeyValuePair<SortCardOptionEnum, GameObject> keyValuePair in usedOptionMap)
+        foreach (KeyValuePair<SortCardOptionEnum, GameObject> pair in usedOptionMap)
         {
-            GameObject value = keyValuePair.Value;
-            value.transform.parent = optionPool.transform;
-            value.GetComponent<UIDragPanelContents>().draggablePanel = null;
-            value.GetComponent<OneSortCardOption>().ResetOption();
-            freeOptionMap.Add(keyValuePair.Key, keyValuePair.Value);
+            GameObject optionGO = pair.Value;
+            optionGO.transform.parent = optionPool.transform;
+            optionGO.GetComponent<UIDragPanelContents>().draggablePanel = null;
+            optionGO.GetComponent<OneSortCardOption>().ResetOption();
+            freeOptionMap.Add(pair.Key, pair.Value);
         }
         usedOptionMap.Clear();
     }
@@ -203,10 +203,10 @@ public class PanelSortCard : MonoBehaviour
     /// </summary>
     private SortMode GetSortMode(CardListModeEnum mode, CardListShowTypeEnum type)
     {
-        bool flag = type == CardListShowTypeEnum.SHOW_TYPE_ITEM_ALL || type == CardListShowTypeEnum.SHOW_TYPE_ITEM_NOWAR;
+        bool isItem = type == CardListShowTypeEnum.SHOW_TYPE_ITEM_ALL || type == CardListShowTypeEnum.SHOW_TYPE_ITEM_NOWAR;
         if (mode == CardListModeEnum.FORMATION)
         {
-            if (!flag)
+            if (!isItem)
             {
                 return SortMode.FORMATION;
             }
@@ -214,7 +214,7 @@ public class PanelSortCard : MonoBehaviour
         }
         if (mode == CardListModeEnum.INTENSIFY)
         {
-            if (!flag)
+            if (!isItem)
             {
                 return SortMode.INTENSIFY;
             }
@@ -222,13 +222,13 @@ public class PanelSortCard : MonoBehaviour
         }
         if (mode == CardListModeEnum.STORAGE)
         {
-            if (!flag)
+            if (!isItem)
             {
                 return SortMode.STORAGE;
             }
             return SortMode.ITEM_STORAGE;
         }
-        if (!flag)
+        if (!isItem)
         {
             return SortMode.COLLECTION;
         }
@@ -296,22 +296,22 @@ public class PanelSortCard : MonoBehaviour
         {
             for (int i = 0; i < list.Count; i++)
             {
-                GameObject gameObject = null;
+                GameObject optionGO = null;
                 // Options already in use are not in freeOptionMap and are skipped, so duplicates
                 // in a mode's list show only once.
-                freeOptionMap.TryGetValue(list[i], out gameObject);
-                if (!(gameObject == null))
+                freeOptionMap.TryGetValue(list[i], out optionGO);
+                if (!(optionGO == null))
                 {
-                    usedOptionMap.Add(list[i], gameObject);
+                    usedOptionMap.Add(list[i], optionGO);
                     freeOptionMap.Remove(list[i]);
-                    gameObject.transform.parent = optionGrid.transform;
-                    gameObject.SetActive(true);
-                    gameObject.GetComponent<UIDragPanelContents>().draggablePanel = optionDrag;
-                    OneSortCardOption component = gameObject.GetComponent<OneSortCardOption>();
+                    optionGO.transform.parent = optionGrid.transform;
+                    optionGO.SetActive(true);
+                    optionGO.GetComponent<UIDragPanelContents>().draggablePanel = optionDrag;
+                    OneSortCardOption option = optionGO.GetComponent<OneSortCardOption>();
                     // Radio grouping is re-rooted to the grid so that only the visible options
                     // exclude one another.
-                    component.checkBoxOne.radioButtonRoot = optionGrid.transform;
-                    component.checkBoxTwo.radioButtonRoot = optionGrid.transform;
+                    option.checkBoxOne.radioButtonRoot = optionGrid.transform;
+                    option.checkBoxTwo.radioButtonRoot = optionGrid.transform;
                 }
             }
         }
@@ -329,60 +329,60 @@ public class PanelSortCard : MonoBehaviour
     private void SetupOptionMapping()
     {
         modeOptionMap.Clear();
-        List<SortCardOptionEnum> list = new List<SortCardOptionEnum>();
-        list.Add(SortCardOptionEnum.IN_USE_CARD);
-        list.Add(SortCardOptionEnum.CARD_RECEIVE_TIME);
-        list.Add(SortCardOptionEnum.CARD_ID);
-        list.Add(SortCardOptionEnum.CARD_PRECIOUSNESS);
-        list.Add(SortCardOptionEnum.CARD_LEVEL);
-        list.Add(SortCardOptionEnum.GENERAL_FORCE);
-        list.Add(SortCardOptionEnum.GENERAL_INTELLIGENCE);
-        list.Add(SortCardOptionEnum.GENERAL_ARMY_SIZE);
-        list.Add(SortCardOptionEnum.GENERAL_INFANTRY);
-        list.Add(SortCardOptionEnum.GENERAL_PIKEMAN);
-        list.Add(SortCardOptionEnum.GENERAL_CAVALRY);
-        list.Add(SortCardOptionEnum.GENERAL_ARCHER);
-        modeOptionMap.Add(SortMode.FORMATION, list);
-        modeOptionMap.Add(SortMode.INTENSIFY, list);
-        List<SortCardOptionEnum> list2 = new List<SortCardOptionEnum>();
-        list2.Add(SortCardOptionEnum.IN_USE_CARD);
-        list2.Add(SortCardOptionEnum.CARD_RECEIVE_TIME);
-        list2.Add(SortCardOptionEnum.CARD_ID);
-        list2.Add(SortCardOptionEnum.CARD_PRECIOUSNESS);
-        list2.Add(SortCardOptionEnum.CARD_LEVEL);
-        list2.Add(SortCardOptionEnum.GENERAL_FORCE);
-        list2.Add(SortCardOptionEnum.GENERAL_INTELLIGENCE);
-        list2.Add(SortCardOptionEnum.GENERAL_ARMY_SIZE);
-        list2.Add(SortCardOptionEnum.GENERAL_INFANTRY);
-        list2.Add(SortCardOptionEnum.GENERAL_PIKEMAN);
-        list2.Add(SortCardOptionEnum.GENERAL_CAVALRY);
-        list2.Add(SortCardOptionEnum.GENERAL_ARCHER);
-        modeOptionMap.Add(SortMode.STORAGE, list2);
+        List<SortCardOptionEnum> formationOptions = new List<SortCardOptionEnum>();
+        formationOptions.Add(SortCardOptionEnum.IN_USE_CARD);
+        formationOptions.Add(SortCardOptionEnum.CARD_RECEIVE_TIME);
+        formationOptions.Add(SortCardOptionEnum.CARD_ID);
+        formationOptions.Add(SortCardOptionEnum.CARD_PRECIOUSNESS);
+        formationOptions.Add(SortCardOptionEnum.CARD_LEVEL);
+        formationOptions.Add(SortCardOptionEnum.GENERAL_FORCE);
+        formationOptions.Add(SortCardOptionEnum.GENERAL_INTELLIGENCE);
+        formationOptions.Add(SortCardOptionEnum.GENERAL_ARMY_SIZE);
+        formationOptions.Add(SortCardOptionEnum.GENERAL_INFANTRY);
+        formationOptions.Add(SortCardOptionEnum.GENERAL_PIKEMAN);
+        formationOptions.Add(SortCardOptionEnum.GENERAL_CAVALRY);
+        formationOptions.Add(SortCardOptionEnum.GENERAL_ARCHER);
+        modeOptionMap.Add(SortMode.FORMATION, formationOptions);
+        modeOptionMap.Add(SortMode.INTENSIFY, formationOptions);
+        List<SortCardOptionEnum> storageOptions = new List<SortCardOptionEnum>();
+        storageOptions.Add(SortCardOptionEnum.IN_USE_CARD);
+        storageOptions.Add(SortCardOptionEnum.CARD_RECEIVE_TIME);
+        storageOptions.Add(SortCardOptionEnum.CARD_ID);
+        storageOptions.Add(SortCardOptionEnum.CARD_PRECIOUSNESS);
+        storageOptions.Add(SortCardOptionEnum.CARD_LEVEL);
+        storageOptions.Add(SortCardOptionEnum.GENERAL_FORCE);
+        storageOptions.Add(SortCardOptionEnum.GENERAL_INTELLIGENCE);
+        storageOptions.Add(SortCardOptionEnum.GENERAL_ARMY_SIZE);
+        storageOptions.Add(SortCardOptionEnum.GENERAL_INFANTRY);
+        storageOptions.Add(SortCardOptionEnum.GENERAL_PIKEMAN);
+        storageOptions.Add(SortCardOptionEnum.GENERAL_CAVALRY);
+        storageOptions.Add(SortCardOptionEnum.GENERAL_ARCHER);
+        modeOptionMap.Add(SortMode.STORAGE, storageOptions);
         // Collection lists drop in-use, receive time and level, since those options are left out
         // for this mode.
-        List<SortCardOptionEnum> list3 = new List<SortCardOptionEnum>();
-        list3.Add(SortCardOptionEnum.CARD_ID);
-        list3.Add(SortCardOptionEnum.CARD_PRECIOUSNESS);
-        list3.Add(SortCardOptionEnum.GENERAL_FORCE);
-        list3.Add(SortCardOptionEnum.GENERAL_INTELLIGENCE);
-        list3.Add(SortCardOptionEnum.GENERAL_ARMY_SIZE);
-        list3.Add(SortCardOptionEnum.GENERAL_INFANTRY);
-        list3.Add(SortCardOptionEnum.GENERAL_PIKEMAN);
-        list3.Add(SortCardOptionEnum.GENERAL_CAVALRY);
-        list3.Add(SortCardOptionEnum.GENERAL_ARCHER);
-        modeOptionMap.Add(SortMode.COLLECTION, list3);
-        List<SortCardOptionEnum> list4 = new List<SortCardOptionEnum>();
-        list4.Add(SortCardOptionEnum.IN_USE_CARD);
-        list4.Add(SortCardOptionEnum.CARD_RECEIVE_TIME);
-        list4.Add(SortCardOptionEnum.CARD_ID);
-        list4.Add(SortCardOptionEnum.CARD_PRECIOUSNESS);
-        list4.Add(SortCardOptionEnum.CARD_LEVEL);
-        modeOptionMap.Add(SortMode.ITEM_FORMATION, list4);
-        modeOptionMap.Add(SortMode.ITEM_INTENSIFY, list4);
-        modeOptionMap.Add(SortMode.ITEM_STORAGE, list4);
-        List<SortCardOptionEnum> list5 = new List<SortCardOptionEnum>();
-        list5.Add(SortCardOptionEnum.CARD_ID);
-        list5.Add(SortCardOptionEnum.CARD_PRECIOUSNESS);
-        modeOptionMap.Add(SortMode.ITEM_COLLECTION, list5);
+        List<SortCardOptionEnum> collectionOptions = new List<SortCardOptionEnum>();
+        collectionOptions.Add(SortCardOptionEnum.CARD_ID);
+        collectionOptions.Add(SortCardOptionEnum.CARD_PRECIOUSNESS);
+        collectionOptions.Add(SortCardOptionEnum.GENERAL_FORCE);
+        collectionOptions.Add(SortCardOptionEnum.GENERAL_INTELLIGENCE);
+        collectionOptions.Add(SortCardOptionEnum.GENERAL_ARMY_SIZE);
+        collectionOptions.Add(SortCardOptionEnum.GENERAL_INFANTRY);
+        collectionOptions.Add(SortCardOptionEnum.GENERAL_PIKEMAN);
+        collectionOptions.Add(SortCardOptionEnum.GENERAL_CAVALRY);
+        collectionOptions.Add(SortCardOptionEnum.GENERAL_ARCHER);
+        modeOptionMap.Add(SortMode.COLLECTION, collectionOptions);
+        List<SortCardOptionEnum> itemOptions = new List<SortCardOptionEnum>();
+        itemOptions.Add(SortCardOptionEnum.IN_USE_CARD);
+        itemOptions.Add(SortCardOptionEnum.CARD_RECEIVE_TIME);
+        itemOptions.Add(SortCardOptionEnum.CARD_ID);
+        itemOptions.Add(SortCardOptionEnum.CARD_PRECIOUSNESS);
+        itemOptions.Add(SortCardOptionEnum.CARD_LEVEL);
+        modeOptionMap.Add(SortMode.ITEM_FORMATION, itemOptions);
+        modeOptionMap.Add(SortMode.ITEM_INTENSIFY, itemOptions);
+        modeOptionMap.Add(SortMode.ITEM_STORAGE, itemOptions);
+        List<SortCardOptionEnum> itemCollectionOptions = new List<SortCardOptionEnum>();
+        itemCollectionOptions.Add(SortCardOptionEnum.CARD_ID);
+        itemCollectionOptions.Add(SortCardOptionEnum.CARD_PRECIOUSNESS);
+        modeOptionMap.Add(SortMode.ITEM_COLLECTION, itemCollectionOptions);
     }
 }
