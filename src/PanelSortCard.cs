@@ -149,12 +149,12 @@ public class PanelSortCard : MonoBehaviour
     }
 
     /// <summary>
-    /// Builds one pooled option per SortCardOptionEnum value from 0 to 11, so the enum must keep
-    /// exactly these twelve values for every option to get a pooled object.
+    /// Builds one pooled option per SortCardOptionEnum value from 0 up to SORT_CARD_OPTION_NUM, so
+    /// every option before that count gets a pooled object.
     /// </summary>
     private void SetupOptionPool()
     {
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < (int)SortCardOptionEnum.SORT_CARD_OPTION_NUM; i++)
         {
             GameObject optionGO = OneSortCardOption.CreateOption(optionPool);
             freeOptionMap.Add((SortCardOptionEnum)i, optionGO);
