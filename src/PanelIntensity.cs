@@ -167,9 +167,9 @@ public class PanelIntensity : MonoBehaviour
         // The banner is never shown while the rebirth view is active.
         greatSuccessUpGO.SetActive( rebornCardGO.activeSelf == false && isGreatSuccessUp );
 
-        var RTPStackItem            = (RTPStackItem)null;
-        Main.gPlayer.sStackItemMap.TryGetValue( AWAKE_STAMP_PRODUCT_ID, out RTPStackItem );
-		var stackItemCount          = RTPStackItem != null ? RTPStackItem.stack : 0;
+        var awakeStamp              = (RTPStackItem)null;
+        Main.gPlayer.sStackItemMap.TryGetValue( AWAKE_STAMP_PRODUCT_ID, out awakeStamp );
+		var stackItemCount          = awakeStamp != null ? awakeStamp.stack : 0;
         labelAwakeItemNum.text      = Main.gGlobal.gCSVManager.m_stringTableData.Get( "MSG_OWNED" ) + stackItemCount;
     }
 
@@ -634,17 +634,17 @@ public class PanelIntensity : MonoBehaviour
         {
             if ( mainCard.partnerInfo != null )
             {
-                var RTPPartner      = (RTPPartner)null;
-                Main.gPlayer.sPartnerMap.TryGetValue( mainCard.partnerInfo.UID, out RTPPartner );
-                if ( RTPPartner != null )
-                    mainCard.UpdateInfo( RTPPartner );
+                var partner         = (RTPPartner)null;
+                Main.gPlayer.sPartnerMap.TryGetValue( mainCard.partnerInfo.UID, out partner );
+                if ( partner != null )
+                    mainCard.UpdateInfo( partner );
             }
             if ( mainCard.ItemInfo != null )
             {
-                var RTPItem         = (RTPItem)null;
-                Main.gPlayer.sItemMap.TryGetValue( mainCard.ItemInfo.UID, out RTPItem );
-                if ( RTPItem != null )
-                    mainCard.UpdateInfo( RTPItem );
+                var item            = (RTPItem)null;
+                Main.gPlayer.sItemMap.TryGetValue( mainCard.ItemInfo.UID, out item );
+                if ( item != null )
+                    mainCard.UpdateInfo( item );
             }
             InitMenu();
         }
@@ -684,11 +684,11 @@ public class PanelIntensity : MonoBehaviour
                 if ( mainCard.partnerInfo != null )
                 {
 
-                    var RTPPartner = (RTPPartner)null;
-                    Main.gPlayer.sPartnerMap.TryGetValue( card_uid, out RTPPartner );
+                    var partner = (RTPPartner)null;
+                    Main.gPlayer.sPartnerMap.TryGetValue( card_uid, out partner );
                     // Any sacrifice of rarity B or higher stops the loop and asks for confirmation
                     // before anything is sent.
-                    if ( RTPPartner != null && RTPPartner.partnerCsvInfo.Char_Rare >= (uint)Util.partnerRare.PTRARE_B )
+                    if ( partner != null && partner.partnerCsvInfo.Char_Rare >= (uint)Util.partnerRare.PTRARE_B )
                     {
                         isWarning = true;
                         break;
@@ -696,9 +696,9 @@ public class PanelIntensity : MonoBehaviour
                 }
                 else if ( mainCard.ItemInfo != null )
                 {
-                    var RTPItem         = (RTPItem)null;
-                    Main.gPlayer.sItemMap.TryGetValue( card_uid, out RTPItem );
-                    if ( RTPItem != null && RTPItem.itemCsvInfo.Item_rare >= (uint)Util.itemRare.ITEMRARE_B )
+                    var item            = (RTPItem)null;
+                    Main.gPlayer.sItemMap.TryGetValue( card_uid, out item );
+                    if ( item != null && item.itemCsvInfo.Item_rare >= (uint)Util.itemRare.ITEMRARE_B )
                     {
                         isWarning = true;
                         break;
