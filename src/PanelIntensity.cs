@@ -163,7 +163,7 @@ public class PanelIntensity : MonoBehaviour
         
         // Event type 1 controls the great-success banner. Its state is read again on every enable
         // because start and end events that arrive while the panel is disabled are not received.
-        isGreatSuccessUp            = Main.gPlayer.isEventProcessing( 1 );
+        isGreatSuccessUp            = Main.gPlayer.isEventProcessing( (uint)RTPEventType.RTPEventType_GreatSuccessUp );
         // The banner is never shown while the rebirth view is active.
         greatSuccessUpGO.SetActive( rebornCardGO.activeSelf == false && isGreatSuccessUp );
 
@@ -183,7 +183,7 @@ public class PanelIntensity : MonoBehaviour
 
     void StartEventReceived( uint eventType )
     {
-        if ( eventType == 1 )
+        if ( eventType == (uint)RTPEventType.RTPEventType_GreatSuccessUp )
         {
             isGreatSuccessUp = true;
             if ( rebornCardGO.activeSelf == false )
@@ -193,7 +193,7 @@ public class PanelIntensity : MonoBehaviour
 
     void EndEventReceived( uint eventType )
     {
-        if ( eventType == 1 )
+        if ( eventType == (uint)RTPEventType.RTPEventType_GreatSuccessUp )
         {
             isGreatSuccessUp = false;
             if ( rebornCardGO.activeSelf == false )
