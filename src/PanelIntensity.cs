@@ -748,21 +748,21 @@ public class PanelIntensity : MonoBehaviour
         }
     }
 
-    private void SetAllButtonEnable( bool e )  // true : enable, false : disable.
+    private void SetAllButtonEnable( bool enable )  // true : enable, false : disable.
     {
-        intensityButtonSprite.spriteName = ( e ? "button_B" : "button_disable" );
-        resetAllButtonSprite.spriteName  = ( e ? "button_A" : "button_disable" );
-        switchInfoButtonSprite.spriteName = ( e ? "button_A" : "button_disable" );
+        intensityButtonSprite.spriteName = ( enable ? "button_B" : "button_disable" );
+        resetAllButtonSprite.spriteName  = ( enable ? "button_A" : "button_disable" );
+        switchInfoButtonSprite.spriteName = ( enable ? "button_A" : "button_disable" );
 
-        switchInfoButton.isEnabled = e;
-        intensityButton.isEnabled  = e;
-        resetAllButton.isEnabled   = e;
+        switchInfoButton.isEnabled = enable;
+        intensityButton.isEnabled  = enable;
+        resetAllButton.isEnabled   = enable;
     }
 
-    private void SetIntensityButtonEnable( bool e )    // true : enable, false : disable.
+    private void SetIntensityButtonEnable( bool enable )    // true : enable, false : disable.
     {
-        intensityButtonSprite.spriteName = ( e ? "button_B" : "button_disable" );
-        intensityButton.isEnabled = e;
+        intensityButtonSprite.spriteName = ( enable ? "button_B" : "button_disable" );
+        intensityButton.isEnabled = enable;
     }
 
     /// <summary>
