@@ -100,13 +100,13 @@ public class PanelFriendMenu : MonoBehaviour {
     private void updateDisplayWithMenuMode(FRIEND_MENU_MODE mode)
     {
         currentFriendMenuMode = mode;
-        bool flag = mode == FRIEND_MENU_MODE.SEARCH_MODE;
-        objectSearchList.SetActive(flag);
-        objectSearchScrollBar.SetActive(flag);
-        objectFriendList.SetActive(!flag);
-        objectFriendScrollBar.SetActive(!flag);
-        objectSearchPanel.SetActive(!flag);
-        objectSearchBack.SetActive(flag);
+        bool searchMode = mode == FRIEND_MENU_MODE.SEARCH_MODE;
+        objectSearchList.SetActive(searchMode);
+        objectSearchScrollBar.SetActive(searchMode);
+        objectFriendList.SetActive(!searchMode);
+        objectFriendScrollBar.SetActive(!searchMode);
+        objectSearchPanel.SetActive(!searchMode);
+        objectSearchBack.SetActive(searchMode);
     }
 
     private void clearSearchList()
@@ -188,9 +188,9 @@ public class PanelFriendMenu : MonoBehaviour {
         // With an empty map the list is left cleared, and no Reposition is needed.
         if (Main.gPlayer.sFriendMap.Count > 0)
         {
-            foreach (KeyValuePair<uint, RTPFriend> sFriend in Main.gPlayer.sFriendMap)
+            foreach (KeyValuePair<uint, RTPFriend> pair in Main.gPlayer.sFriendMap)
             {
-                RTPFriend data = sFriend.Value;
+                RTPFriend data = pair.Value;
                 OneFriendInfo oneFriendInfo = OneFriendInfo.CreateInfo(objectFriendGrid);
                 oneFriendInfo.InitWithData(data);
                 friendInfoList.Add(oneFriendInfo);
