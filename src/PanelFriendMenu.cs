@@ -205,7 +205,7 @@ public class PanelFriendMenu : MonoBehaviour {
         // unchanged.
         if (inputSeacrhName.text.Length <= 0)
         {
-            Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_FRIEND_INFO_EMPTY_NAME"), 0, null);
+            Main.ShowPopUpBox(Main.gGlobal.gCSVManager.m_stringTableData.Get("MSG_FRIEND_INFO_EMPTY_NAME"), Common.PopUpBoxMode.BLUR, null);
         }
         else
         {
