@@ -10,9 +10,9 @@ public class buttonSelectUpgradeCard : MonoBehaviour
         Main.gUIManager.SwapPanel(Main.gUIManager.panelCardGO);
         Main.gUIManager.panelCard.SetupCardList(false, 0, 0, 0, CardListModeEnum.INTENSIFY, CardListShowTypeEnum.SHOW_TYPE_ALL, CardListSpecifiedItemTypeEnum.ITEM_NONE);
 
-        bool flag = Main.gUIManager.panelIntensity.mainCard.partnerInfo == null;
+        bool noPartner = Main.gUIManager.panelIntensity.mainCard.partnerInfo == null;
         // Menu tab 1 is used when the main card has no partner, otherwise tab 3.
-        int menuSelectedIndex = flag ? 1 : 3;
+        int menuSelectedIndex = noPartner ? 1 : 3;
         Main.gUIManager.panelCard.sortOption = SortCardOptionEnum.IN_USE_CARD;
         Main.gUIManager.panelCard.sortType = SortTypeEnum.FIRST;
         Main.gUIManager.panelCard.RefreshMenu(menuSelectedIndex);
