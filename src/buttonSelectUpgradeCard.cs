@@ -12,7 +12,7 @@ public class buttonSelectUpgradeCard : MonoBehaviour
 
         bool noPartner = Main.gUIManager.panelIntensity.mainCard.partnerInfo == null;
         // Menu tab 1 is used when the main card has no partner, otherwise tab 3.
-        int menuSelectedIndex = noPartner ? 1 : 3;
+        int menuSelectedIndex = noPartner ? (int)CardListShowTypeEnum.SHOW_TYPE_ITEM_ALL : (int)CardListShowTypeEnum.SHOW_TYPE_CHAR_ALL;
         Main.gUIManager.panelCard.sortOption = SortCardOptionEnum.IN_USE_CARD;
         Main.gUIManager.panelCard.sortType = SortTypeEnum.FIRST;
         Main.gUIManager.panelCard.RefreshMenu(menuSelectedIndex);
