@@ -25,7 +25,7 @@ public class PanelMenuCardList : MonoBehaviour
 	int m_Tab;
 	readonly List<uint> m_Picked = new List<uint>();
 
-	public void SetupCardList(bool selectMainCard, int value1, int value2, int value3, CardListModeEnum mode, CardListShowTypeEnum showType, CardListSpecifiedItemTypeEnum itemType)
+	public void SetupCardList(bool selectMainCard, int teamNo, int slot, int place, CardListModeEnum mode, CardListShowTypeEnum showType, CardListSpecifiedItemTypeEnum itemType)
 	{
 		m_SelectMainCard = selectMainCard;
 		m_Mode = mode;
