@@ -105,9 +105,8 @@ public abstract class BattleResult_Client : NetObject
 
 	public override void Process(ushort rpcID, PacketBuff packetBuff)
 	{
-		RPC_BattleResult_Enum rPC_BattleResult_Enum = (RPC_BattleResult_Enum)rpcID;
 		// Other rpc IDs are ignored. The mask must be read before the fields it selects.
-		if (rPC_BattleResult_Enum == RPC_BattleResult_Enum.RPC_BattleResult_UP_STATE)
+		if ((RPC_BattleResult_Enum)rpcID == RPC_BattleResult_Enum.RPC_BattleResult_UP_STATE)
 		{
 			base.ReadMask(packetBuff);
 			this.UpdateAttribute(packetBuff);

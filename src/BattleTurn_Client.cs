@@ -238,10 +238,9 @@ public abstract class BattleTurn_Client : NetObject
 
 	public override void Process(ushort rpcID, PacketBuff packetBuff)
 	{
-		RPC_BattleTurn_Enum rPC_BattleTurn_Enum = (RPC_BattleTurn_Enum)rpcID;
 		// Only the state-update rpc is handled. ReadMask has to consume the mask from the packet
 		// before UpdateAttribute reads any field.
-		if (rPC_BattleTurn_Enum == RPC_BattleTurn_Enum.RPC_BattleTurn_UP_STATE)
+		if ((RPC_BattleTurn_Enum)rpcID == RPC_BattleTurn_Enum.RPC_BattleTurn_UP_STATE)
 		{
 			base.ReadMask(packetBuff);
 			this.UpdateAttribute(packetBuff);

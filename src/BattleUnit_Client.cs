@@ -87,8 +87,7 @@ public abstract class BattleUnit_Client : NetObject
 
 	public override void Process(ushort rpcID, PacketBuff packetBuff)
 	{
-		RPC_BattleUnit_Enum rPC_BattleUnit_Enum = (RPC_BattleUnit_Enum)rpcID;
-		if (rPC_BattleUnit_Enum == RPC_BattleUnit_Enum.RPC_BattleUnit_UP_STATE)
+		if ((RPC_BattleUnit_Enum)rpcID == RPC_BattleUnit_Enum.RPC_BattleUnit_UP_STATE)
 		{
 			base.ReadMask(packetBuff);
 			this.UpdateAttribute(packetBuff);

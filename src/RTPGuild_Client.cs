@@ -822,8 +822,7 @@ public abstract class RTPGuild_Client : NetObject
     /// </summary>
     public override void Process(ushort rpcID, PacketBuff packetBuff)
     {
-        RPC_RTPGuild_Enum rPC_RTPGuild_Enum = (RPC_RTPGuild_Enum)rpcID;
-        switch (rPC_RTPGuild_Enum)
+        switch ((RPC_RTPGuild_Enum)rpcID)
         {
             case RPC_RTPGuild_Enum.RPC_RTPGuild_UP_STATE:
                 // ReadMask has to run first, because UpdateAttribute decides which groups are
