@@ -133,23 +133,23 @@ public abstract class BattleResult_Client : NetObject
 	{
 		// Blocks must keep this order and these widths to match the packet. An unflagged block
 		// keeps its previous value.
-		if (base.m_updateMask.IsUpdated(1))
+		if (base.m_updateMask.IsUpdated((ushort)UpdateMask.winMask))
 		{
 			packetBuff.Read(ref this.attribute.win);
 			this.OnUpdateWin(this.attribute.win);
 		}
-		if (base.m_updateMask.IsUpdated(2))
+		if (base.m_updateMask.IsUpdated((ushort)UpdateMask.loseMask))
 		{
 			packetBuff.Read(ref this.attribute.ownLose);
 			packetBuff.Read(ref this.attribute.enemyLose);
 			this.OnUpdateLose(this.attribute.ownLose, this.attribute.enemyLose);
 		}
-		if (base.m_updateMask.IsUpdated(3))
+		if (base.m_updateMask.IsUpdated((ushort)UpdateMask.turnMask))
 		{
 			packetBuff.Read(ref this.attribute.remainTurn);
 			this.OnUpdateTurn(this.attribute.remainTurn);
 		}
-		if (base.m_updateMask.IsUpdated(4))
+		if (base.m_updateMask.IsUpdated((ushort)UpdateMask.rankMask))
 		{
 			packetBuff.Read(ref this.attribute.rank);
 			this.OnUpdateRank(this.attribute.rank);

@@ -265,7 +265,7 @@ public abstract class BattleTurn_Client : NetObject
 	/// </summary>
 	public override void UpdateAttribute(PacketBuff packetBuff)
 	{
-		if (base.m_updateMask.IsUpdated(1))
+		if (base.m_updateMask.IsUpdated((ushort)UpdateMask.turnInfoMask))
 		{
 			// Eight ints are read back to back. Reordering them or changing a type here shifts
 			// every later read in the packet.
@@ -279,7 +279,7 @@ public abstract class BattleTurn_Client : NetObject
 			packetBuff.Read(ref this.attribute.defenserSPChange);
 			this.OnUpdateTurnInfo(this.attribute.step, this.attribute.turn, this.attribute.attacker, this.attribute.attackerSkill, this.attribute.attackerSPChange, this.attribute.defenser, this.attribute.armsChange, this.attribute.defenserSPChange);
 		}
-		if (base.m_updateMask.IsUpdated(2))
+		if (base.m_updateMask.IsUpdated((ushort)UpdateMask.duelMask))
 		{
 			// leftWin follows both duel IDs in the stream.
 			packetBuff.Read(ref this.attribute.duelIDLeft);
@@ -287,7 +287,7 @@ public abstract class BattleTurn_Client : NetObject
 			packetBuff.Read(ref this.attribute.leftWin);
 			this.OnUpdateDuel(this.attribute.duelIDLeft, this.attribute.duelIDRight, this.attribute.leftWin);
 		}
-		if (base.m_updateMask.IsUpdated(3))
+		if (base.m_updateMask.IsUpdated((ushort)UpdateMask.buffMask))
 		{
 			// Attacker add and remove are read before defender add and remove.
 			packetBuff.Read(ref this.attribute.attackerBuffAdd);

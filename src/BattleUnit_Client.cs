@@ -102,7 +102,7 @@ public abstract class BattleUnit_Client : NetObject
 	{
 		// The read order uint, uint, byte, byte must match the packet. A missing flag leaves the
 		// previous values in place and skips the hook.
-		if (base.m_updateMask.IsUpdated(1))
+		if (base.m_updateMask.IsUpdated((ushort)UpdateMask.UnitInfoMask))
 		{
 			packetBuff.Read(ref this.attribute.base_ARMS);
 			packetBuff.Read(ref this.attribute.partner_id);

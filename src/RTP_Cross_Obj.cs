@@ -7,9 +7,8 @@ using Dradenia.Network;
 public abstract class RTPMail_Client:Dradenia.Network.NetObject
 {
 	/// <summary>
-	/// The values run 1 to 6 by implicit increment (mailIdMask = 1 … senderNameMask = 6).
-	/// UpdateAttribute tests these numbers as literals, so any renumbering here must be repeated
-	/// there.
+	/// The values run 1 to 6 by implicit increment (mailIdMask = 1 … senderNameMask = 6), and
+	/// UpdateAttribute tests each of them in turn.
 	/// </summary>
 	private enum UpdateMask : ushort
 	{
@@ -255,12 +254,12 @@ public abstract class RTPMail_Client:Dradenia.Network.NetObject
 	/// </summary>
 	public override void UpdateAttribute(PacketBuff packetBuff)
 	{
-		if (m_updateMask.IsUpdated(1))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.mailIdMask))
 		{
 			packetBuff.Read(ref attribute.mailId);
 			OnUpdateMailId(attribute.mailId);
 		}
-		if (m_updateMask.IsUpdated(2))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.mailInfoMask))
 		{
 			packetBuff.Read(ref attribute.title);
 			packetBuff.Read(ref attribute.content);
@@ -272,22 +271,22 @@ public abstract class RTPMail_Client:Dradenia.Network.NetObject
 			// here still sees the older value if the same packet also changes it.
 			OnUpdateMailInfo(attribute.title, attribute.content, attribute.mailType, attribute.mailRead, attribute.attachmentReceived, attribute.send_datetime);
 		}
-		if (m_updateMask.IsUpdated(3))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.senderIdMask))
 		{
 			packetBuff.Read(ref attribute.senderId);
 			OnUpdateSenderId(attribute.senderId);
 		}
-		if (m_updateMask.IsUpdated(4))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.receiverIdMask))
 		{
 			packetBuff.Read(ref attribute.receiverId);
 			OnUpdateReceiverId(attribute.receiverId);
 		}
-		if (m_updateMask.IsUpdated(5))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.attachmentMask))
 		{
 			packetBuff.Read(ref attribute.attachment);
 			OnUpdateAttachment(attribute.attachment);
 		}
-		if (m_updateMask.IsUpdated(6))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.senderNameMask))
 		{
 			packetBuff.Read(ref attribute.senderName);
 			OnUpdateSenderName(attribute.senderName);
@@ -302,7 +301,7 @@ public abstract class RTPMail_Client:Dradenia.Network.NetObject
 public abstract class RTPPartner_Client:Dradenia.Network.NetObject
 {
 	/// <summary>
-	/// Eight bits, valued 1 to 8 (idMask = 1, safeLockMask = 8), matching the literals tested in
+	/// Eight bits, valued 1 to 8 (idMask = 1, safeLockMask = 8), the indices tested in
 	/// UpdateAttribute.
 	/// </summary>
 	private enum UpdateMask : ushort
@@ -525,45 +524,45 @@ public abstract class RTPPartner_Client:Dradenia.Network.NetObject
 	/// </summary>
 	public override void UpdateAttribute(PacketBuff packetBuff)
 	{
-		if (m_updateMask.IsUpdated(1))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.idMask))
 		{
 			packetBuff.Read(ref attribute.UID);
 			OnUpdateId(attribute.UID);
 		}
-		if (m_updateMask.IsUpdated(2))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.infoMask))
 		{
 			packetBuff.Read(ref attribute.partner_id);
 			OnUpdateInfo(attribute.partner_id);
 		}
-		if (m_updateMask.IsUpdated(3))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.ownerMask))
 		{
 			packetBuff.Read(ref attribute.Owner_ID);
 			OnUpdateOwner(attribute.Owner_ID);
 		}
-		if (m_updateMask.IsUpdated(4))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.LVMask))
 		{
 			packetBuff.Read(ref attribute.LV);
 			OnUpdateLV(attribute.LV);
 		}
-		if (m_updateMask.IsUpdated(5))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.expMask))
 		{
 			packetBuff.Read(ref attribute.exp);
 			OnUpdateExp(attribute.exp);
 		}
-		if (m_updateMask.IsUpdated(6))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.nextLVexpMask))
 		{
 			packetBuff.Read(ref attribute.nextLVexp);
 			OnUpdateNextLVexp(attribute.nextLVexp);
 		}
 		// The three base stats always travel together and are read STR, INT, ARMS in that order.
-		if (m_updateMask.IsUpdated(7))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.attributeMask))
 		{
 			packetBuff.Read(ref attribute.base_STR);
 			packetBuff.Read(ref attribute.base_INT);
 			packetBuff.Read(ref attribute.base_ARMS);
 			OnUpdateAttribute(attribute.base_STR, attribute.base_INT, attribute.base_ARMS);
 		}
-		if (m_updateMask.IsUpdated(8))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.safeLockMask))
 		{
 			packetBuff.Read(ref attribute.safeLock);
 			OnUpdateSafeLock(attribute.safeLock);
@@ -812,19 +811,19 @@ public abstract class RTPPreFightResult_Client:Dradenia.Network.NetObject
 	/// </summary>
 	public override void UpdateAttribute(PacketBuff packetBuff)
 	{
-		if (m_updateMask.IsUpdated(1))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.expMask))
 		{
 			packetBuff.Read(ref attribute.winExp);
 			packetBuff.Read(ref attribute.loseExp);
 			OnUpdateExp(attribute.winExp, attribute.loseExp);
 		}
-		if (m_updateMask.IsUpdated(2))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.moneyMask))
 		{
 			packetBuff.Read(ref attribute.winMoney);
 			packetBuff.Read(ref attribute.loseMoney);
 			OnUpdateMoney(attribute.winMoney, attribute.loseMoney);
 		}
-		if (m_updateMask.IsUpdated(3))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.RenownMask))
 		{
 			packetBuff.Read(ref attribute.winRenown);
 			packetBuff.Read(ref attribute.loseRenown);
@@ -832,7 +831,7 @@ public abstract class RTPPreFightResult_Client:Dradenia.Network.NetObject
 		}
 		// Two bools followed by a uint in one block. Their read order must stay as written, or
 		// target_itemID is read from the wrong bytes.
-		if (m_updateMask.IsUpdated(4))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.itemsMask))
 		{
 			packetBuff.Read(ref attribute.chanceToGetEQ);
 			packetBuff.Read(ref attribute.chanceToGetCard);
@@ -841,7 +840,7 @@ public abstract class RTPPreFightResult_Client:Dradenia.Network.NetObject
 		}
 		// This block carries name, renown and headIconID together. Its renown is a separate field
 		// from winRenown and loseRenown.
-		if (m_updateMask.IsUpdated(5))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.targetInfoMask))
 		{
 			packetBuff.Read(ref attribute.name);
 			packetBuff.Read(ref attribute.renown);
@@ -994,27 +993,27 @@ public abstract class RTPRandomEnemyRecord_Client:Dradenia.Network.NetObject
 
 	public override void UpdateAttribute(PacketBuff packetBuff)
 	{
-		if (m_updateMask.IsUpdated(1))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.idMask))
 		{
 			packetBuff.Read(ref attribute.randomEnemyUID);
 			OnUpdateId(attribute.randomEnemyUID);
 		}
 		// The account id and nickname arrive as one block, so the owner hook never sees one
 		// without the other.
-		if (m_updateMask.IsUpdated(2))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.ownerInfoMask))
 		{
 			packetBuff.Read(ref attribute.acctID);
 			packetBuff.Read(ref attribute.nickName);
 			OnUpdateOwnerInfo(attribute.acctID, attribute.nickName);
 		}
-		if (m_updateMask.IsUpdated(3))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.recordTypeMask))
 		{
 			packetBuff.Read(ref attribute.recordType);
 			OnUpdateRecordType(attribute.recordType);
 		}
 		// Damage is a uint and attackCount a ushort, read in this order. A hook gets both from the
 		// same packet.
-		if (m_updateMask.IsUpdated(4))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.battleRecordMask))
 		{
 			packetBuff.Read(ref attribute.damageOutput);
 			packetBuff.Read(ref attribute.attackCount);
@@ -1222,18 +1221,18 @@ public abstract class RTPRandomEnemy_Client:Dradenia.Network.NetObject
 	/// </summary>
 	public override void UpdateAttribute(PacketBuff packetBuff)
 	{
-		if (m_updateMask.IsUpdated(1))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.idMask))
 		{
 			packetBuff.Read(ref attribute.UID);
 			OnUpdateId(attribute.UID);
 		}
-		if (m_updateMask.IsUpdated(2))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.ownerInfoMask))
 		{
 			packetBuff.Read(ref attribute.acctID);
 			packetBuff.Read(ref attribute.nickName);
 			OnUpdateOwnerInfo(attribute.acctID, attribute.nickName);
 		}
-		if (m_updateMask.IsUpdated(3))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.mobInfoMask))
 		{
 			packetBuff.Read(ref attribute.enemyID);
 			packetBuff.Read(ref attribute.level);
@@ -1241,18 +1240,18 @@ public abstract class RTPRandomEnemy_Client:Dradenia.Network.NetObject
 		}
 		// Current and max HP share one bit, so they always update together and the hook gets a
 		// matching pair. They are stored as received, with no check between them.
-		if (m_updateMask.IsUpdated(4))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.mobHPMask))
 		{
 			packetBuff.Read(ref attribute.curHp);
 			packetBuff.Read(ref attribute.maxHp);
 			OnUpdateMobHP(attribute.curHp, attribute.maxHp);
 		}
-		if (m_updateMask.IsUpdated(5))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.createTimeMask))
 		{
 			packetBuff.Read(ref attribute.createTime);
 			OnUpdateCreateTime(attribute.createTime);
 		}
-		if (m_updateMask.IsUpdated(6))
+		if (m_updateMask.IsUpdated((ushort)UpdateMask.battleStateMask))
 		{
 			packetBuff.Read(ref attribute.battleState);
 			OnUpdateBattleState(attribute.battleState);
