@@ -124,12 +124,12 @@ public class Entity {
         if (updateTime > 0.1f && currentAnimationInfo != null && sprite != null) {
             updateTime = 0;
             if (currentAnimationInfo.animLstName.Count > 0) {
-                int lastIndex = currentUVIndex;
-                ++lastIndex;
-                if (lastIndex >= currentAnimationInfo.animLstName.Count) {
-                    lastIndex = 0;
+                int nextIndex = currentUVIndex;
+                ++nextIndex;
+                if (nextIndex >= currentAnimationInfo.animLstName.Count) {
+                    nextIndex = 0;
                 }
-                currentUVIndex = lastIndex;
+                currentUVIndex = nextIndex;
                 // A non-looping animation that wraps back to frame 0 switches to looping Idle. The
                 // index stays 0, so the line below shows Idle's first frame; with no Idle
                 // registered the sprite keeps its frame.
