@@ -358,9 +358,9 @@ public class BattleScene : MonoBehaviour {
 				infoPanel.target_alpha = 0f;
 				// Dead slots are keyed by the destination cell, not the current position, so a
 				// unit still walking counts at the cell it is moving to.
-				int countIndex = BattleScene.pixelPosToArrayIndex(armyDesPosX, armyDesPosY);
-				if(countIndex != -1) {
-					battleUnitPosDead[countIndex] = true;
+				int cellIndex = BattleScene.pixelPosToArrayIndex(armyDesPosX, armyDesPosY);
+				if(cellIndex != -1) {
+					battleUnitPosDead[cellIndex] = true;
 				}
 
 			}
@@ -873,9 +873,9 @@ public class BattleScene : MonoBehaviour {
 		}
 		for (int i=0;i<10;++i) {
 			if (armys[i] != null) {
-				int countIndex = BattleScene.pixelPosToArrayIndex(armys[i].armyDesPosX, armys[i].armyDesPosY);
-				if (countIndex != -1 && armys[i].curHP > 0) {
-					battleUnitPosDead[countIndex] = false;
+				int cellIndex = BattleScene.pixelPosToArrayIndex(armys[i].armyDesPosX, armys[i].armyDesPosY);
+				if (cellIndex != -1 && armys[i].curHP > 0) {
+					battleUnitPosDead[cellIndex] = false;
 				}	
 			}
 		}
@@ -885,9 +885,9 @@ public class BattleScene : MonoBehaviour {
 		// Cells 6, 7 and 8 are the left side's front column; once all three are empty, every
 		// living left unit steps 150 pixels to the right. Cells 15–17 play the same role for the
 		// right side.
-		bool enemyBack = (battleUnitPosDead[6] && battleUnitPosDead[7] && battleUnitPosDead[8]);
+		bool leftFrontEmpty = (battleUnitPosDead[6] && battleUnitPosDead[7] && battleUnitPosDead[8]);
 		//Player back
-		if (enemyBack) {
+		if (leftFrontEmpty) {
 			for (int i=0;i<10;++i) {
 				if (armys[i] != null && armys[i].pBattleUnit != null && armys[i].pBattleUnit.pos < 9 && armys[i].curHP > 0) {
 					armys[i].armyDesPosX += posXDiff;
@@ -898,9 +898,9 @@ public class BattleScene : MonoBehaviour {
 			InitDeadData();
 		}
 		
-		bool playerBack = (battleUnitPosDead[15] && battleUnitPosDead[16] && battleUnitPosDead[17]);
+		bool rightFrontEmpty = (battleUnitPosDead[15] && battleUnitPosDead[16] && battleUnitPosDead[17]);
 		//Enemy back
-		if (playerBack) {
+		if (rightFrontEmpty) {
 			for (int i=0;i<10;++i) {
 				if (armys[i] != null && armys[i].pBattleUnit != null && armys[i].pBattleUnit.pos >= 9 && armys[i].curHP > 0) {
 					armys[i].armyDesPosX -= posXDiff;
@@ -1095,12 +1095,12 @@ public class BattleScene : MonoBehaviour {
 								// Looks for the first queued left-side skill of type 0 other than
 								// this one; finding one means the left has two such skills in a
 								// row, and both are shown together in the paired banner.
-								foreach (attackQueue athAtk in attakQueueList) {
-									if (athAtk.attacker >= 0 && athAtk.attackerSkill > 0) {
-										RTPSkillCSV curAthSkill = Main.gGlobal.gCSVManager.m_rtpSkillData.GetRTPSkillData((uint)athAtk.attackerSkill); 
-										if(curAthSkill != null && armys[athAtk.attacker].pBattleUnit.pos < 9 && curAthSkill.Skill_Type == 0) {
-											nextAtk = athAtk;
-											nextSkill = curAthSkill;
+								foreach (attackQueue queuedAtk in attakQueueList) {
+									if (queuedAtk.attacker >= 0 && queuedAtk.attackerSkill > 0) {
+										RTPSkillCSV queuedSkill = Main.gGlobal.gCSVManager.m_rtpSkillData.GetRTPSkillData((uint)queuedAtk.attackerSkill); 
+										if(queuedSkill != null && armys[queuedAtk.attacker].pBattleUnit.pos < 9 && queuedSkill.Skill_Type == 0) {
+											nextAtk = queuedAtk;
+											nextSkill = queuedSkill;
 											break;
 										}
 									}
@@ -1148,17 +1148,16 @@ public class BattleScene : MonoBehaviour {
 								}
 							}
 							// duplicate action to preview
-							attackQueue last = action;
 							// This mutates the same queue entry rather than a copy; the re-queued
 							// entry, with the attacker set to 36, is out of armys' per-unit range,
 							// so on its second pass it skips the banner and status branch and only
 							// plays the hit effects on its defenders.
-							last.attacker = BATTLE_UNIT_MAX*2;
+							action.attacker = BATTLE_UNIT_MAX*2;
 							next_action_time += 0.8f;
 							// Inserting at the front makes the effects of this skill the very next
 							// action, played once the banner animation stops
 							// (ArmyIsMovingOrAniPlaying holds the queue until then).
-							attakQueueList.Insert(0, last);
+							attakQueueList.Insert(0, action);
 							return;
 						} else {
 							// Other 
@@ -1215,11 +1214,11 @@ public class BattleScene : MonoBehaviour {
 						armys[action.defensers[i]].ShakeArmy(0.2f);
 					}				
 					
-					hurtNumScript2 hs5 = hurtNumScript2.InitMenu(Main.gUIManager.battleSceneGO
+					hurtNumScript2 hurtNumber = hurtNumScript2.InitMenu(Main.gUIManager.battleSceneGO
 			           , new Vector3(armys[action.defensers[i]].infoPanel.transform.localPosition.x + 64
 			                         , armys[action.defensers[i]].infoPanel.transform.localPosition.y - 64
 			                         ,armys[action.defensers[i]].infoPanel.transform.localPosition.z - 260));
-					hs5.SetHurtNum(action.hurtNum[i]);
+					hurtNumber.SetHurtNum(action.hurtNum[i]);
 					
 					// Update armyStatus
 					armys[action.defensers[i]].curSP += action.defensersSPChange[i];
