@@ -257,9 +257,9 @@ public class BattleScene : MonoBehaviour {
 			// The panel is moved only after the soldiers are placed, because their offsets are
 			// computed from its old position.
 			if(pBattleUnit.pos >= 9) {
-				infoPanel.transform.localPosition = new Vector3((float)(armyPosX-50), (float)(armyPosY+80), -250);
+				infoPanel.transform.localPosition = new Vector3((armyPosX-50), (armyPosY+80), -250);
 			} else {
-				infoPanel.transform.localPosition = new Vector3((float)(armyPosX-20), (float)(armyPosY+80), -250);
+				infoPanel.transform.localPosition = new Vector3((armyPosX-20), (armyPosY+80), -250);
 			}
 		}
 
@@ -398,7 +398,7 @@ public class BattleScene : MonoBehaviour {
 	}
 
 	public void Replay() {
-		InitBattleScene(curbattleUnitData, curbattleTurnData, curBattleType, curtargetName, curtargetGuildName, (NetObject)curbattleResult, helperUID, helperCharacterID);
+		InitBattleScene(curbattleUnitData, curbattleTurnData, curBattleType, curtargetName, curtargetGuildName, curbattleResult, helperUID, helperCharacterID);
 	}
 
 	private void HideAllBattleUnit() {
@@ -681,7 +681,7 @@ public class BattleScene : MonoBehaviour {
 				curAnction.duelAction = curTurn.duelIDLeft > 0 || curTurn.duelIDRight != 0;
 				curAnction.attacker = curTurn.attacker;
 				curAnction.attackerSkill = curTurn.attackerSkill;
-				curAnction.attackerSPChange = (int)curTurn.attackerSPChange;
+				curAnction.attackerSPChange = curTurn.attackerSPChange;
 				curAnction.attackerBuffAdd = curTurn.attackerBuffAdd;
 				curAnction.attackerBuffRemove = curTurn.attackerBuffRemove;
 			}
@@ -693,7 +693,7 @@ public class BattleScene : MonoBehaviour {
 			curDefAction.attacker = -1;
 			curDefAction.attackerSkill = 0;
 			curDefAction.attackerSPChange = 0;
-			curDefAction.defensersSPChange.Add((int)curTurn.defenserSPChange);
+			curDefAction.defensersSPChange.Add(curTurn.defenserSPChange);
 			curDefAction.hurtNum.Add(curTurn.armsChange);
 			curDefAction.defensers.Add(curTurn.defenser);
 			curDefAction.defensersBuffAdd.Add(curTurn.defenserBuffAdd);
@@ -1134,7 +1134,7 @@ public class BattleScene : MonoBehaviour {
 
 									// if Helper commit a followup attack by her skill. show helper skill instead of player skill.
 									if(partnerData != null && helperUID != 0 && helperCharacterID != 0 && partnerData.Char_skill1ID != curSkill.Skill_id) {
-										firstRoundSkillLeftSprite.color = new Color32((byte)18, (byte)186, (byte)35,(byte)255);
+										firstRoundSkillLeftSprite.color = new Color32(18, 186, 35,255);
 										partnerData = Main.gGlobal.gCSVManager.m_rtpPartnerData.GetRTPPartnerData(helperCharacterID);
 									}
 									if(partnerData != null) {
