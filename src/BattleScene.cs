@@ -202,8 +202,8 @@ public class BattleScene : MonoBehaviour {
 		public GameObject buffEffect;
 		
 		public CharAmry() {
-			entitys = new Entity[9];
-			shadows = new Entity[9];
+			entitys = new Entity[BATTLE_ENTITY_MAX];
+			shadows = new Entity[BATTLE_ENTITY_MAX];
 			armyPosX = 0;
 			armyPosY = 0;
 			armyDesPosX = 0;
@@ -332,7 +332,7 @@ public class BattleScene : MonoBehaviour {
 			// Maps HP onto the nine soldiers shown, rounding up so a single point still shows one.
 			// Example: curHP 250 of maxHP 1000 gives ceil(2.25) = 3 soldiers visible, the other
 			// six fade out.
-			int curArmyHp = (int)Math.Ceiling((float)(curHP*9) / maxHP);
+			int curArmyHp = (int)Math.Ceiling((float)(curHP*BATTLE_ENTITY_MAX) / maxHP);
 			for (int i=0; i< BATTLE_ENTITY_MAX; ++i) {
 				if (i >= curArmyHp) {
 					entitys[i].SetTargetAlpha(0f);
@@ -513,7 +513,7 @@ public class BattleScene : MonoBehaviour {
 			bool isEnemy = (curBattleUnit.pos >= 9);
 			int curArmsType = -1;
 			string enemyPrefix = string.Empty;
-			if(curBattleType == 1 && isEnemy) {
+			if(curBattleType == (byte)CommonEnum.BattleType.BATTLE_TYPE_SNATCH && isEnemy) {
 				RTPEnemyCharCSV EnemyCharData = Main.gGlobal.gCSVManager.m_rtpEnemyCharData.GetRTPEnemyCharData(curBattleUnit.partner_id);
 				if(EnemyCharData != null) {
 					armys[i].infoPanel.nameLabel.text = EnemyCharData.enemy_Name;
@@ -556,7 +556,7 @@ public class BattleScene : MonoBehaviour {
 					armys[i].shadows[j].InitAnimationSprite(Entity.AnimationIndex.Idle, new string[] {"battleShadow"});
 
 					// Riders (type 2) draw only the even-indexed soldiers, five of nine.
-					if(curArmsType != 2 || j%2 == 0)
+					if(curArmsType != (int)ARMY_TYPE.ARMY_TYPE_RIDER || j%2 == 0)
 					{
 						armys[i].entitys[j].InitAnimationSprite(Entity.AnimationIndex.Attack, new string[] {enemyPrefix+amryfilesPrefix[curArmsType]+"_atk01", 
 							enemyPrefix+amryfilesPrefix[curArmsType]+"_atk02", 
@@ -598,7 +598,7 @@ public class BattleScene : MonoBehaviour {
 			}
 			// load target outlook
 			string rightLeaderPicID = string.Empty;
-			if(battleType == 0) {
+			if(battleType == (byte)CommonEnum.BattleType.BATTLE_TYPE_PVP) {
 				RTPPartnerCSV leaderRightData = Main.gGlobal.gCSVManager.m_rtpPartnerData.GetRTPPartnerData(leaderRight.partner_id);
 				if(leaderRightData != null) {
 					rightLeaderPicID = leaderRightData.Char_PicID;
@@ -1068,7 +1068,7 @@ public class BattleScene : MonoBehaviour {
 						} else if(curSkill.Skill_Type == 0) {
 							// Is enemy or helper
 							if(armys[action.attacker].pBattleUnit.pos >= 9) {
-								if(curBattleType == 0) {
+								if(curBattleType == (byte)CommonEnum.BattleType.BATTLE_TYPE_PVP) {
 									RTPPartnerCSV partnerData = Main.gGlobal.gCSVManager.m_rtpPartnerData.GetRTPPartnerData(armys[action.attacker].pBattleUnit.partner_id);
 									if(partnerData != null) {
 										fisrtRoundSkillRight.SetActive(true);
