@@ -337,7 +337,7 @@ public class BattleScene : MonoBehaviour {
 				if (i >= curArmyHp) {
 					entitys[i].SetTargetAlpha(0f);
 					shadows[i].SetTargetAlpha(0f);
-					entitys[i].TurnRed();
+					entitys[i].TurnGrey();
 					
 				} else {
 					entitys[i].SetTargetAlpha(1f);

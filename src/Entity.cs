@@ -89,7 +89,7 @@ public class Entity {
     /// <summary>
     /// Tints only when fully opaque, so a fading sprite keeps its colour.
     /// </summary>
-    public void TurnRed()
+    public void TurnGrey()
     {
         if (sprite != null)
         {
