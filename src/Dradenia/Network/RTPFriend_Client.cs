@@ -26,7 +26,7 @@ public  abstract class RTPFriend_Client: NetObject
 	}
 
 	/// <summary>
-	/// Values are numbered implicitly from 1 and match the literals passed to IsUpdated. Inserting
+	/// Values are numbered implicitly from 1 and are the bits UpdateAttribute tests. Inserting
 	/// a member in the middle renumbers every later bit.
 	/// </summary>
 	private enum UpdateMask : ushort
@@ -244,56 +244,56 @@ public  abstract class RTPFriend_Client: NetObject
 	/// </summary>
 	public override void UpdateAttribute(PacketBuff packetBuff)
 	{
-		if (this.m_updateMask.IsUpdated(1))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.idMask))
 		{
 			// UID and fullNameUID share bit 1 and always arrive together.
 			packetBuff.Read(ref this.attribute.UID);
 			packetBuff.Read(ref this.attribute.fullNameUID);
 			this.OnUpdateId(this.attribute.UID, this.attribute.fullNameUID);
 		}
-		if (this.m_updateMask.IsUpdated(2))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.infoMask))
 		{
 			packetBuff.Read(ref this.attribute.nickName);
 			this.OnUpdateInfo(this.attribute.nickName);
 		}
-		if (this.m_updateMask.IsUpdated(3))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.LVMask))
 		{
 			packetBuff.Read(ref this.attribute.LV);
 			this.OnUpdateLV(this.attribute.LV);
 		}
-		if (this.m_updateMask.IsUpdated(4))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.RenownMask))
 		{
 			packetBuff.Read(ref this.attribute.renown);
 			this.OnUpdateRenown(this.attribute.renown);
 		}
-		if (this.m_updateMask.IsUpdated(5))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.HeadIconIDMask))
 		{
 			packetBuff.Read(ref this.attribute.headIconID);
 			this.OnUpdateHeadIconID(this.attribute.headIconID);
 		}
-		if (this.m_updateMask.IsUpdated(6))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.DefendHeadIconIDMask))
 		{
 			packetBuff.Read(ref this.attribute.defendHeadIconID);
 			this.OnUpdateDefendHeadIconID(this.attribute.defendHeadIconID);
 		}
-		if (this.m_updateMask.IsUpdated(7))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.UpdateTimeMask))
 		{
 			packetBuff.Read(ref this.attribute.updateTime);
 			this.OnUpdateUpdateTime(this.attribute.updateTime);
 		}
-		if (this.m_updateMask.IsUpdated(8))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.CanFightMask))
 		{
 			packetBuff.Read(ref this.attribute.canFight);
 			this.OnUpdateCanFight(this.attribute.canFight);
 		}
-		if (this.m_updateMask.IsUpdated(9))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.guildInfoMask))
 		{
 			// guildUID and guildName share bit 9, so the callback always receives both.
 			packetBuff.Read(ref this.attribute.guildUID);
 			packetBuff.Read(ref this.attribute.guildName);
 			this.OnUpdateGuildInfo(this.attribute.guildUID, this.attribute.guildName);
 		}
-		if (this.m_updateMask.IsUpdated(10))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.EnableDefendTeamMask))
 		{
 			packetBuff.Read(ref this.attribute.enableDefendTeam);
 			this.OnUpdateEnableDefendTeam(this.attribute.enableDefendTeam);

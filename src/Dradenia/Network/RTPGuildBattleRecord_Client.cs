@@ -197,26 +197,26 @@ public  abstract class RTPGuildBattleRecord_Client: NetObject
 	/// </summary>
 	public override void UpdateAttribute(PacketBuff packetBuff)
 	{
-		if (this.m_updateMask.IsUpdated(1))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.idMask))
 		{
 			packetBuff.Read(ref this.attribute.UID);
 			this.OnUpdateId(this.attribute.UID);
 		}
-		if (this.m_updateMask.IsUpdated(2))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.ownerGuildInfoMask))
 		{
 			// ownerSide arrives only together with ownerGuildUID.
 			packetBuff.Read(ref this.attribute.ownerGuildUID);
 			packetBuff.Read(ref this.attribute.ownerSide);
 			this.OnUpdateOwnerGuildInfo(this.attribute.ownerGuildUID, this.attribute.ownerSide);
 		}
-		if (this.m_updateMask.IsUpdated(3))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.otherGuildInfoMask))
 		{
 			packetBuff.Read(ref this.attribute.otherGuildUID);
 			packetBuff.Read(ref this.attribute.otherGuildName);
 			packetBuff.Read(ref this.attribute.otherGuildLevel);
 			this.OnUpdateOtherGuildInfo(this.attribute.otherGuildUID, this.attribute.otherGuildName, this.attribute.otherGuildLevel);
 		}
-		if (this.m_updateMask.IsUpdated(4))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.battleResultMask))
 		{
 			// Five values share bit 4, so battleStartTime cannot be refreshed without the marks
 			// and losses. Example: a packet with bits 1 and 4 set carries UID followed by these

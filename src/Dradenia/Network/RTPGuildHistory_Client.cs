@@ -94,17 +94,17 @@ public  abstract class RTPGuildHistory_Client: NetObject
 	/// </summary>
 	public override void UpdateAttribute(PacketBuff packetBuff)
 	{
-		if (this.m_updateMask.IsUpdated(1))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.msgTypeMask))
 		{
 			packetBuff.Read(ref this.attribute.msgType);
 			this.OnUpdateMsgType(this.attribute.msgType);
 		}
-		if (this.m_updateMask.IsUpdated(2))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.msgMask))
 		{
 			packetBuff.Read(ref this.attribute.msg);
 			this.OnUpdateMsg(this.attribute.msg);
 		}
-		if (this.m_updateMask.IsUpdated(3))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.createTimeMask))
 		{
 			packetBuff.Read(ref this.attribute.createTime);
 			this.OnUpdateCreateTime(this.attribute.createTime);

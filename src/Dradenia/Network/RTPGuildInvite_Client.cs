@@ -22,8 +22,8 @@ public  abstract class RTPGuildInvite_Client: NetObject
 	}
 
 	/// <summary>
-	/// There is no head icon bit here, so msgMask is 5 and createTimeMask is 6, matching the
-	/// literals in UpdateAttribute.
+	/// There is no head icon bit here, so msgMask is 5 and createTimeMask is 6, the bits
+	/// UpdateAttribute tests.
 	/// </summary>
 	private enum UpdateMask : ushort
 	{
@@ -163,33 +163,33 @@ public  abstract class RTPGuildInvite_Client: NetObject
 	/// </summary>
 	public override void UpdateAttribute(PacketBuff packetBuff)
 	{
-		if (this.m_updateMask.IsUpdated(1))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.idMask))
 		{
 			packetBuff.Read(ref this.attribute.guildUID);
 			packetBuff.Read(ref this.attribute.memberUID);
 			this.OnUpdateId(this.attribute.guildUID, this.attribute.memberUID);
 		}
-		if (this.m_updateMask.IsUpdated(2))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.infoMask))
 		{
 			packetBuff.Read(ref this.attribute.nickName);
 			this.OnUpdateInfo(this.attribute.nickName);
 		}
-		if (this.m_updateMask.IsUpdated(3))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.LVMask))
 		{
 			packetBuff.Read(ref this.attribute.LV);
 			this.OnUpdateLV(this.attribute.LV);
 		}
-		if (this.m_updateMask.IsUpdated(4))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.RenownMask))
 		{
 			packetBuff.Read(ref this.attribute.renown);
 			this.OnUpdateRenown(this.attribute.renown);
 		}
-		if (this.m_updateMask.IsUpdated(5))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.msgMask))
 		{
 			packetBuff.Read(ref this.attribute.msg);
 			this.OnUpdateMsg(this.attribute.msg);
 		}
-		if (this.m_updateMask.IsUpdated(6))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.createTimeMask))
 		{
 			packetBuff.Read(ref this.attribute.createTime);
 			this.OnUpdateCreateTime(this.attribute.createTime);

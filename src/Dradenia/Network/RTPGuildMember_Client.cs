@@ -26,7 +26,7 @@ public  abstract class RTPGuildMember_Client: NetObject
 	}
 
 	/// <summary>
-	/// Implicit numbering from 1 must match the IsUpdated literals: postMask is 7, resourceMask is
+	/// Implicit numbering from 1 must match the server's bits: postMask is 7, resourceMask is
 	/// 8 and defPostMask is 9.
 	/// </summary>
 	private enum UpdateMask : ushort
@@ -227,44 +227,44 @@ public  abstract class RTPGuildMember_Client: NetObject
 	/// </summary>
 	public override void UpdateAttribute(PacketBuff packetBuff)
 	{
-		if (this.m_updateMask.IsUpdated(1))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.idMask))
 		{
 			// guildUID and memberUID always arrive together under bit 1.
 			packetBuff.Read(ref this.attribute.guildUID);
 			packetBuff.Read(ref this.attribute.memberUID);
 			this.OnUpdateId(this.attribute.guildUID, this.attribute.memberUID);
 		}
-		if (this.m_updateMask.IsUpdated(2))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.infoMask))
 		{
 			packetBuff.Read(ref this.attribute.nickName);
 			this.OnUpdateInfo(this.attribute.nickName);
 		}
-		if (this.m_updateMask.IsUpdated(3))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.LVMask))
 		{
 			packetBuff.Read(ref this.attribute.LV);
 			this.OnUpdateLV(this.attribute.LV);
 		}
-		if (this.m_updateMask.IsUpdated(4))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.RenownMask))
 		{
 			packetBuff.Read(ref this.attribute.renown);
 			this.OnUpdateRenown(this.attribute.renown);
 		}
-		if (this.m_updateMask.IsUpdated(5))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.HeadIconIDMask))
 		{
 			packetBuff.Read(ref this.attribute.headIconID);
 			this.OnUpdateHeadIconID(this.attribute.headIconID);
 		}
-		if (this.m_updateMask.IsUpdated(6))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.UpdateTimeMask))
 		{
 			packetBuff.Read(ref this.attribute.updateTime);
 			this.OnUpdateUpdateTime(this.attribute.updateTime);
 		}
-		if (this.m_updateMask.IsUpdated(7))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.postMask))
 		{
 			packetBuff.Read(ref this.attribute.post);
 			this.OnUpdatePost(this.attribute.post);
 		}
-		if (this.m_updateMask.IsUpdated(8))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.resourceMask))
 		{
 			// resource and accResource share bit 8, so OnUpdateResource always receives both fresh
 			// values.
@@ -272,7 +272,7 @@ public  abstract class RTPGuildMember_Client: NetObject
 			packetBuff.Read(ref this.attribute.accResource);
 			this.OnUpdateResource(this.attribute.resource, this.attribute.accResource);
 		}
-		if (this.m_updateMask.IsUpdated(9))
+		if (this.m_updateMask.IsUpdated((ushort)UpdateMask.defPostMask))
 		{
 			packetBuff.Read(ref this.attribute.defPost);
 			this.OnUpdateDefPost(this.attribute.defPost);
