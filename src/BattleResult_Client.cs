@@ -93,7 +93,7 @@ public abstract class BattleResult_Client : NetObject
 
 	public BattleResult_Client()
 	{
-		base.classId = 30600;
+		base.classId = (ushort)RPC_BattleResult_Enum.BattleResult_CLASSID;
 	}
 
 	public static int _AddRpcEnum()

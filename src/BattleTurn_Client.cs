@@ -222,7 +222,7 @@ public abstract class BattleTurn_Client : NetObject
 
 	public BattleTurn_Client()
 	{
-		base.classId = 30400;
+		base.classId = (ushort)RPC_BattleTurn_Enum.BattleTurn_CLASSID;
 	}
 
 	/// <summary>

@@ -72,7 +72,7 @@ public abstract class BattleUnit_Client : NetObject
 
 	public BattleUnit_Client()
 	{
-		base.classId = 30200;
+		base.classId = (ushort)RPC_BattleUnit_Enum.BattleUnit_CLASSID;
 	}
 
 	/// <summary>

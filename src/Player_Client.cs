@@ -11,7 +11,7 @@ public abstract partial class Player_Client : NetObject
 	/// </summary>
 	public Player_Client()
 	{
-		classId = 35000;
+		classId = (ushort)RPC_Player_Enum.Player_CLASSID;
 	}
 	
 	/// <summary>

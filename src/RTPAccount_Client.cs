@@ -10,7 +10,7 @@ public abstract class RTPAccount_Client : NetObject
 	public RTPAccount_Client() : base()
 	{
 		// This runs after base() returns, so the base constructor still sees the earlier classId.
-		classId = 20000;
+		classId = (ushort)RPC_RTPAccount_Enum.RTPAccount_CLASSID;
 		
 	}
 	

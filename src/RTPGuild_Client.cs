@@ -132,7 +132,7 @@ public abstract class RTPGuild_Client : NetObject
 
     public RTPGuild_Client()
     {
-        classId = 21200;
+        classId = (ushort)RPC_RTPGuild_Enum.RTPGuild_CLASSID;
     }
 
     /// <summary>

@@ -199,7 +199,7 @@ public abstract class RTPMail_Client:Dradenia.Network.NetObject
 	/// </summary>
 	public RTPMail_Client()
 	{
-		classId = 20300;
+		classId = (ushort)RPC_RTPMail_Enum.RTPMail_CLASSID;
 	}
 
 	/// <summary>
@@ -473,7 +473,7 @@ public abstract class RTPPartner_Client:Dradenia.Network.NetObject
 
 	public RTPPartner_Client()
 	{
-		classId = 20100;
+		classId = (ushort)RPC_RTPPartner_Enum.RTPPartner_CLASSID;
 	}
 
 	public override void Process(ushort rpcID, PacketBuff packetBuff)
@@ -767,7 +767,7 @@ public abstract class RTPPreFightResult_Client:Dradenia.Network.NetObject
 
 	public RTPPreFightResult_Client()
 	{
-		classId = 20800;
+		classId = (ushort)RPC_RTPPreFightResult_Enum.RTPPreFightResult_CLASSID;
 	}
 
 	public override void Process(ushort rpcID, PacketBuff packetBuff)
@@ -961,7 +961,7 @@ public abstract class RTPRandomEnemyRecord_Client:Dradenia.Network.NetObject
 
 	public RTPRandomEnemyRecord_Client()
 	{
-		classId = 21100;
+		classId = (ushort)RPC_RTPRandomEnemyRecord_Enum.RTPRandomEnemyRecord_CLASSID;
 	}
 
 	public override void Process(ushort rpcID, PacketBuff packetBuff)
@@ -1177,7 +1177,7 @@ public abstract class RTPRandomEnemy_Client:Dradenia.Network.NetObject
 
 	public RTPRandomEnemy_Client()
 	{
-		classId = 21000;
+		classId = (ushort)RPC_RTPRandomEnemy_Enum.RTPRandomEnemy_CLASSID;
 	}
 
 	public override void Process(ushort rpcID, PacketBuff packetBuff)
