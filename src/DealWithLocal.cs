@@ -161,7 +161,7 @@ public class DealWithLocal
         }
         
         // Only the separator after the last field is dropped, so empty final fields keep theirs.
-        csvColumStr = csvColumStr.Substring(0, csvColumStr.Length - 1);
+        csvColumStr = csvColumStr.Substring(0, System.Math.Max(0, csvColumStr.Length - 1));
         
         return csvColumStr ;
     }
