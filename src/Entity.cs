@@ -137,8 +137,8 @@ public class Entity {
                     ChangeAnimation(Entity.AnimationIndex.Idle, true);
                 }
                 if (currentAnimationInfo != null) {
-            sprite.spriteName = currentAnimationInfo.animLstName[currentUVIndex];
-            sprite.MakePixelPerfect();
+                    sprite.spriteName = currentAnimationInfo.animLstName[currentUVIndex];
+                    sprite.MakePixelPerfect();
                 }
             }
         }
